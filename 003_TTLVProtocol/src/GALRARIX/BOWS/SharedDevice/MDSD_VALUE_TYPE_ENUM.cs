@@ -15,6 +15,7 @@ namespace GALRARIX.BOWS.SharedDevice
         MDSD_VALUE_TYPE_STRING,
         MDSD_VALUE_TYPE_LONG,
         MDSD_VALUE_TYPE_BOOL,
+        MDSD_VALUE_TYPE_ENUMERATOR,
         /// <summary>
         /// Counts the members before it; it is not itself a value type.
         /// </summary>
