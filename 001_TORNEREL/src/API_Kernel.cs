@@ -46,6 +46,33 @@ namespace TORNEREL
         }
 
         /// <summary>
+        /// On Windows CE the HAL reboot control code (function 15) is sent before CVM.Close.
+        /// Elsewhere nothing happens in demo mode; otherwise an immediate forced reboot (/r /f with
+        /// a zero timeout) is requested before closing.
+        /// </summary>
+        public static void HardReset()
+        {
+            API_PlatformType.Platform plat = API_PlatformType.GetPlatform();
+
+            switch (plat)
+            {
+                case API_PlatformType.Platform.WindowsCE:
+                    UInt32 bytesReturned = 0;
+                    KernelIoControl(CTL_CODE(FILE_DEVICE_HAL, 15, METHOD_BUFFERED, FILE_ANY_ACCESS),
+                        IntPtr.Zero, 0, IntPtr.Zero, 0, ref bytesReturned);
+                    CVM.Close();
+                    break;
+                default:
+                    if (CVM.DemoMode == false)
+                    {
+                        Process.Start("shutdown", "/r /f /t 0");
+                        CVM.Close();
+                    }
+                    break;
+            }
+        }
+
+        /// <summary>
         /// Packs the fields as device type in bits 16 and up, access at bit 14, function at bit 2
         /// and method in the low bits. For example, 0x101, 1, 0, 0 gives 0x01010004.
         /// </summary>

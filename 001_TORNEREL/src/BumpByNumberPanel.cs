@@ -41,7 +41,7 @@ namespace TORNEREL
 					// These modes never take a bump-by-number entry, so any pending entry is
 					// dropped and the popup hidden.
 					case ScreenMode.Notification:
-					case ScreenMode.Production:
+					case ScreenMode.ItemView:
 					case ScreenMode.OCS:
 					case ScreenMode.ScreenSaver:
 						Visible = false;

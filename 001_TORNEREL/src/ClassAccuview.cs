@@ -1,6 +1,5 @@
 using System;
 using System.Text;
-using TORNEREL.SharedCode;
 using System.Net.Sockets;
 using System.Net;
 using System.Diagnostics;

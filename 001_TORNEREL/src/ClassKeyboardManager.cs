@@ -321,7 +321,7 @@ namespace TORNEREL
             m_FullKeyboardMap.Add("ó", "F3", KeyFunction.ModeSplit);
             m_FullKeyboardMap.Add("ô", "F4", KeyFunction.ModeSummary);
             m_FullKeyboardMap.Add("õ", "F5", KeyFunction.ModeNotification);
-            m_FullKeyboardMap.Add("ö", "F6", KeyFunction.ModeProduction);
+            m_FullKeyboardMap.Add("ö", "F6", KeyFunction.ModeItemView);
             m_FullKeyboardMap.Add("÷", "F7", KeyFunction.ModeOCS);
             m_FullKeyboardMap.Add("ø", "F8", KeyFunction.ModeScreenSaver);
 
@@ -407,7 +407,7 @@ namespace TORNEREL
             m_OnScreenKeyboardMap.Add("ó", "", KeyFunction.ModeSplit);
             m_OnScreenKeyboardMap.Add("ô", "", KeyFunction.ModeSummary);
             m_OnScreenKeyboardMap.Add("õ", "", KeyFunction.ModeNotification);
-            m_OnScreenKeyboardMap.Add("ö", "", KeyFunction.ModeProduction);
+            m_OnScreenKeyboardMap.Add("ö", "", KeyFunction.ModeItemView);
             m_OnScreenKeyboardMap.Add("÷", "", KeyFunction.ModeOCS);
             m_OnScreenKeyboardMap.Add("ø", "", KeyFunction.ModeScreenSaver);
 
@@ -474,7 +474,7 @@ namespace TORNEREL
             m_BumpBoxOverlay.Add(KeyFunction.Key13, KeyFunction.ModeX2,     KeyFunction.ModeX2);
             m_BumpBoxOverlay.Add(KeyFunction.Key14, KeyFunction.ModeSplit,  KeyFunction.ModeSplit);
             m_BumpBoxOverlay.Add(KeyFunction.Key15, KeyFunction.ModeSummary,KeyFunction.ModeSummary);
-            m_BumpBoxOverlay.Add(KeyFunction.Key16, KeyFunction.ModeProduction, KeyFunction.ModeProduction);
+            m_BumpBoxOverlay.Add(KeyFunction.Key16, KeyFunction.ModeItemView, KeyFunction.ModeItemView);
             m_BumpBoxOverlay.Add(KeyFunction.Key17, KeyFunction.Park,       KeyFunction.Park);
             m_BumpBoxOverlay.Add(KeyFunction.Key18, KeyFunction.Preview,    KeyFunction.Preview);
             m_BumpBoxOverlay.Add(KeyFunction.Key19, KeyFunction.Recall,     KeyFunction.Recall);
@@ -664,7 +664,7 @@ namespace TORNEREL
             m_BumpBoxOverlay.Add(KeyFunction.Key2,  KeyFunction.ModeX2,       KeyFunction.ModeX2);
             m_BumpBoxOverlay.Add(KeyFunction.Key3,  KeyFunction.ModeSplit,    KeyFunction.ModeSplit);
             m_BumpBoxOverlay.Add(KeyFunction.Key4,  KeyFunction.ModeSummary,  KeyFunction.ModeSummary);
-            m_BumpBoxOverlay.Add(KeyFunction.Key5,  KeyFunction.ModeProduction, KeyFunction.ModeProduction);
+            m_BumpBoxOverlay.Add(KeyFunction.Key5,  KeyFunction.ModeItemView, KeyFunction.ModeItemView);
             m_BumpBoxOverlay.Add(KeyFunction.Key6,  KeyFunction.Null,         KeyFunction.Null);
             m_BumpBoxOverlay.Add(KeyFunction.Key7,  KeyFunction.Home,         KeyFunction.Home);
             m_BumpBoxOverlay.Add(KeyFunction.Key8,  KeyFunction.PageUp,       KeyFunction.PageUp);

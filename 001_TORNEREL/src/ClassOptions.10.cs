@@ -66,7 +66,10 @@ namespace TORNEREL
                 sw.WriteLine("RetainOrders=" + System.Convert.ToString(m_bRetainOrders));
                 sw.WriteLine("RetainRedirection=" + System.Convert.ToString(m_bRetainRedirection));
                 sw.WriteLine("RetainStats=" + System.Convert.ToString(m_bRetainStats));
+                sw.WriteLine("X1UseCrunch=" + System.Convert.ToString(m_bX1UseCrunch));
+                sw.WriteLine("X1WithSummary=" + System.Convert.ToString(m_bX1WithSummary));
                 sw.WriteLine("EnableWebOrders=" + System.Convert.ToString(m_bEnableWebOrders));
+                sw.WriteLine("WebOrdersWSNumber=" + System.Convert.ToString(m_nWebOrdersWSNumber));
                 sw.WriteLine("ReportInterval=" + m_strReportInterval);
                 sw.WriteLine("LoadBalance=" + m_strLoadBalance);
                 sw.WriteLine("SuspendLoadBalancing=" + System.Convert.ToString(m_bSuspendLoadBalancing));
@@ -84,7 +87,11 @@ namespace TORNEREL
                 sw.WriteLine("ParkFunction=" + System.Convert.ToString(m_ParkFunction.GetHashCode()));
                 sw.WriteLine("ShowBumpNumbers=" + System.Convert.ToString(m_bShowBumpNumbers));
                 sw.WriteLine("BumpByNumber=" + System.Convert.ToString(m_bBumpByNumber));
-                sw.WriteLine("AddToExisting=" + System.Convert.ToString(m_bAddToExisting));
+                sw.WriteLine("AddToExisting=" + System.Convert.ToString(m_AddToExisting != EnumAddToExisting.NewBox));
+                // The bool key above is kept for readers that know only the older form. FromBytes
+                // reads it first and then takes the full setting (Append or Insert) from this
+                // numeric key.
+                sw.WriteLine("AddToExistingEnum=" + System.Convert.ToString(m_AddToExisting.GetHashCode()));
                 sw.WriteLine("PrioritizeBy=" + System.Convert.ToString(m_PrioritizeBy.GetHashCode()));
                 sw.WriteLine("ConsolidateBy=" + System.Convert.ToString(m_ConsolidateBy.GetHashCode()));
                 sw.WriteLine("WarningTime=" + System.Convert.ToString(m_nWarningTime));
@@ -92,14 +99,15 @@ namespace TORNEREL
                 sw.WriteLine("Countdown=" + System.Convert.ToString(m_bCountdown));
                 sw.WriteLine("OrderTimingMethod=" + System.Convert.ToString(m_nOrderTimingMethod));
                 sw.WriteLine("WarningPercent=" + System.Convert.ToString(m_nWarningPercent));
+                sw.WriteLine("TargetPercent=" + System.Convert.ToString(m_nTargetPercent));
 
                 sw.WriteLine("StatusBoxAtTop=" + System.Convert.ToString(m_bStatusBoxAtTop));
                 sw.WriteLine("StatusBoxQuad1=" + System.Convert.ToString(m_StatusBoxQuad1.GetHashCode()));
                 sw.WriteLine("StatusBoxQuad2=" + System.Convert.ToString(m_StatusBoxQuad2.GetHashCode()));
                 sw.WriteLine("StatusBoxQuad3=" + System.Convert.ToString(m_StatusBoxQuad3.GetHashCode()));
-                // The key is always written with a fixed 0, whatever the other quadrant settings
-                // are, so readers that expect four quadrant keys still find one.
-                sw.WriteLine("StatusBoxQuad4=0"); // For backwards compatibility.
+                // The fourth quadrant now holds the time shown (enumStatusBoxTimeType), stored as a
+                // number like the other enum settings.
+                sw.WriteLine("StatusBoxQuad4=" + System.Convert.ToString(m_StatusBoxQuad4.GetHashCode()));
 
                 sw.WriteLine("StatusBoxColorBy=" + System.Convert.ToString(m_StatusBoxColorBy.GetHashCode()));
                 // Keys are numbered from 1 and padded to two digits. Index 3 writes
@@ -129,6 +137,7 @@ namespace TORNEREL
                 sw.WriteLine("MatchServerTextColor=" + System.Convert.ToString(m_bMatchServerTextColor));
 				sw.WriteLine("MatchRevenueTextColor=" + System.Convert.ToString(m_bMatchRevenueTextColor));
 				sw.WriteLine("MatchModeTextColor=" + System.Convert.ToString(m_bMatchModeTextColor));
+				sw.WriteLine("UseADAColorblindText=" + System.Convert.ToString(m_bUseADAColorblindText));
 
 				sw.WriteLine("ShowServerName=" + System.Convert.ToString(m_bShowServerName));
                 sw.WriteLine("ShowRevenueName=" + System.Convert.ToString(m_bShowRevenueName));
@@ -268,9 +277,12 @@ namespace TORNEREL
                 sw.WriteLine("SplitDefaultPosition=" + System.Convert.ToString(m_SplitDefaultPosition.GetHashCode()));
                 sw.WriteLine("SplitByText=" + m_strSplitByText);
                 sw.WriteLine("SummaryBy=" + System.Convert.ToString(m_SummaryBy.GetHashCode()));
+                sw.WriteLine("SummaryDivisionList=" + m_strSummaryDivisionList);
 
                 sw.WriteLine("Prod_Function=" + System.Convert.ToString(m_Prod_Function.GetHashCode()));
                 sw.WriteLine("Prod_EnableFire=" + System.Convert.ToString(m_bProd_EnableFire));
+                sw.WriteLine("EnableFire=" + System.Convert.ToString(m_bEnableFire));
+                sw.WriteLine("EnableStrikeoutOnFire=" + System.Convert.ToString(m_bEnableStrikeoutOnFire));
                 sw.WriteLine("EnableDualCookLine=" + System.Convert.ToString(m_bEnableDualCookLine));
 
                 sw.WriteLine("Prod_SortByTime=" + System.Convert.ToString(m_bProd_SortByTime));
@@ -344,6 +356,11 @@ namespace TORNEREL
                 sw.WriteLine("Touch_Enable=" + System.Convert.ToString(m_bTouch_Enable));
                 sw.WriteLine("EnableItemFire=" + System.Convert.ToString(m_bEnableItemFire));
                 sw.WriteLine("EnableItemBump=" + System.Convert.ToString(m_bEnableItemBump));
+                sw.WriteLine("SelectByCourse=" + System.Convert.ToString(m_bSelectByCourse));
+                sw.WriteLine("SelectByItem=" + System.Convert.ToString(m_bSelectByItem));
+                sw.WriteLine("MainsAwayEnabled=" + System.Convert.ToString(m_bMainsAwayEnabled));
+                sw.WriteLine("MainsAwayText=" + m_strMainsAwayText);
+                sw.WriteLine("MainsAwayTimeout=" + System.Convert.ToString(m_nMainsAwayTimeout));
                 sw.WriteLine("Touch_PanelHeight=" + System.Convert.ToString(m_nTouch_PanelHeight));
                 sw.WriteLine("Touch_FontSize=" + System.Convert.ToString(m_nTouch_FontSize));
                 // The ten touch functions are written as enum numbers, the same way as the other
@@ -419,6 +436,23 @@ namespace TORNEREL
 				sw.WriteLine("ColorCustom4=" + CVM.Colors.GetColorName(m_colorCustom4));
 				sw.WriteLine("ColorCustom5=" + CVM.Colors.GetColorName(m_colorCustom5));
 
+				// The colour-blind colours are written as six hex digits (RRGGBB), the form
+				// FromBytes reads back with "FF" in front, so colours outside the named palette
+				// keep their value.
+				sw.WriteLine("ADAPOSColorWhite=" + (m_colorADAPOSWhite.ToArgb() & 0xFFFFFF).ToString("X6"));
+				sw.WriteLine("ADAPOSColorGreen=" + (m_colorADAPOSGreen.ToArgb() & 0xFFFFFF).ToString("X6"));
+				sw.WriteLine("ADAPOSColorRed=" + (m_colorADAPOSRed.ToArgb() & 0xFFFFFF).ToString("X6"));
+				sw.WriteLine("ADAPOSColorYellow=" + (m_colorADAPOSYellow.ToArgb() & 0xFFFFFF).ToString("X6"));
+				sw.WriteLine("ADAPOSColorCyan=" + (m_colorADAPOSCyan.ToArgb() & 0xFFFFFF).ToString("X6"));
+				sw.WriteLine("ADAPOSColorBlue=" + (m_colorADAPOSBlue.ToArgb() & 0xFFFFFF).ToString("X6"));
+				sw.WriteLine("ADAPOSColorViolet=" + (m_colorADAPOSViolet.ToArgb() & 0xFFFFFF).ToString("X6"));
+				sw.WriteLine("ADAPOSColorBlack=" + (m_colorADAPOSBlack.ToArgb() & 0xFFFFFF).ToString("X6"));
+				sw.WriteLine("ADAColorCustom1=" + (m_colorADACustom1.ToArgb() & 0xFFFFFF).ToString("X6"));
+				sw.WriteLine("ADAColorCustom2=" + (m_colorADACustom2.ToArgb() & 0xFFFFFF).ToString("X6"));
+				sw.WriteLine("ADAColorCustom3=" + (m_colorADACustom3.ToArgb() & 0xFFFFFF).ToString("X6"));
+				sw.WriteLine("ADAColorCustom4=" + (m_colorADACustom4.ToArgb() & 0xFFFFFF).ToString("X6"));
+				sw.WriteLine("ADAColorCustom5=" + (m_colorADACustom5.ToArgb() & 0xFFFFFF).ToString("X6"));
+
 				sw.WriteLine("ColorStatusBoxText=" + CVM.Colors.GetColorName(m_colorStatusBoxText));
 				sw.WriteLine("ColorStatusBoxBorder=" + CVM.Colors.GetColorName(m_colorStatusBoxBorder));
 				sw.WriteLine("ColorStatusBoxFill=" + CVM.Colors.GetColorName(m_colorStatusBoxFill));
@@ -479,6 +513,16 @@ namespace TORNEREL
                 sw.WriteLine("ColorExpoOrderReady=" + CVM.Colors.GetColorName(m_colorExpo_OrderReady));
                 sw.WriteLine("ColorQTItemAlreadyPrepped=" + CVM.Colors.GetColorName(m_colorQTItemAlreadyPrepped));
                 sw.WriteLine("ColorCourseLine=" + CVM.Colors.GetColorName(m_colorCourseLine));
+                sw.WriteLine("ColorCourse1Line=" + CVM.Colors.GetColorName(m_colorCourse1Line));
+                sw.WriteLine("ColorCourse2Line=" + CVM.Colors.GetColorName(m_colorCourse2Line));
+                sw.WriteLine("ColorCourse3Line=" + CVM.Colors.GetColorName(m_colorCourse3Line));
+                sw.WriteLine("ColorCourse4Line=" + CVM.Colors.GetColorName(m_colorCourse4Line));
+                sw.WriteLine("ColorCourse5Line=" + CVM.Colors.GetColorName(m_colorCourse5Line));
+                sw.WriteLine("ColorCourse6Line=" + CVM.Colors.GetColorName(m_colorCourse6Line));
+                sw.WriteLine("ColorCourse7Line=" + CVM.Colors.GetColorName(m_colorCourse7Line));
+                sw.WriteLine("ColorCourse8Line=" + CVM.Colors.GetColorName(m_colorCourse8Line));
+                sw.WriteLine("ColorCourse9Line=" + CVM.Colors.GetColorName(m_colorCourse9Line));
+                sw.WriteLine("ColorCourse10Line=" + CVM.Colors.GetColorName(m_colorCourse10Line));
 
 				sw.WriteLine("ColorFormOCSBackground1=" + CVM.Colors.GetColorName(m_colorFormOCS_Background1));
 				sw.WriteLine("ColorFormOCSBackground2=" + CVM.Colors.GetColorName(m_colorFormOCS_Background2));

@@ -343,6 +343,7 @@ namespace TORNEREL
                                     // Redirection panel captions, including the volume texts
                                     // further down.
                                     case "Caption_DashReDir_Label": m_Caption_DashReDir_Label = node3.InnerText; break;
+                                    case "Caption_DashReDir_Label2": m_Caption_DashReDir_Label2 = node3.InnerText; break;
                                     case "Caption_DashReDir_Close_Upper": m_Caption_DashReDir_Close_Upper = node3.InnerText; break;
                                     case "Caption_DashReDir_Close_Lower": m_Caption_DashReDir_Close_Lower = node3.InnerText; break;
                                     case "Caption_DashReDir_Reset_Upper": m_Caption_DashReDir_Reset_Upper = node3.InnerText; break;
@@ -438,6 +439,7 @@ namespace TORNEREL
                                     case "Caption_Countdown": m_Caption_Countdown = node3.InnerText; break;
                                     case "Caption_OrderTimingMethod": m_Caption_OrderTimingMethod = node3.InnerText; break;
                                     case "Caption_WarningPercent": m_Caption_WarningPercent = node3.InnerText; break;
+                                    case "Caption_TargetPercent": m_Caption_TargetPercent = node3.InnerText; break;
 
                                     // Device Options - Terminal Tab
                                     case "Caption_ShowMonitorName": m_Caption_ShowMonitorName = node3.InnerText; break;
@@ -507,6 +509,7 @@ namespace TORNEREL
                                     case "Caption_SplitDefaultPosition": m_Caption_SplitDefaultPosition = node3.InnerText; break;
                                     case "Caption_SplitByText": m_Caption_SplitByText = node3.InnerText; break;
                                     case "Caption_SummaryBy": m_Caption_SummaryBy = node3.InnerText; break;
+                                    case "Caption_SummaryDivisionList": m_Caption_SummaryDivisionList = node3.InnerText; break;
 
                                     // Device Options - Report & ReDir Tab
                                     case "Caption_DriveTerminal": m_Caption_DriveTerminal = node3.InnerText; break;
@@ -699,6 +702,16 @@ namespace TORNEREL
                                     case "Caption_Color_Expo_OrderReady": m_Caption_Color_Expo_OrderReady = node3.InnerText; break;
                                     case "Caption_Color_QTItemAlreadyPrepped": m_Caption_Color_QTItemAlreadyPrepped = node3.InnerText; break;
                                     case "Caption_Color_CourseLine": m_Caption_Color_CourseLine = node3.InnerText; break;
+                                    case "Caption_Color_Course1Line": m_Caption_Color_Course1Line = node3.InnerText; break;
+                                    case "Caption_Color_Course2Line": m_Caption_Color_Course2Line = node3.InnerText; break;
+                                    case "Caption_Color_Course3Line": m_Caption_Color_Course3Line = node3.InnerText; break;
+                                    case "Caption_Color_Course4Line": m_Caption_Color_Course4Line = node3.InnerText; break;
+                                    case "Caption_Color_Course5Line": m_Caption_Color_Course5Line = node3.InnerText; break;
+                                    case "Caption_Color_Course6Line": m_Caption_Color_Course6Line = node3.InnerText; break;
+                                    case "Caption_Color_Course7Line": m_Caption_Color_Course7Line = node3.InnerText; break;
+                                    case "Caption_Color_Course8Line": m_Caption_Color_Course8Line = node3.InnerText; break;
+                                    case "Caption_Color_Course9Line": m_Caption_Color_Course9Line = node3.InnerText; break;
+                                    case "Caption_Color_Course10Line": m_Caption_Color_Course10Line = node3.InnerText; break;
                                     case "Caption_Color_FormOCS_Background1": m_Caption_Color_FormOCS_Background1 = node3.InnerText; break;
                                     // This key has no fall-through body, so it shares the next
                                     // assignment. Both Caption_Color_FormOCS_Background and
@@ -795,6 +808,8 @@ namespace TORNEREL
                                     // from the single Production tab entry above, but they behave
                                     // the same way.
                                     case "Caption_ProductionEnableFire": m_Caption_ProductionEnableFire = node3.InnerText; break;
+                                    case "Caption_EnableFire": m_Caption_EnableFire = node3.InnerText; break;
+                                    case "Caption_EnableStrikeoutOnFire": m_Caption_EnableStrikeoutOnFire = node3.InnerText; break;
                                     case "Caption_EnableDualCookLine": m_Caption_EnableDualCookLine = node3.InnerText; break;
                                     case "Caption_ProductionSortByTime": m_Caption_ProductionSortByTime = node3.InnerText; break;
                                     case "Caption_UseItemTiming": m_Caption_UseItemTiming = node3.InnerText; break;
@@ -865,6 +880,7 @@ namespace TORNEREL
                                     case "Caption_OrderAmount": m_Caption_OrderAmount = node3.InnerText; break;
                                     case "Caption_OrderNumber": m_Caption_OrderNumber = node3.InnerText; break;
                                     case "Caption_ElapsedTime": m_Caption_ElapsedTime = node3.InnerText; break;
+                                    case "Caption_TimeReceived": m_Caption_TimeReceived = node3.InnerText; break;
                                     case "Caption_ServerName": m_Caption_ServerName = node3.InnerText; break;
                                     case "Caption_RevenueName": m_Caption_RevenueName = node3.InnerText; break;
                                     case "Caption_ModeName": m_Caption_ModeName = node3.InnerText; break;
@@ -886,6 +902,7 @@ namespace TORNEREL
                                     case "Caption_SelectedItemsOnly": m_Caption_SelectedItemsOnly = node3.InnerText; break;
                                     case "Caption_Ingredients": m_Caption_Ingredients = node3.InnerText; break;
                                     case "Caption_SumByServiceTimes": m_Caption_SumByServiceTimes = node3.InnerText; break;
+                                    case "Caption_SumByDivision": m_Caption_SumByDivision = node3.InnerText; break;
                                     case "Caption_Average": m_Caption_Average = node3.InnerText; break;
                                     case "Caption_ConsolidateNormal": m_Caption_ConsolidateNormal = node3.InnerText; break;
                                     case "Caption_ConsolidateIdentical": m_Caption_ConsolidateIdentical = node3.InnerText; break;
@@ -897,6 +914,9 @@ namespace TORNEREL
                                     case "Caption_PrioritizeNormal": m_Caption_PrioritizeNormal = node3.InnerText; break;
                                     case "Caption_PrioritizeBBops": m_Caption_PrioritizeBBops = node3.InnerText; break;
                                     case "Caption_Custom": m_Caption_Custom = node3.InnerText; break;
+                                    case "Caption_NewBox": m_Caption_NewBox = node3.InnerText; break;
+                                    case "Caption_Append": m_Caption_Append = node3.InnerText; break;
+                                    case "Caption_Insert": m_Caption_Insert = node3.InnerText; break;
 
                                     // Dashboard panel names.
                                     case "Caption_Report": m_Caption_Report = node3.InnerText; break;

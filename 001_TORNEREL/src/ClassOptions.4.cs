@@ -157,6 +157,70 @@ namespace TORNEREL {
         }
 
         /// <summary>
+        /// The colour-blind (ADA) palette has the same named slots and custom slots as the POS
+        /// palette above. Item colours are taken from it when UseADAColorblindText is on.
+        /// </summary>
+        public Color Color_ADAPOSWhite {
+            set { m_colorADAPOSWhite = value; }
+            get { return m_colorADAPOSWhite; }
+        }
+
+        public Color Color_ADAPOSGreen {
+            set { m_colorADAPOSGreen = value; }
+            get { return m_colorADAPOSGreen; }
+        }
+
+        public Color Color_ADAPOSRed {
+            set { m_colorADAPOSRed = value; }
+            get { return m_colorADAPOSRed; }
+        }
+
+        public Color Color_ADAPOSYellow {
+            set { m_colorADAPOSYellow = value; }
+            get { return m_colorADAPOSYellow; }
+        }
+
+        public Color Color_ADAPOSCyan {
+            set { m_colorADAPOSCyan = value; }
+            get { return m_colorADAPOSCyan; }
+        }
+
+        public Color Color_ADAPOSBlue {
+            set { m_colorADAPOSBlue = value; }
+            get { return m_colorADAPOSBlue; }
+        }
+
+        public Color Color_ADAPOSViolet {
+            set { m_colorADAPOSViolet = value; }
+            get { return m_colorADAPOSViolet; }
+        }
+
+        public Color Color_ADACustom1 {
+            set { m_colorADACustom1 = value; }
+            get { return m_colorADACustom1; }
+        }
+
+        public Color Color_ADACustom2 {
+            set { m_colorADACustom2 = value; }
+            get { return m_colorADACustom2; }
+        }
+
+        public Color Color_ADACustom3 {
+            set { m_colorADACustom3 = value; }
+            get { return m_colorADACustom3; }
+        }
+
+        public Color Color_ADACustom4 {
+            set { m_colorADACustom4 = value; }
+            get { return m_colorADACustom4; }
+        }
+
+        public Color Color_ADACustom5 {
+            set { m_colorADACustom5 = value; }
+            get { return m_colorADACustom5; }
+        }
+
+        /// <summary>
         /// The StatusBox colours are split by state (cancelled, exceeded, warning) into separate
         /// border and fill pairs. Changing one half of a pair leaves the other as it was.
         /// </summary>
@@ -427,6 +491,59 @@ namespace TORNEREL {
         public Color Color_CourseLine {
             set { m_colorCourseLine = value; }
             get { return m_colorCourseLine; }
+        }
+
+        /// <summary>
+        /// One line colour per course number, 1 to 10.
+        /// </summary>
+        public Color Color_Course1Line {
+            set { m_colorCourse1Line = value; }
+            get { return m_colorCourse1Line; }
+        }
+
+        public Color Color_Course2Line {
+            set { m_colorCourse2Line = value; }
+            get { return m_colorCourse2Line; }
+        }
+
+        public Color Color_Course3Line {
+            set { m_colorCourse3Line = value; }
+            get { return m_colorCourse3Line; }
+        }
+
+        public Color Color_Course4Line {
+            set { m_colorCourse4Line = value; }
+            get { return m_colorCourse4Line; }
+        }
+
+        public Color Color_Course5Line {
+            set { m_colorCourse5Line = value; }
+            get { return m_colorCourse5Line; }
+        }
+
+        public Color Color_Course6Line {
+            set { m_colorCourse6Line = value; }
+            get { return m_colorCourse6Line; }
+        }
+
+        public Color Color_Course7Line {
+            set { m_colorCourse7Line = value; }
+            get { return m_colorCourse7Line; }
+        }
+
+        public Color Color_Course8Line {
+            set { m_colorCourse8Line = value; }
+            get { return m_colorCourse8Line; }
+        }
+
+        public Color Color_Course9Line {
+            set { m_colorCourse9Line = value; }
+            get { return m_colorCourse9Line; }
+        }
+
+        public Color Color_Course10Line {
+            set { m_colorCourse10Line = value; }
+            get { return m_colorCourse10Line; }
         }
 
         public Color Color_FormOCS_Background1 {

@@ -882,6 +882,11 @@ namespace TORNEREL
             get { return m_Caption_DashReDir_Label; }
             set { m_Caption_DashReDir_Label = value; }
         }
+        public string Caption_DashReDir_Label2
+        {
+            get { return m_Caption_DashReDir_Label2; }
+            set { m_Caption_DashReDir_Label2 = value; }
+        }
         public string Caption_DashReDir_Close_Upper
         {
             get { return m_Caption_DashReDir_Close_Upper; }

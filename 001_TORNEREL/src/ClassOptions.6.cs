@@ -335,6 +335,10 @@ namespace TORNEREL {
             get { return m_Caption_WarningPercent; }
             set { m_Caption_WarningPercent = value; }
         }
+        public string Caption_TargetPercent {
+            get { return m_Caption_TargetPercent; }
+            set { m_Caption_TargetPercent = value; }
+        }
         public string Caption_ShowMonitorName {
             get { return m_Caption_ShowMonitorName; }
             set { m_Caption_ShowMonitorName = value; }
@@ -574,6 +578,10 @@ namespace TORNEREL {
         public string Caption_SummaryBy {
             get { return m_Caption_SummaryBy; }
             set { m_Caption_SummaryBy = value; }
+        }
+        public string Caption_SummaryDivisionList {
+            get { return m_Caption_SummaryDivisionList; }
+            set { m_Caption_SummaryDivisionList = value; }
         }
         public string Caption_DriveTerminal {
             get { return m_Caption_DriveTerminal; }

@@ -650,6 +650,56 @@ namespace TORNEREL
             get { return m_Caption_Color_CourseLine; }
             set { m_Caption_Color_CourseLine = value; }
         }
+        public string Caption_Color_Course1Line
+        {
+            get { return m_Caption_Color_Course1Line; }
+            set { m_Caption_Color_Course1Line = value; }
+        }
+        public string Caption_Color_Course2Line
+        {
+            get { return m_Caption_Color_Course2Line; }
+            set { m_Caption_Color_Course2Line = value; }
+        }
+        public string Caption_Color_Course3Line
+        {
+            get { return m_Caption_Color_Course3Line; }
+            set { m_Caption_Color_Course3Line = value; }
+        }
+        public string Caption_Color_Course4Line
+        {
+            get { return m_Caption_Color_Course4Line; }
+            set { m_Caption_Color_Course4Line = value; }
+        }
+        public string Caption_Color_Course5Line
+        {
+            get { return m_Caption_Color_Course5Line; }
+            set { m_Caption_Color_Course5Line = value; }
+        }
+        public string Caption_Color_Course6Line
+        {
+            get { return m_Caption_Color_Course6Line; }
+            set { m_Caption_Color_Course6Line = value; }
+        }
+        public string Caption_Color_Course7Line
+        {
+            get { return m_Caption_Color_Course7Line; }
+            set { m_Caption_Color_Course7Line = value; }
+        }
+        public string Caption_Color_Course8Line
+        {
+            get { return m_Caption_Color_Course8Line; }
+            set { m_Caption_Color_Course8Line = value; }
+        }
+        public string Caption_Color_Course9Line
+        {
+            get { return m_Caption_Color_Course9Line; }
+            set { m_Caption_Color_Course9Line = value; }
+        }
+        public string Caption_Color_Course10Line
+        {
+            get { return m_Caption_Color_Course10Line; }
+            set { m_Caption_Color_Course10Line = value; }
+        }
         /// <summary>
         /// FormOCS and Dash each have a Background1 and Background2 pair plus a Text caption. The
         /// numbering marks which of the two is meant, and this class gives them no other meaning.

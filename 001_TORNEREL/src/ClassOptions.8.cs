@@ -62,6 +62,8 @@ namespace TORNEREL
 		/// </summary>
 		public string Caption_ProductionFunction { get { return m_Caption_ProductionFunction; } set { m_Caption_ProductionFunction = value; } }
 		public string Caption_ProductionEnableFire { get { return m_Caption_ProductionEnableFire; } set { m_Caption_ProductionEnableFire = value; } }
+		public string Caption_EnableFire { get { return m_Caption_EnableFire; } set { m_Caption_EnableFire = value; } }
+		public string Caption_EnableStrikeoutOnFire { get { return m_Caption_EnableStrikeoutOnFire; } set { m_Caption_EnableStrikeoutOnFire = value; } }
 		public string Caption_EnableDualCookLine { get { return m_Caption_EnableDualCookLine; } set { m_Caption_EnableDualCookLine = value; } }
 		public string Caption_ProductionSortByTime { get { return m_Caption_ProductionSortByTime; } set { m_Caption_ProductionSortByTime = value; } }
 		public string Caption_UseItemTiming { get { return m_Caption_UseItemTiming; } set { m_Caption_UseItemTiming = value; } }
@@ -149,6 +151,7 @@ namespace TORNEREL
 		public string Caption_OrderAmount { get { return m_Caption_OrderAmount; } set { m_Caption_OrderAmount = value; } }
 		public string Caption_OrderNumber { get { return m_Caption_OrderNumber; } set { m_Caption_OrderNumber = value; } }
 		public string Caption_ElapsedTime { get { return m_Caption_ElapsedTime; } set { m_Caption_ElapsedTime = value; } }
+		public string Caption_TimeReceived { get { return m_Caption_TimeReceived; } set { m_Caption_TimeReceived = value; } }
 		public string Caption_ServerName { get { return m_Caption_ServerName; } set { m_Caption_ServerName = value; } }
 		public string Caption_RevenueName { get { return m_Caption_RevenueName; } set { m_Caption_RevenueName = value; } }
 		public string Caption_ModeName { get { return m_Caption_ModeName; } set { m_Caption_ModeName = value; } }
@@ -166,6 +169,7 @@ namespace TORNEREL
 		public string Caption_SelectedItemsOnly { get { return m_Caption_SelectedItemsOnly; } set { m_Caption_SelectedItemsOnly = value; } }
 		public string Caption_Ingredients { get { return m_Caption_Ingredients; } set { m_Caption_Ingredients = value; } }
 		public string Caption_SumByServiceTimes { get { return m_Caption_SumByServiceTimes; } set { m_Caption_SumByServiceTimes = value; } }
+		public string Caption_SumByDivision { get { return m_Caption_SumByDivision; } set { m_Caption_SumByDivision = value; } }
 		public string Caption_Average { get { return m_Caption_Average; } set { m_Caption_Average = value; } }
 		/// <summary>
 		/// The Consolidate captions name separate consolidation choices. Caption_Customer in the
@@ -184,6 +188,9 @@ namespace TORNEREL
 		public string Caption_PrioritizeNormal { get { return m_Caption_PrioritizeNormal; } set { m_Caption_PrioritizeNormal = value; } }
 		public string Caption_PrioritizeBBops { get { return m_Caption_PrioritizeBBops; } set { m_Caption_PrioritizeBBops = value; } }
 		public string Caption_Custom { get { return m_Caption_Custom; } set { m_Caption_Custom = value; } }
+		public string Caption_NewBox { get { return m_Caption_NewBox; } set { m_Caption_NewBox = value; } }
+		public string Caption_Append { get { return m_Caption_Append; } set { m_Caption_Append = value; } }
+		public string Caption_Insert { get { return m_Caption_Insert; } set { m_Caption_Insert = value; } }
 		public string Caption_Report { get { return m_Caption_Report; } set { m_Caption_Report = value; } }
 		public string Caption_ReDirection { get { return m_Caption_ReDirection; } set { m_Caption_ReDirection = value; } }
 		public string Caption_ScreenMode { get { return m_Caption_ScreenMode; } set { m_Caption_ScreenMode = value; } }

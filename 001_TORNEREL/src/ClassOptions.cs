@@ -53,7 +53,10 @@ namespace TORNEREL
 		private Boolean m_bRetainOrders;
 		private Boolean m_bRetainRedirection;
 		private Boolean m_bRetainStats;
+		private Boolean m_bX1UseCrunch;
+		private Boolean m_bX1WithSummary;
 		private Boolean m_bEnableWebOrders;
+		private int m_nWebOrdersWSNumber;
 		/// <summary>
 		/// The report interval is a string, so it must be converted before any timing arithmetic
 		/// can use it.
@@ -84,6 +87,7 @@ namespace TORNEREL
 		private BB_Overlay m_BBOverlay;
 		private Boolean m_bBBInvert;
 		private Boolean m_bAddToExisting;
+		private EnumAddToExisting m_AddToExisting;
 		private PrioritizeFunction m_PrioritizeBy;
 		private ConsolidateFunction m_ConsolidateBy;
 		/// <summary>
@@ -95,15 +99,17 @@ namespace TORNEREL
 		private Boolean m_bCountdown;
 		private int m_nOrderTimingMethod;
 		private int m_nWarningPercent;
+		private int m_nTargetPercent;
 		private Boolean m_bStatusBoxAtTop;
 		/// <summary>
-		/// The four status box quadrants each hold their own enumStatusBoxDataType. The same data
-		/// type may be chosen for more than one quadrant.
+		/// The first three status box quadrants each hold their own enumStatusBoxDataType. The same
+		/// data type may be chosen for more than one quadrant. The fourth holds the time shown, an
+		/// enumStatusBoxTimeType.
 		/// </summary>
 		private enumStatusBoxDataType m_StatusBoxQuad1;
 		private enumStatusBoxDataType m_StatusBoxQuad2;
 		private enumStatusBoxDataType m_StatusBoxQuad3;
-		private enumStatusBoxDataType m_StatusBoxQuad4;
+		private enumStatusBoxTimeType m_StatusBoxQuad4;
 		private StatusBoxColorBy m_StatusBoxColorBy;
 		/// <summary>
 		/// Three parallel arrays drive status box colouring. Text colouring pairs
@@ -118,6 +124,7 @@ namespace TORNEREL
 		private Boolean m_bMatchServerTextColor;
 		private Boolean m_bMatchRevenueTextColor;
 		private Boolean m_bMatchModeTextColor;
+		private Boolean m_bUseADAColorblindText;
 		private Boolean m_bShowServerName;
 		private Boolean m_bShowRevenueName;
 		private Boolean m_bShowModeName;
@@ -210,8 +217,11 @@ namespace TORNEREL
 		private ordSplitPosition m_SplitDefaultPosition;
 		private string m_strSplitByText;
 		private SummaryFunction m_SummaryBy;
+		private string m_strSummaryDivisionList;
 		private enumProdFunction m_Prod_Function;
 		private Boolean m_bProd_EnableFire;
+		private Boolean m_bEnableFire;
+		private Boolean m_bEnableStrikeoutOnFire;
 		private Boolean m_bEnableDualCookLine;
 		private Boolean m_bProd_SortByTime;
 		private Boolean m_bTiming_ShowCourseNumber;
@@ -262,6 +272,11 @@ namespace TORNEREL
 		private Boolean m_bTouch_Enable;
 		private Boolean m_bEnableItemFire;
 		private Boolean m_bEnableItemBump;
+		private Boolean m_bSelectByCourse;
+		private Boolean m_bSelectByItem;
+		private Boolean m_bMainsAwayEnabled;
+		private string m_strMainsAwayText;
+		private int m_nMainsAwayTimeout;
 		private int m_nTouch_PanelHeight;
 		private int m_nTouch_FontSize;
 		/// <summary>
@@ -376,6 +391,19 @@ namespace TORNEREL
 		private Color m_colorCustom3;
 		private Color m_colorCustom4;
 		private Color m_colorCustom5;
+		private Color m_colorADAPOSWhite;
+		private Color m_colorADAPOSGreen;
+		private Color m_colorADAPOSRed;
+		private Color m_colorADAPOSYellow;
+		private Color m_colorADAPOSCyan;
+		private Color m_colorADAPOSBlue;
+		private Color m_colorADAPOSViolet;
+		private Color m_colorADAPOSBlack;
+		private Color m_colorADACustom1;
+		private Color m_colorADACustom2;
+		private Color m_colorADACustom3;
+		private Color m_colorADACustom4;
+		private Color m_colorADACustom5;
 		private Color m_colorStatusBoxText;
 		private Color m_colorStatusBoxBorder;
 		private Color m_colorStatusBoxFill;
@@ -428,6 +456,16 @@ namespace TORNEREL
 		private Color m_colorExpo_OrderReady;
 		private Color m_colorQTItemAlreadyPrepped;
 		private Color m_colorCourseLine;
+		private Color m_colorCourse1Line;
+		private Color m_colorCourse2Line;
+		private Color m_colorCourse3Line;
+		private Color m_colorCourse4Line;
+		private Color m_colorCourse5Line;
+		private Color m_colorCourse6Line;
+		private Color m_colorCourse7Line;
+		private Color m_colorCourse8Line;
+		private Color m_colorCourse9Line;
+		private Color m_colorCourse10Line;
 		private Color m_colorFormOCS_Background1;
 		private Color m_colorFormOCS_Background2;
 		private Color m_colorFormOCS_Text;
@@ -685,6 +723,7 @@ namespace TORNEREL
 		private string m_Caption_DashFont_LabelFontStyle;
 		private string m_Caption_DashFont_LabelFont;
 		private string m_Caption_DashReDir_Label;
+		private string m_Caption_DashReDir_Label2;
 		private string m_Caption_DashReDir_Close_Upper;
 		private string m_Caption_DashReDir_Close_Lower;
 		private string m_Caption_DashReDir_Reset_Upper;
@@ -771,6 +810,7 @@ namespace TORNEREL
 		private string m_Caption_Countdown;
 		private string m_Caption_OrderTimingMethod;
 		private string m_Caption_WarningPercent;
+		private string m_Caption_TargetPercent;
 		private string m_Caption_ShowMonitorName;
 		private string m_Caption_ScreenName;
 		private string m_Caption_ShowAvg;
@@ -831,6 +871,7 @@ namespace TORNEREL
 		private string m_Caption_SplitDefaultPosition;
 		private string m_Caption_SplitByText;
 		private string m_Caption_SummaryBy;
+		private string m_Caption_SummaryDivisionList;
 		private string m_Caption_DriveTerminal;
 		private string m_Caption_DriveMonitor;
 		private string m_Caption_AccuviewEnabled;
@@ -998,6 +1039,16 @@ namespace TORNEREL
 		private string m_Caption_Color_Expo_OrderReady;
 		private string m_Caption_Color_QTItemAlreadyPrepped;
 		private string m_Caption_Color_CourseLine;
+		private string m_Caption_Color_Course1Line;
+		private string m_Caption_Color_Course2Line;
+		private string m_Caption_Color_Course3Line;
+		private string m_Caption_Color_Course4Line;
+		private string m_Caption_Color_Course5Line;
+		private string m_Caption_Color_Course6Line;
+		private string m_Caption_Color_Course7Line;
+		private string m_Caption_Color_Course8Line;
+		private string m_Caption_Color_Course9Line;
+		private string m_Caption_Color_Course10Line;
 		private string m_Caption_Color_FormOCS_Background1;
 		private string m_Caption_Color_FormOCS_Background2;
 		private string m_Caption_Color_FormOCS_Text;
@@ -1078,6 +1129,8 @@ namespace TORNEREL
 		private string m_Caption_PrintRemarkAtBottom;
 		private string m_Caption_ProductionFunction;
 		private string m_Caption_ProductionEnableFire;
+		private string m_Caption_EnableFire;
+		private string m_Caption_EnableStrikeoutOnFire;
 		private string m_Caption_EnableDualCookLine;
 		private string m_Caption_ProductionSortByTime;
 		private string m_Caption_UseItemTiming;
@@ -1137,6 +1190,7 @@ namespace TORNEREL
 		private string m_Caption_OrderAmount;
 		private string m_Caption_OrderNumber;
 		private string m_Caption_ElapsedTime;
+		private string m_Caption_TimeReceived;
 		private string m_Caption_ServerName;
 		private string m_Caption_RevenueName;
 		private string m_Caption_ModeName;
@@ -1154,6 +1208,7 @@ namespace TORNEREL
 		private string m_Caption_SelectedItemsOnly;
 		private string m_Caption_Ingredients;
 		private string m_Caption_SumByServiceTimes;
+		private string m_Caption_SumByDivision;
 		private string m_Caption_Average;
 		private string m_Caption_ConsolidateNormal;
 		private string m_Caption_ConsolidateIdentical;
@@ -1165,6 +1220,9 @@ namespace TORNEREL
 		private string m_Caption_PrioritizeNormal;
 		private string m_Caption_PrioritizeBBops;
 		private string m_Caption_Custom;
+		private string m_Caption_NewBox;
+		private string m_Caption_Append;
+		private string m_Caption_Insert;
 		private string m_Caption_Report;
 		private string m_Caption_ReDirection;
 		private string m_Caption_ScreenMode;

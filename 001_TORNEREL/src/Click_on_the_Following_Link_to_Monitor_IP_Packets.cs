@@ -27,6 +27,7 @@ namespace TORNEREL
         public int[] activeItem;
         public int[] bumpedOrder;
         public int[] bumpedItem;
+        public int[] ordersOnHold;
     }
 
 

@@ -403,6 +403,8 @@ namespace TORNEREL
             this.tabPage5.Controls.Add(this.checkBox_UseItemTiming);
             this.tabPage5.Controls.Add(this.checkBox_ProductionSortByTime);
             this.tabPage5.Controls.Add(this.checkBox_ProductionEnableFire);
+            this.tabPage5.Controls.Add(this.checkBox_EnableFire);
+            this.tabPage5.Controls.Add(this.checkBox_EnableStrikeoutOnFire);
             this.tabPage5.Location = new System.Drawing.Point(4, 24);
             this.tabPage5.Name = "tabPage5";
             this.tabPage5.Size = new System.Drawing.Size(520, 420);
@@ -519,6 +521,26 @@ namespace TORNEREL
             this.checkBox_ProductionEnableFire.TabIndex = 82;
             this.checkBox_ProductionEnableFire.Text = "Enable Fire";
             this.checkBox_ProductionEnableFire.CheckStateChanged += new System.EventHandler(this.checkBox_ProductionEnableFire_CheckStateChanged);
+            // 
+            // checkBox_EnableFire
+            // 
+            this.checkBox_EnableFire.Font = new System.Drawing.Font("Arial", 9F, FontStyle.Regular);
+            this.checkBox_EnableFire.Location = new System.Drawing.Point(61, 170);
+            this.checkBox_EnableFire.Name = "checkBox_EnableFire";
+            this.checkBox_EnableFire.Size = new System.Drawing.Size(409, 24);
+            this.checkBox_EnableFire.TabIndex = 97;
+            this.checkBox_EnableFire.Text = "Enable Fire of items and orders";
+            this.checkBox_EnableFire.CheckStateChanged += new System.EventHandler(this.checkBox_EnableFire_CheckStateChanged);
+            // 
+            // checkBox_EnableStrikeoutOnFire
+            // 
+            this.checkBox_EnableStrikeoutOnFire.Font = new System.Drawing.Font("Arial", 9F, FontStyle.Regular);
+            this.checkBox_EnableStrikeoutOnFire.Location = new System.Drawing.Point(61, 194);
+            this.checkBox_EnableStrikeoutOnFire.Name = "checkBox_EnableStrikeoutOnFire";
+            this.checkBox_EnableStrikeoutOnFire.Size = new System.Drawing.Size(409, 24);
+            this.checkBox_EnableStrikeoutOnFire.TabIndex = 98;
+            this.checkBox_EnableStrikeoutOnFire.Text = "Strike out items when fired";
+            this.checkBox_EnableStrikeoutOnFire.CheckStateChanged += new System.EventHandler(this.checkBox_EnableStrikeoutOnFire_CheckStateChanged);
             // 
             // tabPage6
             // 

@@ -48,6 +48,7 @@ namespace TORNEREL
             label_TargetTime.Text = CVM.Options.Caption_TargetTime;
             checkBox_Countdown.Text = CVM.Options.Caption_Countdown;
             label_WarningPercent.Text = CVM.Options.Caption_WarningPercent;
+            label_TargetPercent.Text = CVM.Options.Caption_TargetPercent;
             checkBox_ShowMonitorName.Text = CVM.Options.Caption_ShowMonitorName;
             label_ScreenName.Text = CVM.Options.Caption_ScreenName;
             checkBox_ShowAvg.Text = CVM.Options.Caption_ShowAvg;
@@ -117,6 +118,7 @@ namespace TORNEREL
             label_SplitDefaultPosition.Text = CVM.Options.Caption_SplitDefaultPosition; // "Split Default Position";
             label_SplitByText.Text = CVM.Options.Caption_SplitByText; // "Split By Text";
             label_SummaryBy.Text = CVM.Options.Caption_SummaryBy; // "Summary By";
+            label_SummaryDivisionList.Text = CVM.Options.Caption_SummaryDivisionList; // "Division List";
 
             label_DriveTerminal.Text = CVM.Options.Caption_DriveTerminal; // "Drive on Terminal";
             label_DriveMonitor.Text = CVM.Options.Caption_DriveMonitor; // "Drive on Monitor";
@@ -225,6 +227,8 @@ namespace TORNEREL
             // The production captions have no original-language reminder comments, unlike most of
             // the tabs around them.
             checkBox_ProductionEnableFire.Text = CVM.Options.Caption_ProductionEnableFire;
+            checkBox_EnableFire.Text = CVM.Options.Caption_EnableFire; // "Enable Fire of items and orders";
+            checkBox_EnableStrikeoutOnFire.Text = CVM.Options.Caption_EnableStrikeoutOnFire; // "Strike out items when fired";
             checkBox_EnableDualCookLine.Text = CVM.Options.Caption_EnableDualCookLine;
             checkBox_ProductionSortByTime.Text = CVM.Options.Caption_ProductionSortByTime; // "Sort by Time Instead of Order Number";
 

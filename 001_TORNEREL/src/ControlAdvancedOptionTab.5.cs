@@ -45,6 +45,7 @@ namespace TORNEREL
 			textBox_TargetTime.Text = CVM.Options.TargetTime.ToString();
 			checkBox_Countdown.Checked = CVM.Options.Countdown;
 			textBox_WarningPercent.Text = CVM.Options.WarningPercent.ToString();
+			textBox_TargetPercent.Text = CVM.Options.TargetPercent.ToString();
 			checkBox_ShowMonitorName.Checked = CVM.Options.ShowMonitorName;
 			textBox_ScreenName.Text = CVM.Options.MonitorName;
 			checkBox_ShowAvg.Checked = CVM.Options.ShowAverageOrderTime;
@@ -65,6 +66,9 @@ namespace TORNEREL
 			checkBox_RetainRedirection.Checked = CVM.Options.RetainRedirection;
 			checkBox_RetainStats.Checked = CVM.Options.RetainStats;
 			checkBox_EnableWebOrders.Checked = CVM.Options.EnableWebOrders;
+			// The station number is a direct index, with "None" at index 0 as the fallback.
+			try{comboBox_WebOrdersWSNumber.SelectedIndex = CVM.Options.WebOrdersWSNumber;}
+			catch{comboBox_WebOrdersWSNumber.SelectedIndex = 0;}
 			// COM Tab
 			try{comboBox_LoadBalance.SelectedIndex = Convert.ToInt32(CVM.Options.LoadBalance);}
 			catch{comboBox_LoadBalance.SelectedIndex = 0;}
@@ -111,9 +115,10 @@ namespace TORNEREL
 			catch{comboBox_StatusBoxQuad2.SelectedIndex = enumStatusBoxDataType.OrderAmount.GetHashCode();}
 			try{comboBox_StatusBoxQuad3.SelectedIndex = CVM.Options.StatusBoxQuad3.GetHashCode();}
 			catch{comboBox_StatusBoxQuad3.SelectedIndex = enumStatusBoxDataType.OrderNumber.GetHashCode();}
-			// The fourth quadrant always starts on its first entry and does not read a stored
-			// option.
-			comboBox_StatusBoxQuad4.SelectedIndex = 0;
+			// The fourth quadrant follows enumStatusBoxTimeType order, with elapsed time as the
+			// fallback.
+			try{comboBox_StatusBoxQuad4.SelectedIndex = CVM.Options.StatusBoxQuad4.GetHashCode();}
+			catch{comboBox_StatusBoxQuad4.SelectedIndex = enumStatusBoxTimeType.TimeElapsed.GetHashCode();}
 			// The list order must follow StatusBoxColorBy. Terminal number is the fallback.
 			try{comboBox_StatusBoxColorBy.SelectedIndex = CVM.Options.StatusBoxColorBy.GetHashCode();}
 			catch{comboBox_StatusBoxColorBy.SelectedIndex = StatusBoxColorBy.TerminalNumber.GetHashCode();}
@@ -144,7 +149,11 @@ namespace TORNEREL
 			catch{comboBox_Consolidate.SelectedIndex = ConsolidateFunction.None.GetHashCode();}
 			try{comboBox_Prioritize.SelectedIndex = CVM.Options.PrioritizeBy.GetHashCode();}
 			catch{comboBox_Prioritize.SelectedIndex = PrioritizeFunction.None.GetHashCode();}
-			checkBox_AddToExisting.Checked = CVM.Options.AddToExisting;
+			// The check box shows whether new items join the existing order at all; the list below
+			// shows how. The list follows EnumAddToExisting order, with NewBox as the fallback.
+			checkBox_AddToExisting.Checked = CVM.Options.AddToExisting != EnumAddToExisting.NewBox;
+			try{comboBox_AddToExisting.SelectedIndex = CVM.Options.AddToExisting.GetHashCode();}
+			catch{comboBox_AddToExisting.SelectedIndex = EnumAddToExisting.NewBox.GetHashCode();}
 			checkBox_StartTimeAtFirstItem.Checked = CVM.Options.StartTimeAtFirstItem;
 			checkBox_ShowCompletedLine.Checked = CVM.Options.ShowCompletedLine;
 			checkBox_OneItemDelay.Checked = CVM.Options.OneItemDelay;
@@ -161,6 +170,7 @@ namespace TORNEREL
 			// The list follows SummaryFunction order. ItemsOnly is the fallback.
 			try{comboBox_SummaryBy.SelectedIndex = CVM.Options.SummaryBy.GetHashCode();}
 			catch{comboBox_SummaryBy.SelectedIndex = SummaryFunction.ItemsOnly.GetHashCode();}
+			textBox_SummaryDivisionList.Text = CVM.Options.SummaryDivisionList;
 			// The drive terminal and drive monitor numbers are used directly as indexes, and index
 			// 0 is the fallback.
 			try{comboBox_DriveTerminal.SelectedIndex = CVM.Options.DriveTerminal;}
@@ -392,7 +402,17 @@ namespace TORNEREL
 			OptionListView.Items[i++].ImageIndex = CVM.Colors.GetColorIndex(CVM.Options.Color_Expo_OrderFired); 
 			OptionListView.Items[i++].ImageIndex = CVM.Colors.GetColorIndex(CVM.Options.Color_Expo_OrderReady);
 			OptionListView.Items[i++].ImageIndex = CVM.Colors.GetColorIndex(CVM.Options.Color_QTItemAlreadyPrepped);
-            OptionListView.Items[i++].ImageIndex = CVM.Colors.GetColorIndex(CVM.Options.Color_CourseLine);
+            // SetDropDowns lists one line colour per course, 1 to 10, in this place.
+            OptionListView.Items[i++].ImageIndex = CVM.Colors.GetColorIndex(CVM.Options.Color_Course1Line);
+            OptionListView.Items[i++].ImageIndex = CVM.Colors.GetColorIndex(CVM.Options.Color_Course2Line);
+            OptionListView.Items[i++].ImageIndex = CVM.Colors.GetColorIndex(CVM.Options.Color_Course3Line);
+            OptionListView.Items[i++].ImageIndex = CVM.Colors.GetColorIndex(CVM.Options.Color_Course4Line);
+            OptionListView.Items[i++].ImageIndex = CVM.Colors.GetColorIndex(CVM.Options.Color_Course5Line);
+            OptionListView.Items[i++].ImageIndex = CVM.Colors.GetColorIndex(CVM.Options.Color_Course6Line);
+            OptionListView.Items[i++].ImageIndex = CVM.Colors.GetColorIndex(CVM.Options.Color_Course7Line);
+            OptionListView.Items[i++].ImageIndex = CVM.Colors.GetColorIndex(CVM.Options.Color_Course8Line);
+            OptionListView.Items[i++].ImageIndex = CVM.Colors.GetColorIndex(CVM.Options.Color_Course9Line);
+            OptionListView.Items[i++].ImageIndex = CVM.Colors.GetColorIndex(CVM.Options.Color_Course10Line);
 			
 			OptionListView.Items[i++].ImageIndex = CVM.Colors.GetColorIndex(CVM.Options.Color_FormOCS_Background1);
 			OptionListView.Items[i++].ImageIndex = CVM.Colors.GetColorIndex(CVM.Options.Color_FormOCS_Background2);
@@ -612,6 +632,8 @@ namespace TORNEREL
 			try{comboBox_ProdFunction.SelectedIndex = CVM.Options.Prod_Function.GetHashCode();}
 			catch{comboBox_ProdFunction.SelectedIndex = enumProdFunction.NotUsed.GetHashCode();}
 			checkBox_ProductionEnableFire.Checked = CVM.Options.Prod_EnableFire;
+			checkBox_EnableFire.Checked = CVM.Options.EnableFire;
+			checkBox_EnableStrikeoutOnFire.Checked = CVM.Options.EnableStrikeoutOnFire;
             checkBox_EnableDualCookLine.Checked = CVM.Options.EnableDualCookLine;
 			checkBox_ProductionSortByTime.Checked = CVM.Options.Prod_SortByTime;
 			checkBox_UseItemTiming.Checked = CVM.Options.UseItemTiming;

@@ -245,6 +245,16 @@ namespace TORNEREL
                         else if (name == CVM.Options.Caption_Color_Expo_OrderReady) CVM.Options.Color_Expo_OrderReady = newColor;
                         else if (name == CVM.Options.Caption_Color_QTItemAlreadyPrepped) CVM.Options.Color_QTItemAlreadyPrepped = newColor;
                         else if (name == CVM.Options.Caption_Color_CourseLine) CVM.Options.Color_CourseLine = newColor;
+                        else if (name == CVM.Options.Caption_Color_Course1Line) CVM.Options.Color_Course1Line = newColor;
+                        else if (name == CVM.Options.Caption_Color_Course2Line) CVM.Options.Color_Course2Line = newColor;
+                        else if (name == CVM.Options.Caption_Color_Course3Line) CVM.Options.Color_Course3Line = newColor;
+                        else if (name == CVM.Options.Caption_Color_Course4Line) CVM.Options.Color_Course4Line = newColor;
+                        else if (name == CVM.Options.Caption_Color_Course5Line) CVM.Options.Color_Course5Line = newColor;
+                        else if (name == CVM.Options.Caption_Color_Course6Line) CVM.Options.Color_Course6Line = newColor;
+                        else if (name == CVM.Options.Caption_Color_Course7Line) CVM.Options.Color_Course7Line = newColor;
+                        else if (name == CVM.Options.Caption_Color_Course8Line) CVM.Options.Color_Course8Line = newColor;
+                        else if (name == CVM.Options.Caption_Color_Course9Line) CVM.Options.Color_Course9Line = newColor;
+                        else if (name == CVM.Options.Caption_Color_Course10Line) CVM.Options.Color_Course10Line = newColor;
                         else if (name == CVM.Options.Caption_Color_FormOCS_Background1) CVM.Options.Color_FormOCS_Background1 = newColor;
                         else if (name == CVM.Options.Caption_Color_FormOCS_Background2) CVM.Options.Color_FormOCS_Background2 = newColor;
                         else if (name == CVM.Options.Caption_Color_FormOCS_Text) CVM.Options.Color_FormOCS_Text = newColor;
@@ -525,6 +535,770 @@ namespace TORNEREL
                 // stored above.
                 panel_Color7.BackColor = newColor;
                 CVM.Options.StatusBoxColorByText_Color[7] = newColor;
+            }
+        }
+
+        // The handlers below follow the same pattern: each writes its control into the option that
+        // SetValues reads for that control, converted back the way SetValues converts it.
+
+        // General tab
+
+        private void comboBox_IP_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            // The address is stored as the text shown, which is the adapter address picked from the
+            // list.
+            CVM.Options.NetworkIP = comboBox_IP.Text;
+        }
+
+        private void comboBox_DeviceID_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            // The list text is already padded to two digits, so "07" is stored for station 7.
+            CVM.Options.DeviceID = comboBox_DeviceID.Text;
+        }
+
+        private void comboBox_NetworkGroup_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            CVM.Options.NetworkGroupID = comboBox_NetworkGroup.Text;
+        }
+
+        private void comboBox_Language_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            // The list order must match the LanguageType values.
+            CVM.Options.Language = (LanguageType)comboBox_Language.SelectedIndex;
+        }
+
+        private void comboBox_FunctionsAs_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            // FunctionsAs is stored from 1 as two digits, so index 0 stores "01", the form
+            // SetValues reads back and the callers compare against.
+            CVM.Options.FunctionsAs = (comboBox_FunctionsAs.SelectedIndex + 1).ToString().PadLeft(2, '0');
+        }
+
+        private void comboBox_SpanLetter_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            // Index 0 is "None" and letters A to D are 1 to 4, the value SetValues uses as the
+            // index.
+            CVM.Options.SpanLetter = comboBox_SpanLetter.SelectedIndex;
+        }
+
+        private void comboBox_Mode_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            // ScreenMode starts at 1 while the list starts at 0, so index 0 stores ThreeByOne.
+            CVM.Options.DefaultScreenMode = (ScreenMode)(comboBox_Mode.SelectedIndex + 1);
+        }
+
+        private void comboBox_ResetTime_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            // Entry n is n times 15 minutes after midnight, so index 12 stores 03:00 today, the
+            // same form as the default reset time.
+            CVM.Options.ResetTime = DateTime.Today.AddMinutes(comboBox_ResetTime.SelectedIndex * 15);
+        }
+
+        private void comboBox_ReportInterval_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            // The interval is kept as the list text, for example "15".
+            CVM.Options.ReportInterval = comboBox_ReportInterval.Text;
+        }
+
+        private void checkBox_RebootAtResetTime_CheckStateChanged(object sender, EventArgs e)
+        {
+            CVM.Options.RebootAtResetTime = checkBox_RebootAtResetTime.Checked;
+        }
+
+        private void checkBox_RemoveOrdersAtResetTime_CheckStateChanged(object sender, EventArgs e)
+        {
+            CVM.Options.RemoveOrdersAtResetTime = checkBox_RemoveOrdersAtResetTime.Checked;
+        }
+
+        private void checkBox_RetainOrders_CheckStateChanged(object sender, EventArgs e)
+        {
+            CVM.Options.RetainOrders = checkBox_RetainOrders.Checked;
+        }
+
+        private void checkBox_RetainRedirection_CheckStateChanged(object sender, EventArgs e)
+        {
+            CVM.Options.RetainRedirection = checkBox_RetainRedirection.Checked;
+        }
+
+        private void checkBox_RetainStats_CheckStateChanged(object sender, EventArgs e)
+        {
+            CVM.Options.RetainStats = checkBox_RetainStats.Checked;
+        }
+
+        private void checkBox_EnableWebOrders_CheckStateChanged(object sender, EventArgs e)
+        {
+            CVM.Options.EnableWebOrders = checkBox_EnableWebOrders.Checked;
+        }
+
+        private void comboBox_WebOrdersWSNumber_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            // Index 0 is "None" and station n sits at index n, so the index is the station number.
+            CVM.Options.WebOrdersWSNumber = comboBox_WebOrdersWSNumber.SelectedIndex;
+        }
+
+        private void textBox_WarningTime_TextChanged(object sender, EventArgs e)
+        {
+            // Partly typed or empty text is not a number; the stored value then stays as it was.
+            try
+            {
+                CVM.Options.WarningTime = Convert.ToInt32(textBox_WarningTime.Text);
+            }
+            catch
+            {
+            }
+        }
+
+        private void textBox_TargetTime_TextChanged(object sender, EventArgs e)
+        {
+            try
+            {
+                CVM.Options.TargetTime = Convert.ToInt32(textBox_TargetTime.Text);
+            }
+            catch
+            {
+            }
+        }
+
+        private void checkBox_ShowMonitorName_CheckStateChanged(object sender, EventArgs e)
+        {
+            CVM.Options.ShowMonitorName = checkBox_ShowMonitorName.Checked;
+        }
+
+        private void textBox_ScreenName_TextChanged(object sender, EventArgs e)
+        {
+            CVM.Options.MonitorName = textBox_ScreenName.Text;
+        }
+
+        private void checkBox_ShowAvg_CheckStateChanged(object sender, EventArgs e)
+        {
+            CVM.Options.ShowAverageOrderTime = checkBox_ShowAvg.Checked;
+        }
+
+        private void textBox_AvgCapacity_TextChanged(object sender, EventArgs e)
+        {
+            try
+            {
+                CVM.Options.AverageOrderCapacity = Convert.ToInt32(textBox_AvgCapacity.Text);
+            }
+            catch
+            {
+            }
+        }
+
+        private void checkBox_ShowTimeOfDay_CheckStateChanged(object sender, EventArgs e)
+        {
+            CVM.Options.ShowTimeOfDay = checkBox_ShowTimeOfDay.Checked;
+        }
+
+        private void checkBox_ShowBumpNumbers_CheckStateChanged(object sender, EventArgs e)
+        {
+            CVM.Options.ShowBumpNumbers = checkBox_ShowBumpNumbers.Checked;
+        }
+
+        private void checkBox_Countdown_CheckStateChanged(object sender, EventArgs e)
+        {
+            CVM.Options.Countdown = checkBox_Countdown.Checked;
+        }
+
+        private void textBox_WarningPercent_TextChanged(object sender, EventArgs e)
+        {
+            try
+            {
+                CVM.Options.WarningPercent = Convert.ToInt32(textBox_WarningPercent.Text);
+            }
+            catch
+            {
+            }
+        }
+
+        private void textBox_TargetPercent_TextChanged(object sender, EventArgs e)
+        {
+            try
+            {
+                CVM.Options.TargetPercent = Convert.ToInt32(textBox_TargetPercent.Text);
+            }
+            catch
+            {
+            }
+        }
+
+        private void checkBox_BumpByNumber_CheckStateChanged(object sender, EventArgs e)
+        {
+            CVM.Options.BumpByNumber = checkBox_BumpByNumber.Checked;
+        }
+
+        private void comboBox_LoadBalance_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            // Index 0 is "None" and monitor n sits at index n. The option is two-digit text, so
+            // "00" means no balancing, as in the default.
+            CVM.Options.LoadBalance = comboBox_LoadBalance.SelectedIndex.ToString().PadLeft(2, '0');
+        }
+
+        private void checkBox_SuspendLoadBalancing_CheckStateChanged(object sender, EventArgs e)
+        {
+            CVM.Options.SuspendLoadBalancing = checkBox_SuspendLoadBalancing.Checked;
+        }
+
+        private void comboBox_TELBEVEX_ComPort_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            // Index 0 is "None" and COMn sits at index n.
+            CVM.Options.TELBEVEX_ComPort = comboBox_TELBEVEX_ComPort.SelectedIndex;
+        }
+
+        private void comboBox_TELBEVEX_OrderID_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            // The list order must match the enumOrderIDToDisplay values.
+            CVM.Options.OrderIDToDisplay = (enumOrderIDToDisplay)comboBox_TELBEVEX_OrderID.SelectedIndex;
+        }
+
+        private void button_Default_Click(object sender, EventArgs e)
+        {
+            // Every option goes back to its factory value only after the user confirms.
+            if (System.Windows.Forms.MessageBox.Show(CVM.Options.Caption_SetOptionsToDefaultMessage, CVM.Options.Caption_SetOptionsToDefault, System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.Yes)
+            {
+                // The POS limits are applied again before the controls are refilled, so the
+                // defaults cannot switch on anything this POS type cannot use.
+                CVM.Options.DefaultOptionValues();
+                LimitFunctionsByVersion();
+                SetValues();
+            }
+        }
+
+        // Display tab
+
+        private void checkBox_ShowServerName_CheckStateChanged(object sender, EventArgs e)
+        {
+            CVM.Options.ShowServerName = checkBox_ShowServerName.Checked;
+        }
+
+        private void checkBox_ShowRevenueName_CheckStateChanged(object sender, EventArgs e)
+        {
+            CVM.Options.ShowRevenueName = checkBox_ShowRevenueName.Checked;
+        }
+
+        private void checkBox_ShowModeName_CheckStateChanged(object sender, EventArgs e)
+        {
+            CVM.Options.ShowModeName = checkBox_ShowModeName.Checked;
+        }
+
+        private void checkBox_ShowCustomerName_CheckStateChanged(object sender, EventArgs e)
+        {
+            CVM.Options.ShowCustomerName = checkBox_ShowCustomerName.Checked;
+        }
+
+        private void checkBox_ShowPaid_CheckStateChanged(object sender, EventArgs e)
+        {
+            CVM.Options.ShowPaid = checkBox_ShowPaid.Checked;
+        }
+
+        private void checkBox_ShowAltText_CheckStateChanged(object sender, EventArgs e)
+        {
+            CVM.Options.ShowAltText = checkBox_ShowAltText.Checked;
+        }
+
+        private void checkBox_StatusBoxAtTop_CheckStateChanged(object sender, EventArgs e)
+        {
+            CVM.Options.StatusBoxAtTop = checkBox_StatusBoxAtTop.Checked;
+        }
+
+        private void checkBox_ShowClientNumber_CheckStateChanged(object sender, EventArgs e)
+        {
+            CVM.Options.ShowClientNumber = checkBox_ShowClientNumber.Checked;
+        }
+
+        private void checkBox_ShowCompletedLine_CheckStateChanged(object sender, EventArgs e)
+        {
+            CVM.Options.ShowCompletedLine = checkBox_ShowCompletedLine.Checked;
+        }
+
+        private void checkBox_ShowRemark_CheckStateChanged(object sender, EventArgs e)
+        {
+            CVM.Options.ShowRemark = checkBox_ShowRemark.Checked;
+        }
+
+        private void checkBox_ShowRemarkAtBottom_CheckStateChanged(object sender, EventArgs e)
+        {
+            CVM.Options.ShowRemarkAtBottom = checkBox_ShowRemarkAtBottom.Checked;
+        }
+
+        private void checkBox_ShowModQtyOf1_CheckStateChanged(object sender, EventArgs e)
+        {
+            CVM.Options.ShowModQtyOf1 = checkBox_ShowModQtyOf1.Checked;
+        }
+
+        private void comboBox_StatusBoxQuad1_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            // The first three quadrant lists follow the enumStatusBoxDataType order.
+            CVM.Options.StatusBoxQuad1 = (enumStatusBoxDataType)comboBox_StatusBoxQuad1.SelectedIndex;
+        }
+
+        private void comboBox_StatusBoxQuad2_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            CVM.Options.StatusBoxQuad2 = (enumStatusBoxDataType)comboBox_StatusBoxQuad2.SelectedIndex;
+        }
+
+        private void comboBox_StatusBoxQuad3_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            CVM.Options.StatusBoxQuad3 = (enumStatusBoxDataType)comboBox_StatusBoxQuad3.SelectedIndex;
+        }
+
+        private void comboBox_StatusBoxQuad4_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            // The fourth quadrant lists the time choices in enumStatusBoxTimeType order.
+            CVM.Options.StatusBoxQuad4 = (enumStatusBoxTimeType)comboBox_StatusBoxQuad4.SelectedIndex;
+        }
+
+        private void comboBox_StatusBoxColorBy_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            CVM.Options.StatusBoxColorBy = (StatusBoxColorBy)comboBox_StatusBoxColorBy.SelectedIndex;
+        }
+
+        private void comboBox_DigitsOfOrderNumber_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            // The list holds 1 to 6 digits, so the digit count is the index plus one.
+            CVM.Options.DigitsOfOrderNumber = comboBox_DigitsOfOrderNumber.SelectedIndex + 1;
+        }
+
+        private void comboBox_Font_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            CVM.Options.FontName = comboBox_Font.Text;
+        }
+
+        private void comboBox_FontStyle_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            // The style items follow the FontStyle flag order, so the index is the style value.
+            CVM.Options.FontStyle = (FontStyle)comboBox_FontStyle.SelectedIndex;
+        }
+
+        private void comboBox_ItemSize_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            // The size lists start at 6 points, so index i is size i + 6.
+            CVM.Options.FontSizeForItems = comboBox_ItemSize.SelectedIndex + 6;
+        }
+
+        private void comboBox_StatusBoxSize_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            CVM.Options.FontSizeForStatusBox = comboBox_StatusBoxSize.SelectedIndex + 6;
+        }
+
+        private void comboBox_Consolidate_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            CVM.Options.ConsolidateBy = (ConsolidateFunction)comboBox_Consolidate.SelectedIndex;
+        }
+
+        private void comboBox_Prioritize_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            CVM.Options.PrioritizeBy = (PrioritizeFunction)comboBox_Prioritize.SelectedIndex;
+        }
+
+        private void checkBox_AddToExisting_CheckStateChanged(object sender, EventArgs e)
+        {
+            // Checked means new items join the existing order rather than a new box. Checking keeps
+            // Insert when it is already chosen, so SetValues checking the box cannot undo the list.
+            if (!checkBox_AddToExisting.Checked)
+            {
+                CVM.Options.AddToExisting = EnumAddToExisting.NewBox;
+            }
+            else if (CVM.Options.AddToExisting == EnumAddToExisting.NewBox)
+            {
+                CVM.Options.AddToExisting = EnumAddToExisting.Append;
+            }
+        }
+
+        private void comboBox_AddToExisting_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            // The list follows the EnumAddToExisting order: new box, append, insert.
+            CVM.Options.AddToExisting = (EnumAddToExisting)comboBox_AddToExisting.SelectedIndex;
+        }
+
+        private void checkBox_StartTimeAtFirstItem_CheckStateChanged(object sender, EventArgs e)
+        {
+            CVM.Options.StartTimeAtFirstItem = checkBox_StartTimeAtFirstItem.Checked;
+        }
+
+        private void checkBox_OneItemDelay_CheckStateChanged(object sender, EventArgs e)
+        {
+            CVM.Options.OneItemDelay = checkBox_OneItemDelay.Checked;
+        }
+
+        private void checkBox_OTFDontShowTilComplete_CheckStateChanged(object sender, EventArgs e)
+        {
+            CVM.Options.DontShowTilComplete = checkBox_OTFDontShowTilComplete.Checked;
+        }
+
+        private void checkBox_OTFShowCancelledOrders_CheckStateChanged(object sender, EventArgs e)
+        {
+            CVM.Options.ShowCancelledOrders = checkBox_OTFShowCancelledOrders.Checked;
+        }
+
+        private void checkBox_SeparateOrderForEachClient_CheckStateChanged(object sender, EventArgs e)
+        {
+            CVM.Options.SeparateOrderForEachClient = checkBox_SeparateOrderForEachClient.Checked;
+        }
+
+        private void comboBox_SplitBy_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            // Split by and its default position are stored from 1, so index 0 stores value 1.
+            CVM.Options.SplitBy = (IndexSearchParameter)(comboBox_SplitBy.SelectedIndex + 1);
+        }
+
+        private void comboBox_SplitDefaultPosition_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            CVM.Options.SplitDefaultPosition = (ordSplitPosition)(comboBox_SplitDefaultPosition.SelectedIndex + 1);
+        }
+
+        private void textBox_SplitByText_TextChanged(object sender, EventArgs e)
+        {
+            CVM.Options.SplitByText = textBox_SplitByText.Text;
+        }
+
+        private void comboBox_SummaryBy_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            CVM.Options.SummaryBy = (SummaryFunction)comboBox_SummaryBy.SelectedIndex;
+        }
+
+        private void textBox_SummaryDivisionList_TextChanged(object sender, EventArgs e)
+        {
+            CVM.Options.SummaryDivisionList = textBox_SummaryDivisionList.Text;
+        }
+
+        private void comboBox_DriveTerminal_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            // Index 0 is "None" and terminal or monitor n sits at index n.
+            CVM.Options.DriveTerminal = comboBox_DriveTerminal.SelectedIndex;
+        }
+
+        private void comboBox_DriveMonitor_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            CVM.Options.DriveMonitor = comboBox_DriveMonitor.SelectedIndex;
+        }
+
+        private void checkBox_EnableAccuview_CheckStateChanged(object sender, EventArgs e)
+        {
+            CVM.Options.AccuviewEnabled = checkBox_EnableAccuview.Checked;
+        }
+
+        private void textBox_AccuviewIP_TextChanged(object sender, EventArgs e)
+        {
+            CVM.Options.AccuviewIP = textBox_AccuviewIP.Text;
+        }
+
+        private void textBox_AccuviewPort_TextChanged(object sender, EventArgs e)
+        {
+            try
+            {
+                CVM.Options.AccuviewPort = Convert.ToInt32(textBox_AccuviewPort.Text);
+            }
+            catch
+            {
+            }
+        }
+
+        // Bump Box tab
+
+        private void checkBox_Enable4ScreenButton_CheckStateChanged(object sender, EventArgs e)
+        {
+            CVM.Options.Enable4ScreenButton = checkBox_Enable4ScreenButton.Checked;
+        }
+
+        private void checkBox_Enable8ScreenButton_CheckStateChanged(object sender, EventArgs e)
+        {
+            CVM.Options.Enable8ScreenButton = checkBox_Enable8ScreenButton.Checked;
+        }
+
+        private void checkBox_EnableSplitButton_CheckStateChanged(object sender, EventArgs e)
+        {
+            CVM.Options.EnableSplitButton = checkBox_EnableSplitButton.Checked;
+        }
+
+        private void checkBox_EnableSummaryButton_CheckStateChanged(object sender, EventArgs e)
+        {
+            CVM.Options.EnableSummaryButton = checkBox_EnableSummaryButton.Checked;
+        }
+
+        private void checkBox_EnableColumnChange_CheckStateChanged(object sender, EventArgs e)
+        {
+            CVM.Options.EnableChangeNumberOfColumns = checkBox_EnableColumnChange.Checked;
+        }
+
+        private void checkBox_EnablePreview_CheckStateChanged(object sender, EventArgs e)
+        {
+            CVM.Options.EnablePreview = checkBox_EnablePreview.Checked;
+        }
+
+        private void checkBox_EnableRecall_CheckStateChanged(object sender, EventArgs e)
+        {
+            CVM.Options.EnableRecall = checkBox_EnableRecall.Checked;
+        }
+
+        private void comboBox_PreviewRecallFunction_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            CVM.Options.PreviewRecallFunction = (PreviewRecallFunc)comboBox_PreviewRecallFunction.SelectedIndex;
+        }
+
+        private void comboBox_ParkFunction_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            CVM.Options.ParkFunction = (ParkFunc)comboBox_ParkFunction.SelectedIndex;
+        }
+
+        private void checkBox_EnableNotification_CheckStateChanged(object sender, EventArgs e)
+        {
+            CVM.Options.EnableNotification = checkBox_EnableNotification.Checked;
+        }
+
+        private void checkBox_BeepOnNewOrder_CheckStateChanged(object sender, EventArgs e)
+        {
+            CVM.Options.EnableBeepOnNewOrder = checkBox_BeepOnNewOrder.Checked;
+        }
+
+        private void checkBox_BeepOnOrderComplete_CheckStateChanged(object sender, EventArgs e)
+        {
+            CVM.Options.EnableBeepOnComplete = checkBox_BeepOnOrderComplete.Checked;
+        }
+
+        private void checkBox_BeepOnBlank_CheckStateChanged(object sender, EventArgs e)
+        {
+            CVM.Options.EnableBeepOnBlank = checkBox_BeepOnBlank.Checked;
+        }
+
+        private void checkBox_BeepUsingPCSpeakers_CheckStateChanged(object sender, EventArgs e)
+        {
+            CVM.Options.BeepUsingPCSpeakers = checkBox_BeepUsingPCSpeakers.Checked;
+        }
+
+        private void checkBox_SendGlobalBump_CheckStateChanged(object sender, EventArgs e)
+        {
+            CVM.Options.SendGlobalBump = checkBox_SendGlobalBump.Checked;
+        }
+
+        private void checkBox_ReceiveGlobalBump_CheckStateChanged(object sender, EventArgs e)
+        {
+            CVM.Options.ReceiveGlobalBump = checkBox_ReceiveGlobalBump.Checked;
+        }
+
+        private void textBox_GlobalBumpList_TextChanged(object sender, EventArgs e)
+        {
+            // The list is stored as typed; the key filter below keeps it to numbers and commas.
+            CVM.Options.GlobalBumpList = textBox_GlobalBumpList.Text;
+        }
+
+        private void textBox_GlobalBumpList_KeyPress(object sender, KeyPressEventArgs e)
+        {
+            if (e.KeyChar != '\b')
+            {
+                // Only digits, commas and backspace are accepted, the form the list is split on.
+                if (!char.IsDigit(e.KeyChar) & e.KeyChar != ',')
+                {
+                    e.Handled = true;
+                }
+            }
+        }
+
+        private void checkBox_SendGlobalPark_CheckStateChanged(object sender, EventArgs e)
+        {
+            CVM.Options.SendGlobalPark = checkBox_SendGlobalPark.Checked;
+        }
+
+        private void checkBox_ReceiveGlobalPark_CheckStateChanged(object sender, EventArgs e)
+        {
+            CVM.Options.ReceiveGlobalPark = checkBox_ReceiveGlobalPark.Checked;
+        }
+
+        private void textBox_GlobalParkList_TextChanged(object sender, EventArgs e)
+        {
+            CVM.Options.GlobalParkList = textBox_GlobalParkList.Text;
+        }
+
+        private void textBox_GlobalParkList_KeyPress(object sender, KeyPressEventArgs e)
+        {
+            // This applies the same key filter as the global bump list.
+            if (e.KeyChar != '\b')
+            {
+                if (!char.IsDigit(e.KeyChar) & e.KeyChar != ',')
+                {
+                    e.Handled = true;
+                }
+            }
+        }
+
+        private void checkBox_SendGlobalScreenMode_CheckStateChanged(object sender, EventArgs e)
+        {
+            CVM.Options.SendGlobalScreenMode = checkBox_SendGlobalScreenMode.Checked;
+        }
+
+        private void checkBox_ReceiveGlobalScreenMode_CheckStateChanged(object sender, EventArgs e)
+        {
+            CVM.Options.ReceiveGlobalScreenMode = checkBox_ReceiveGlobalScreenMode.Checked;
+        }
+
+        private void textBox_GlobalScreenModeList_TextChanged(object sender, EventArgs e)
+        {
+            CVM.Options.GlobalScreenModeList = textBox_GlobalScreenModeList.Text;
+        }
+
+        private void textBox_GlobalScreenModeList_KeyPress(object sender, KeyPressEventArgs e)
+        {
+            if (e.KeyChar != '\b')
+            {
+                if (!char.IsDigit(e.KeyChar) & e.KeyChar != ',')
+                {
+                    e.Handled = true;
+                }
+            }
+        }
+
+        private void checkBox_SendBumpToServer_CheckStateChanged(object sender, EventArgs e)
+        {
+            CVM.Options.SendOrderBumpedToCVMUtility = checkBox_SendBumpToServer.Checked;
+        }
+
+        private void textBox_IPofServer_TextChanged(object sender, EventArgs e)
+        {
+            CVM.Options.IPofServerWithoutCVMUtility = textBox_IPofServer.Text;
+        }
+
+        private void comboBox_ForwardOnBump_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            // Index 0 is "None" and monitor n sits at index n in both forwarding lists.
+            CVM.Options.ForwardOnBump = comboBox_ForwardOnBump.SelectedIndex;
+        }
+
+        private void comboBox_ForwardOnFire_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            CVM.Options.ForwardOnFire = comboBox_ForwardOnFire.SelectedIndex;
+        }
+
+        private void checkBox_ForwardElapsedTime_CheckStateChanged(object sender, EventArgs e)
+        {
+            CVM.Options.ForwardElapsedTime = checkBox_ForwardElapsedTime.Checked;
+        }
+
+        private void comboBox_BBType_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            // The overlay list and the invert check box depend on the bump bar type, so both are
+            // rebuilt for the type just chosen.
+            CVM.Options.BBType = (BB_Type)comboBox_BBType.SelectedIndex;
+            SetDropDownForBumpBoxOverlay();
+        }
+
+        private void comboBox_BBOverlay_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            CVM.Options.BBOverlay = (BB_Overlay)comboBox_BBOverlay.SelectedIndex;
+        }
+
+        private void checkBox_InvertBB_CheckStateChanged(object sender, EventArgs e)
+        {
+            CVM.Options.BBInvert = checkBox_InvertBB.Checked;
+        }
+
+        // Printer tab
+
+        private void checkBox_PrintOnOrderReceived_CheckStateChanged(object sender, EventArgs e)
+        {
+            CVM.Options.PrintOnOrderReceived = checkBox_PrintOnOrderReceived.Checked;
+        }
+
+        private void checkBox_PrintChitOnBump_CheckStateChanged(object sender, EventArgs e)
+        {
+            CVM.Options.PrintChitOnBump = checkBox_PrintChitOnBump.Checked;
+        }
+
+        private void checkBox_PrintChitOnFire_CheckStateChanged(object sender, EventArgs e)
+        {
+            CVM.Options.PrintChitOnFire = checkBox_PrintChitOnFire.Checked;
+        }
+
+        private void checkBox_ShowTimeOnChits_CheckStateChanged(object sender, EventArgs e)
+        {
+            CVM.Options.ShowTimeStatsOnChits = checkBox_ShowTimeOnChits.Checked;
+        }
+
+        private void checkBox_ConditionalPrinting_CheckStateChanged(object sender, EventArgs e)
+        {
+            CVM.Options.ConditionalPrinting = checkBox_ConditionalPrinting.Checked;
+        }
+
+        private void textBox_ConditionalPrintingText_TextChanged(object sender, EventArgs e)
+        {
+            CVM.Options.ConditionalPrintingText = textBox_ConditionalPrintingText.Text;
+        }
+
+        private void checkBox_PrintChitForEachItem_CheckStateChanged(object sender, EventArgs e)
+        {
+            CVM.Options.PrintChitForEachItem = checkBox_PrintChitForEachItem.Checked;
+        }
+
+        private void checkBox_PrintChitForEachClient_CheckStateChanged(object sender, EventArgs e)
+        {
+            CVM.Options.PrintChitForEachClient = checkBox_PrintChitForEachClient.Checked;
+        }
+
+        // Expo/Prep tab
+
+        private void checkBox_EnableFire_CheckStateChanged(object sender, EventArgs e)
+        {
+            CVM.Options.EnableFire = checkBox_EnableFire.Checked;
+        }
+
+        private void checkBox_EnableStrikeoutOnFire_CheckStateChanged(object sender, EventArgs e)
+        {
+            CVM.Options.EnableStrikeoutOnFire = checkBox_EnableStrikeoutOnFire.Checked;
+        }
+
+        // Images tab
+
+        private void checkBox_EnableScreenSaver_CheckStateChanged(object sender, EventArgs e)
+        {
+            CVM.Options.ScreenSaverEnable = checkBox_EnableScreenSaver.Checked;
+        }
+
+        private void textBox_ScreenSaverTimeout_TextChanged(object sender, EventArgs e)
+        {
+            try
+            {
+                CVM.Options.ScreenSaverTimeout = Convert.ToInt32(textBox_ScreenSaverTimeout.Text);
+            }
+            catch
+            {
+            }
+        }
+
+        private void textBox_ScreenSaverTimeout_KeyPress(object sender, KeyPressEventArgs e)
+        {
+            if (e.KeyChar != '\b')
+            {
+                // Only digits and backspace are accepted.
+                if (!char.IsDigit(e.KeyChar))
+                {
+                    e.Handled = true;
+                }
+            }
+        }
+
+        private void checkBox_UseImages_CheckStateChanged(object sender, EventArgs e)
+        {
+            CVM.Options.ScreenSaverUseImages = checkBox_UseImages.Checked;
+        }
+
+        private void textBox_ScreenSaverRotate_TextChanged(object sender, EventArgs e)
+        {
+            try
+            {
+                CVM.Options.ScreenSaverRotationTimeout = Convert.ToInt32(textBox_ScreenSaverRotate.Text);
+            }
+            catch
+            {
+            }
+        }
+
+        private void textBox_ScreenSaverRotate_KeyPress(object sender, KeyPressEventArgs e)
+        {
+            if (e.KeyChar != '\b')
+            {
+                if (!char.IsDigit(e.KeyChar))
+                {
+                    e.Handled = true;
+                }
             }
         }
     }

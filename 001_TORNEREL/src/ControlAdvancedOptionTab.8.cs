@@ -84,6 +84,8 @@ namespace TORNEREL {
             this.tabPage1.Controls.Add(this.label_SplitByText);
             this.tabPage1.Controls.Add(this.label_SummaryBy);
             this.tabPage1.Controls.Add(this.comboBox_SummaryBy);
+            this.tabPage1.Controls.Add(this.label_SummaryDivisionList);
+            this.tabPage1.Controls.Add(this.textBox_SummaryDivisionList);
             this.tabPage1.Controls.Add(this.label_SplitDefaultPosition);
             this.tabPage1.Controls.Add(this.comboBox_SplitDefaultPosition);
             this.tabPage1.Controls.Add(this.label_SplitBy);
@@ -99,6 +101,7 @@ namespace TORNEREL {
             this.tabPage1.Controls.Add(this.checkBox_ShowModeName);
             this.tabPage1.Controls.Add(this.checkBox_ShowRevenueName);
             this.tabPage1.Controls.Add(this.checkBox_ShowServerName);
+            this.tabPage1.Controls.Add(this.comboBox_AddToExisting);
             this.tabPage1.Controls.Add(this.checkBox_AddToExisting);
             this.tabPage1.Controls.Add(this.label_FontStyle);
             this.tabPage1.Controls.Add(this.comboBox_FontStyle);
@@ -314,6 +317,19 @@ namespace TORNEREL {
             this.comboBox_SummaryBy.Size = new System.Drawing.Size(120, 20);
             this.comboBox_SummaryBy.TabIndex = 0x4f;
             this.comboBox_SummaryBy.SelectedIndexChanged += new System.EventHandler(this.comboBox_SummaryBy_SelectedIndexChanged);
+            // The division list takes the Drive Terminal row: each POS type that shows one hides
+            // the other.
+            this.label_SummaryDivisionList.Font = new System.Drawing.Font("Arial", 9F, System.Drawing.FontStyle.Regular);
+            this.label_SummaryDivisionList.Location = new System.Drawing.Point(0x110, 0x11f);
+            this.label_SummaryDivisionList.Name = "label_SummaryDivisionList";
+            this.label_SummaryDivisionList.Size = new System.Drawing.Size(0x70, 0x10);
+            this.label_SummaryDivisionList.Text = "Division List";
+            this.textBox_SummaryDivisionList.Font = new System.Drawing.Font("Arial", 9F, System.Drawing.FontStyle.Regular);
+            this.textBox_SummaryDivisionList.Location = new System.Drawing.Point(0x180, 0x11f);
+            this.textBox_SummaryDivisionList.Name = "textBox_SummaryDivisionList";
+            this.textBox_SummaryDivisionList.Size = new System.Drawing.Size(120, 20);
+            this.textBox_SummaryDivisionList.TabIndex = 0x14f;
+            this.textBox_SummaryDivisionList.TextChanged += new System.EventHandler(this.textBox_SummaryDivisionList_TextChanged);
             this.label_SplitDefaultPosition.Font = new System.Drawing.Font("Arial", 9F, System.Drawing.FontStyle.Regular);
             this.label_SplitDefaultPosition.Location = new System.Drawing.Point(0x120, 0xcc);
             this.label_SplitDefaultPosition.Name = "label_SplitDefaultPosition";
@@ -414,6 +430,14 @@ namespace TORNEREL {
             this.checkBox_AddToExisting.TabIndex = 0x3e;
             this.checkBox_AddToExisting.Text = "Append to existing order";
             this.checkBox_AddToExisting.CheckStateChanged += new System.EventHandler(this.checkBox_AddToExisting_CheckStateChanged);
+            // The list sits at the end of the Append row, on top of the check box's free right
+            // part.
+            this.comboBox_AddToExisting.Font = new System.Drawing.Font("Arial", 9F, System.Drawing.FontStyle.Regular);
+            this.comboBox_AddToExisting.Location = new System.Drawing.Point(0x1b4, 0x40);
+            this.comboBox_AddToExisting.Name = "comboBox_AddToExisting";
+            this.comboBox_AddToExisting.Size = new System.Drawing.Size(0x44, 20);
+            this.comboBox_AddToExisting.TabIndex = 0x14e;
+            this.comboBox_AddToExisting.SelectedIndexChanged += new System.EventHandler(this.comboBox_AddToExisting_SelectedIndexChanged);
             this.label_FontStyle.Font = new System.Drawing.Font("Arial", 9F, System.Drawing.FontStyle.Regular);
             this.label_FontStyle.Location = new System.Drawing.Point(0x13, 0x152);
             this.label_FontStyle.Name = "label_FontStyle";

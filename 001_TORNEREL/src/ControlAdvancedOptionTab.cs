@@ -3,8 +3,6 @@
 using System.IO.Ports;
 using System.Net.NetworkInformation;
 using System.Windows.Forms;
-using CVM.Settings_Manager;
-using RefuelingDisplay;
 
 namespace TORNEREL
 {
@@ -335,6 +333,14 @@ namespace TORNEREL
         private Label label_WarningPercent;
         private CheckBox checkBox_RestartTimeWhenOrderIsReady;
         private CheckBox checkBox_EnableWebOrders;
+        private ComboBox comboBox_WebOrdersWSNumber;
+        private ComboBox comboBox_AddToExisting;
+        private TextBox textBox_TargetPercent;
+        private Label label_TargetPercent;
+        private TextBox textBox_SummaryDivisionList;
+        private Label label_SummaryDivisionList;
+        private CheckBox checkBox_EnableFire;
+        private CheckBox checkBox_EnableStrikeoutOnFire;
         private System.ComponentModel.IContainer components = null;
         #region initilization
 

@@ -1,11 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using TORNEREL.SharedCode;
 using System.Windows.Forms;
-using TTLV;
 using System.IO;
-using TORNEREL.Database;
 using Microsoft.Win32;
 using System.Data;
 
@@ -125,6 +122,9 @@ namespace TORNEREL
         public static bool Custom_Glasgow_OCS_on_terminal = false;
         public static int Custom_Glasgow_OCS_Active_Order = -1;
 
+        public static bool Custom_Renretro_OCS_on_terminal = false;
+        public static int Custom_Renretro_OCS_Active_Order = -1;
+
         public static bool Custom_Mivotec_NowServingTicketNumber = false;
 
         public static bool Custom_Evvero_DumpCoffeeOrder = false;
@@ -140,6 +140,20 @@ namespace TORNEREL
         public static bool Custom_Grecque = false;
 
         public static bool Custom_ObdaNix_MltDwn = false;
+
+        public static bool Custom_POSCanada_MltDwn = false;
+
+        public static bool Custom_Synelio = false;
+
+        /// <summary>
+        /// Synelio stations route directed items the same way as Grecque ones (stations 01 and 02
+        /// count as one), so the packet goes through Custom_Grecque_PreProcessMDPacket. On any error
+        /// the original packet is returned.
+        /// </summary>
+        public static byte[] Custom_Synelio_PreProcessMDPacket(byte[] bytesOriginalFullPacket, int nMDRecordSize)
+        {
+            return Custom_Grecque_PreProcessMDPacket(bytesOriginalFullPacket, nMDRecordSize);
+        }
 
         /// <summary>
         /// Prep monitors forward other stations' directed items to them and keep only their own.
@@ -779,6 +793,23 @@ namespace TORNEREL
 
 
         public static bool CustomHospitality_Renmera = false;
+
+        /// <summary>
+        /// Sends a copy of the full order, as the POS sent it and before any redirection, to every
+        /// connected expo station (ProdExpo), so the expo sees all items of the order.
+        /// </summary>
+        public static void ForwardOrder_Renmera(byte[] abytBuffer, int nMDPacketSize)
+        {
+            string strMDFormat = System.Text.Encoding.Default.GetString(abytBuffer, 0, 6);
+
+            for (int j = 1; j < CVM.DetectCVMs.ConnectedDevices.Length; j++)
+            {
+                if (CVM.DetectCVMs.ConnectedDevices[j].Connected && CVM.DetectCVMs.ConnectedDevices[j].ProdExpo)
+                {
+                    superTx.Transmit(CVM.DetectCVMs.ConnectedDevices[j].IP, 11058, strMDFormat, abytBuffer);
+                }
+            }
+        }
 
         public static bool CustomHospitality_PaidOnDelivery = false;
 

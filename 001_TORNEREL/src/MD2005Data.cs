@@ -1125,6 +1125,29 @@ namespace TORNEREL
                 }
             }
         }
+        /// <summary>
+        /// The delivery reference number is 20 bytes at 454-473, after the prep time, padded on the
+        /// right with spaces. A longer value is cut to 20.
+        /// </summary>
+        public string Delivery_Ref_Number
+        {
+            get
+            {
+                if (RawDataType == "CVMHYB")
+                {
+                    return (ExtractStringFromByteData(454, 20));
+                }
+                else
+                    return ("                    ");
+            }
+            set
+            {
+                if (RawDataType == "CVMHYB")
+                {
+                    Buffer.BlockCopy(Encoding.Default.GetBytes(value.PadRight(20, ' ').Substring(0, 20)), 0, this.m_aRawBytes, 454, 20);
+                }
+            }
+        }
 
 
         /// <summary>

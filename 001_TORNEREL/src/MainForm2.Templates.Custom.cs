@@ -262,7 +262,7 @@ namespace TORNEREL
 
                 // Scaling only runs when the main form exists, because the target size is read
                 // from its bitmap. Before that, ReSize leaves the unscaled layout in place.
-                if (MainForm2.CVM.CVMMainForm != null)
+                if (CVM.CVMMainForm != null)
                 {
                     BM_width = CVM.CVMMainForm.MainFormBitmap.Width;
                     BM_height = CVM.CVMMainForm.MainFormBitmap.Height;

@@ -2,7 +2,7 @@ using System;
 using System.Drawing;
 using System.Threading;
 using System.Windows.Forms;
-using CVM;
+using static TORNEREL.CVM;
 
 namespace TORNEREL
 {

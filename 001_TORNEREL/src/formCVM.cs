@@ -13,24 +13,6 @@ using System.Globalization;
 
 namespace TORNEREL
 {
-    public enum BB_Type
-    {
-        Retail_Normal = 0,
-        Retail_6513_Hexagon = 1,
-        KRS_10x2 = 2,
-        KRS_10x4 = 3,
-        Zonal_10x2 = 4,
-        Zonal_10x4 = 5,
-        Flexfit = 6
-    }
-    public enum posType
-    {
-        TELBEVEX_Serial = 0,
-        MaitreD_2005 = 1,
-        Generic001 = 2,
-        Sharp_UDP = 3
-    }
-
 	internal class CVM
 	{
 		public static ClassOptions Options;
@@ -61,6 +43,13 @@ namespace TORNEREL
 
 		public static string VersionNumber = "3.5 - 08.22.18";
         private static bool m_bDemoMode = false;
+
+        // Options.SpanLetter is an int: 0=Automatic (no span letter), 1=A, 2=B ...
+        public static class enumSpanLetter
+        {
+            public const int Automatic_Span = 0;
+            public const int Span_A = 1;
+        }
 
         [MTAThread]
         static void Main()
@@ -602,7 +591,7 @@ namespace TORNEREL
 			return str;
 		}
 
-		public static bool TimeIsWithinLimits(string strTimeCompleted, System.DateTime dtOrderTime)
+		public static bool TimeIsWithinLimits(string strTimeCompleted, System.DateTime dtOrderTime, int nSecondsLimit)
 		{
 			if ((strTimeCompleted=="000000"&dtOrderTime==default(System.DateTime))) return true;
 			try
@@ -616,7 +605,7 @@ namespace TORNEREL
 					Convert.ToInt32(strTimeCompleted.Substring(2,2)),
 					Convert.ToInt32(strTimeCompleted.Substring(4,2))
 					);
-				TimeSpan s = new TimeSpan(0,0,3);
+				TimeSpan s = new TimeSpan(0,0,nSecondsLimit);
 				DateTime t = dtOrderTime.Subtract(s);
 				DateTime u = dtOrderTime.Add(s);
 				if (time>t&time<u)

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using TORNEREL.SharedCode;
 using System.Drawing;
 using System.IO;
 

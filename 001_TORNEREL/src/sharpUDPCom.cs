@@ -263,7 +263,7 @@ namespace TORNEREL
                                     int a = System.Convert.ToInt32(CVM.Options.FunctionsAs) + 2;
                                     if (bits.Get(a))
                                     {
-                                        if (CVM.Options.AddToExisting)
+                                        if (CVM.Options.AddToExisting >= EnumAddToExisting.Consolidate)
                                         {
                                             int b;
                                             for (b = CVM.Orders.OrderCount; b > -1; b--)

@@ -361,7 +361,11 @@ namespace TORNEREL
         Notification = 33,
         ItemView = 34,
         OCS = 35,
-        ScreenSaver = 36
+        ScreenSaver = 36,
+        // Production is the 001 name of ItemView (same number).
+        Production = 34,
+        // The dashboard's mode panel starts on Carousel_1x1, which matches none of its buttons.
+        Carousel_1x1 = 37
     }
 
     //===============================================
@@ -523,7 +527,9 @@ namespace TORNEREL
         Empty = 0,
         NotFired = 1,
         Fired = 2,
-        Ready = 3
+        Ready = 3,
+        // NotStarted is NotFired's number: the 002 copy of the expo test reads (int)OrderCookStatus > 1.
+        NotStarted = 1
     }
 
     //===============================================
@@ -675,7 +681,9 @@ namespace TORNEREL
         Right = 93,
         CloseApp = 94,
         Debug = 95,
-        LowerShift = 96
+        LowerShift = 96,
+        // ModeProduction is the 001 name of ModeItemView (same number).
+        ModeProduction = 78
     }
 
     //===============================================
@@ -683,7 +691,8 @@ namespace TORNEREL
     {
         Null = 0,
         Click = 1,
-        DoubleClick = 2
+        DoubleClick = 2,
+        Move = 3
     }
 
     //===============================================
@@ -709,7 +718,15 @@ namespace TORNEREL
         /// NEK_4x4.
         /// </summary>
         NEK_4x4 = 0,
-        KRS_10x2 = 1
+        // KRS_10x2 keeps 1 (formCVM.cs had 2): the options bump bar list (Posera 4x4, KRS 10x2)
+        // is selected by this number, and the options file and key maps use the name.
+        KRS_10x2 = 1,
+        Retail_Normal = 0,
+        Retail_6513_Hexagon = 1,
+        KRS_10x4 = 3,
+        Zonal_10x2 = 4,
+        Zonal_10x4 = 5,
+        Flexfit = 6
     }
 
     //===============================================
@@ -729,7 +746,10 @@ namespace TORNEREL
     {
         NewBox = 0,
         Append = 1,
-        Insert = 2
+        Insert = 2,
+        // Consolidate is Append's number: the callers test ">= Consolidate" for "Consolidate or
+        // Insert", as orders.cs and MainForm2.4.cs test (int)AddToExisting >= 1.
+        Consolidate = 1
     }
 
     //===============================================
@@ -750,7 +770,9 @@ namespace TORNEREL
         ByServerConfig = 2,
         ByTextValue = 3,
         ByParkStatus = 4,
-        ByCourse = 5
+        ByCourse = 5,
+        // ByMainOrStarter is the 001 value at the same number as ByCourse.
+        ByMainOrStarter = 5
     }
 
     //===============================================
@@ -786,7 +808,10 @@ namespace TORNEREL
         None = 0,
         Normal = 1,
         BBops = 2,
-        CombineModsUsingMain = 3
+        CombineModsUsingMain = 3,
+        // RennoVia is BBops's number: the options list shows it as "BBops Alt" (2), and
+        // FormatOrder runs PrioritizeRennoVia for it, which combines mods into the alt text.
+        RennoVia = 2
     }
 
     //===============================================
@@ -878,5 +903,13 @@ namespace TORNEREL
         BumpBox = 6,
         Option = 7,
         Panel8 = 8
+    }
+
+    //===============================================
+    //[SystemConfig] Functions As (monitor number): 01=Run, 02=Dessert, 03=Beverages
+    public enum eFunctionAs
+    {
+        fasDessert = 2,
+        fasBeverages = 3
     }
 }

@@ -2,6 +2,7 @@ namespace TORNEREL
 {
     using System;
     using System.Collections.Generic;
+    using System.Drawing;
     using System.Runtime.CompilerServices;
 
     public partial class ClassOptions
@@ -1704,6 +1705,8 @@ namespace TORNEREL
             }
         }
 
+        public bool Prod_EnableFire { get { return m_bProd_EnableFire; } set { m_bProd_EnableFire = value; } }
+
         public bool EnableFire
         {
             get
@@ -1823,6 +1826,9 @@ namespace TORNEREL
                 this.m_bTouch_Enable = value;
             }
         }
+
+        public bool EnableItemFire { get { return m_bEnableItemFire; } set { m_bEnableItemFire = value; } }
+        public bool EnableItemBump { get { return m_bEnableItemBump; } set { m_bEnableItemBump = value; } }
 
         public bool SelectByCourse
         {
@@ -2397,5 +2403,36 @@ namespace TORNEREL
                 this.m_bPrintRemark = value;
             }
         }
+
+        public bool PrintRemarkAtBottom { get { return m_bPrintRemarkAtBottom; } set { m_bPrintRemarkAtBottom = value; } }
+
+        /// <summary>
+        /// Color is a value type, so each getter returns a copy. These settings change only through
+        /// their setters.
+        /// </summary>
+        public Color Color_MonitorName { get { return m_colorMonitorName; } set { m_colorMonitorName = value; } }
+        public Color Color_TimeOfDay { get { return m_colorTimeOfDay; } set { m_colorTimeOfDay = value; } }
+        public Color Color_AvgOrderTime { get { return m_colorAvgOrderTime; } set { m_colorAvgOrderTime = value; } }
+        public Color Color_OrdersWaiting { get { return m_colorOrdersWaiting; } set { m_colorOrdersWaiting = value; } }
+        public Color Color_BumpNumbers { get { return m_colorBumpNumbers; } set { m_colorBumpNumbers = value; } }
+        public Color Color_ServerNameText { get { return m_colorServerNameText; } set { m_colorServerNameText = value; } }
+        public Color Color_ServerNameBorder { get { return m_colorServerNameBorder; } set { m_colorServerNameBorder = value; } }
+        public Color Color_ServerNameFill { get { return m_colorServerNameFill; } set { m_colorServerNameFill = value; } }
+        public Color Color_RevenueNameText { get { return m_colorRevenueNameText; } set { m_colorRevenueNameText = value; } }
+        public Color Color_RevenueNameBorder { get { return m_colorRevenueNameBorder; } set { m_colorRevenueNameBorder = value; } }
+        public Color Color_RevenueNameFill { get { return m_colorRevenueNameFill; } set { m_colorRevenueNameFill = value; } }
+        public Color Color_ModeNameText { get { return m_colorModeNameText; } set { m_colorModeNameText = value; } }
+        public Color Color_ModeNameBorder { get { return m_colorModeNameBorder; } set { m_colorModeNameBorder = value; } }
+        public Color Color_ModeNameFill { get { return m_colorModeNameFill; } set { m_colorModeNameFill = value; } }
+        public Color Color_CustomerNameText { get { return m_colorCustomerNameText; } set { m_colorCustomerNameText = value; } }
+        public Color Color_CustomerNameBorder { get { return m_colorCustomerNameBorder; } set { m_colorCustomerNameBorder = value; } }
+        public Color Color_CustomerNameFill { get { return m_colorCustomerNameFill; } set { m_colorCustomerNameFill = value; } }
+        public Color Color_RemarkText { get { return m_colorRemarkText; } set { m_colorRemarkText = value; } }
+        public Color Color_RemarkBorder { get { return m_colorRemarkBorder; } set { m_colorRemarkBorder = value; } }
+        public Color Color_RemarkFill { get { return m_colorRemarkFill; } set { m_colorRemarkFill = value; } }
+        public Color Color_OrderHighlightBorder { get { return m_colorOrderHighlightBorder; } set { m_colorOrderHighlightBorder = value; } }
+        public Color Color_OrderHighlightFill { get { return m_colorOrderHighlightFill; } set { m_colorOrderHighlightFill = value; } }
+        public Color Color_VoidedText { get { return m_colorVoidedText; } set { m_colorVoidedText = value; } }
+        public Color Color_VoidedBorder { get { return m_colorVoidedBorder; } set { m_colorVoidedBorder = value; } }
     }
 }

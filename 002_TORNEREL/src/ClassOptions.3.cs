@@ -13,7 +13,7 @@ namespace TORNEREL
 	/// Holds the station settings and rebuilds them from a name=value text block sent over the
 	/// network. Members not mentioned in a message keep whatever value they had before.
 	/// </summary>
-	public class ClassOptions
+	public partial class ClassOptions
 	{
 		
 		#region " TCP/IP Convert methods"

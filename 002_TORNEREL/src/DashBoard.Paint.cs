@@ -11,7 +11,6 @@ using System.Data.OleDb;
 
 #region "CVM"
 
-using Timing;
 
 namespace TORNEREL
 {

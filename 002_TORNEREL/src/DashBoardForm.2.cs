@@ -6,7 +6,6 @@ using System.ComponentModel;
 namespace TORNEREL
 {
 	//	Logging
-	using Module_Log;
 
 	public partial class DashBoardForm : System.Windows.Forms.Form
 	{

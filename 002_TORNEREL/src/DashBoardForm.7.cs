@@ -3,7 +3,7 @@ using System.Text;
 using System.Drawing;
 using System.Windows.Forms;
 
-using CVM;
+using static TORNEREL.CVM;
 
 namespace TORNEREL
 {

@@ -2,8 +2,6 @@ using System.Drawing;
 using System.Collections;
 using System.Windows.Forms;
 
-using aprint;
-using ttlvprotocol;
 
 namespace TORNEREL
 {
@@ -227,6 +225,11 @@ namespace TORNEREL
 		 /// monitor fields.
 		 /// </summary>
 		 private System.Windows.Forms.Control NewDestPanel_Button_MonNull;
+        /// <summary>
+        /// This holds the monitor chosen on the new-destination panel between the selection and its
+        /// confirmation.
+        /// </summary>
+        private int NewDestPanel_SelectedMonitor;
 
 //* Mode Panel
 		 private ClassTransparentRoundedPanel ModePanel;

@@ -4,9 +4,7 @@ using System.Drawing.Imaging;
 using System.Threading;
 using System.Windows.Forms;
 
-using TORNEREL.TouchScreen;
 
-using Microsoft.Win32.TaskScheduler;
 
 
 

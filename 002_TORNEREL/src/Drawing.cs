@@ -4,13 +4,12 @@ using System;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.Windows.Forms;
-using TTLV.Protocol.TCP;
 
 #endregion
 
 namespace TORNEREL
 {
-	public static class Drawing
+	public static partial class Drawing
 	{
 
 		public static ImageContainer Images = new ImageContainer();

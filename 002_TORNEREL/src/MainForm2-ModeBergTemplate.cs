@@ -1,15 +1,7 @@
-using LANMEREX;
-using MyExtensionLibrary;
 using System;
 using System.Drawing;
 using System.Linq;
-using Ctms.CodeLibrary;
 using System.Windows.Forms;
-using static Ctms.CodeLibrary.RequestThreadUtil;
-using WMS_CINT.Rfdc;
-using WMS_CINT.Fmdc;
-using Ctms.CodeLibrary.Extension;
-using RabbitMqModel;
 
 namespace TORNEREL
 {
@@ -34,7 +26,7 @@ namespace TORNEREL
                     // nothing is highlighted, and the press is dropped rather than indexing the
                     // entry list with -1.
                     case KeyFunction.Bump1:
-                        if (m_nHighlightedIndex > -1) { mainform.Function_BumpFireItem(CurrentIndex.Entry[m_nHighlightedIndex]); }
+                        if (m_nHighlightedIndex > -1) { mainform.Function_BumpFireItem(CurrentIndex.Entry[m_nHighlightedIndex], enumBumpCommandList.Normal); }
                         break;
                     case KeyFunction.Bump2:
                     case KeyFunction.Home:
@@ -49,7 +41,7 @@ namespace TORNEREL
                         MoveUp(mainform);
                         break;
                     case KeyFunction.Bump5:
-                        if (m_nHighlightedIndex > -1) { mainform.Function_BumpFireItem(CurrentIndex.Entry[m_nHighlightedIndex]); }
+                        if (m_nHighlightedIndex > -1) { mainform.Function_BumpFireItem(CurrentIndex.Entry[m_nHighlightedIndex], enumBumpCommandList.Normal); }
                         break;
                     case KeyFunction.Bump6:
                     case KeyFunction.End:
@@ -270,7 +262,7 @@ namespace TORNEREL
                         {
                             nShowOption = m_rect_OrderBounds.Length;
                         }
-                        mainform.Function_Recall(showOption: nShowOption);
+                        mainform.Function_Recall(nShowOption);
                         break;
                     case KeyFunction.Restore:
                         mainform.Function_Restore();
@@ -339,7 +331,7 @@ namespace TORNEREL
                         case MouseFunction.DoubleClick:
                             // A double-click acts on the current highlight, not on nOrderClicked
                             // itself.
-                            mainform.Function_BumpFireItem(CurrentIndex.Entry[m_nHighlightedIndex]);
+                            mainform.Function_BumpFireItem(CurrentIndex.Entry[m_nHighlightedIndex], enumBumpCommandList.Normal);
                             break;
                     }
                 }

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 using System.IO.Ports;
 using System.Drawing;
-using Telvavo_kds;
 using System.Linq;
 
 namespace TORNEREL

@@ -1,5 +1,4 @@
 using System;
-using Drawing = RasterGraphics.Drawing;
 
 namespace TORNEREL
 {
@@ -13,7 +12,7 @@ namespace TORNEREL
             /// count, and function keys act on the highlighted order. Functions not listed do
             /// nothing.
             /// </summary>
-            public override void KeyPress(MainForm2 mainform, MainForm2.KeyFunction func)
+            public override void KeyPress(MainForm2 mainform, KeyFunction func)
             {
                 switch (func)
                 {

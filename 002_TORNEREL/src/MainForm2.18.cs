@@ -3,9 +3,7 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using TORNEREL;
-using TelnoDex;
 using TTLVProtocol;
-using Data;
 
 namespace TORNEREL
 {

@@ -1,5 +1,3 @@
-using Drawing = RasterGraphics.Drawing;
-
 namespace TORNEREL
 {
     public partial class MainForm2

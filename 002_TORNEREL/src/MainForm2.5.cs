@@ -1,4 +1,3 @@
-using TORNEREL.Processes;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -14,7 +13,6 @@ using System.IO;
 using System.Xml.Serialization;
 using System.Net.NetworkInformation;
 using System.Drawing.Imaging;
-using TTLV;
 
 namespace TORNEREL
 {
@@ -376,7 +374,7 @@ namespace TORNEREL
                 {
                     case "Item":
                         // Select the Combo or Main Item
-                        if (CVM.Orders[OrderPosition].ItemType[ItemPosition] == TORNEREL.CVM.itemType.Course)
+                        if (CVM.Orders[OrderPosition].ItemType[ItemPosition] == TORNEREL.itemType.Course)
                         {
                             if (CVM.Options.SelectByCourse)
                             {
@@ -413,7 +411,7 @@ namespace TORNEREL
                             {
                                 //03-09-23.0 - this could be the end of a list of mods -- so exit For loop
                                 //             Also this caused a problem with Combos. the mods were casuing "extra" selection.
-                                if (CVM.Orders[OrderPosition].ItemType[q] == TORNEREL.CVM.itemType.Modifier)
+                                if (CVM.Orders[OrderPosition].ItemType[q] == TORNEREL.itemType.Modifier)
                                 {
                                     CVM.Orders[OrderPosition].ItemSelected[q] = bState;
                                     int End_Item_Position = CVM.Orders[OrderPosition].ItemsPositionInRawItems[q].Length / 3;
@@ -445,12 +443,12 @@ namespace TORNEREL
                                 {
                                     switch (CVM.Orders[OrderPosition].ItemType[z])
                                     {
-                                        case CVM.itemType.Course:
+                                        case itemType.Course:
                                             ParentCourseItemPosition = z;
                                             break;
-                                        case TORNEREL.CVM.itemType.Main:
-                                        case TORNEREL.CVM.itemType.Combo:
-                                        case TORNEREL.CVM.itemType.Modifier:
+                                        case TORNEREL.itemType.Main:
+                                        case TORNEREL.itemType.Combo:
+                                        case TORNEREL.itemType.Modifier:
                                             if (!CVM.Orders[OrderPosition].ItemSelected[z])
                                             {
                                                 AllModsForItemAreSelections = false;

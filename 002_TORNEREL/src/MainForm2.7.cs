@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Drawing.Drawing2D;
 using System.Media;
 
-using CDS;
 using TTLVProtocol;
 
 using System.Net.Mail;
@@ -16,7 +15,6 @@ using System.Xml.Serialization;
 using System.Net.NetworkInformation;
 using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
-using CecActions;
 
 namespace TORNEREL
 { 

@@ -9,57 +9,6 @@ namespace TORNEREL
 {
 	public partial class MainForm2 : Form
 	{
-		/// <summary>
-		/// Optional; every use is guarded by a null check.
-		/// </summary>
-		private BBForm1 m_BB;
-
-		/// <summary>
-		/// Holds one of the template instances below. Forward, Park and the print functions read it
-		/// without a null check, so a layout must have been chosen first.
-		/// </summary>
-		public ModeTemplate CurrentMode;
-
-		#region "Templates"
-
-		/// <summary>
-		/// Created on first use and shared by 6x1 through 10x1.
-		/// </summary>
-		private ModeX1Template ModeX1;
-
-		/// <summary>
-		/// Created on first use and shared by 3x2 through 10x2.
-		/// </summary>
-		private ModeX2Template ModeX2;
-
-		/// <summary>
-		/// Created on first use and shared by the 3 to 10 split layouts.
-		/// </summary>
-		private ModeSplitTemplate ModeSplit;
-
-		/// <summary>
-		/// Created on first use and shared by the 3 to 10 summary layouts.
-		/// </summary>
-		private ModeSummaryTemplate ModeSummary;
-
-		private ModeNotificationTemplate ModeNotification;
-
-		private ModeItemViewTemplate ModeItemView;
-
-		/// <summary>
-		/// Never created by the switch methods; Function_SwitchToScreenSaver needs it assigned
-		/// beforehand.
-		/// </summary>
-		private ModeScreenSaverTemplate ModeScreenSaver;
-
-		private ModeOCSTemplate ModeOCS;
-		#endregion
-
-		#region "Panels"
-
-		private BumpByNumberPanel m_BumpNumberPanel;
-		#endregion
-
 		#region "Button caller"
 
 		/// <summary>

@@ -11,7 +11,7 @@ namespace TORNEREL
     /// Notification layout: thirty order slots in two columns of fifteen. Positions are set for an
     /// 800x600 base and rescaled when the main form's bitmap differs.
     /// </summary>
-    public class ModeNotificationTemplate : ModeTemplate
+    public partial class ModeNotificationTemplate : ModeTemplate
     {
       Rectangle m_rect_MonitorName; 
       Rectangle m_rect_TimeOfDay; 

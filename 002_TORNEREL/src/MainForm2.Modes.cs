@@ -8,7 +8,6 @@ using System.Threading;
 using System.Windows;
 using System.Windows.Forms;
 using System.Windows.Forms.Design;
-using TORNEREL.TTLVProtocol;
 
 namespace TORNEREL
 {
@@ -37,15 +36,15 @@ namespace TORNEREL
             for (n = 0; n < m_nOrderBoundsLength; n++)
             {
                nbr = n + m_nFirstIndexToDisplay;
-               // CurrentIndex.Count and ItemViewCount are used as the last valid index, so nbr
+               // CurrentIndex.Count is used as the last valid index, so nbr
                // equal to the count is still drawn.
-               if (nbr > Indexes.ItemViewCount) continue;
+               if (nbr > CurrentIndex.Count) continue;
 
-               ns = Indexes.ItemViewIndex[nbr].m_nOrderPos;
+               ns = CurrentIndex.Entry[nbr].OrderPos;
                // An order position of -1 marks an entry with no order behind it.
                if (ns == -1) continue;
 
-               int iM = Indexes.ItemViewIndex[nbr].m_nStartItem;
+               int iM = CurrentIndex.Entry[nbr].StartItem;
                // Modifier rows have no timer of their own.
                if (CVM.Orders[ns].ItemType[iM] == itemType.Modifier) continue;
 

@@ -257,6 +257,9 @@ namespace TORNEREL
 		#region  Terminate windows
 		private void MainForm2_Closing(object sender, System.ComponentModel.CancelEventArgs e)
 		{
+			// Mono's Application.Exit (below) raises Closing on this form again, which .NET does not;
+			// the handler is taken off first so the shutdown runs once.
+			this.Closing -= new System.ComponentModel.CancelEventHandler(this.MainForm2_Closing);
 			CVM.DetectCVMs.Remove(CVM.Options.NetworkIP);
 
 			// Timers are stopped before the drawing surface is released below.

@@ -168,6 +168,24 @@ namespace TORNEREL
             }
         }
 
+        private static bool IsPathInsideFolder(string strFolder, string strPath)
+        {
+            try
+            {
+                string strBase = Path.GetFullPath(strFolder);
+                if (!strBase.EndsWith("\\"))
+                {
+                    strBase += "\\";
+                }
+                string strFull = Path.GetFullPath(strPath);
+                return strFull.Length > strBase.Length && strFull.StartsWith(strBase, StringComparison.OrdinalIgnoreCase);
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+        }
+
         // This routine enumerates the device's mounted directories,
 
         static string[] GetStorageCardNames()

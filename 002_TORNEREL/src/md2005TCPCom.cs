@@ -283,7 +283,7 @@ namespace TORNEREL
 																{
 																	if(FA == CVM.DetectCVMs.ConnectedDevices[xx].FuncAs)
 																	{
-																		this.superTx.Transmit(CVM.DetectCVMs.ConnectedDevices[xx].IP, 11058, strPacketType, received);
+																		superTx.Transmit(CVM.DetectCVMs.ConnectedDevices[xx].IP, 11058, strPacketType, received);
 																	}
 																}
 															}
@@ -309,7 +309,7 @@ namespace TORNEREL
 																	{
 																		if(CVM.DetectCVMs.ConnectedDevices[xx].Connected)
 																		{
-																			this.superTx.Transmit(CVM.DetectCVMs.ConnectedDevices[xx].IP, 11058, strPacketType, received);
+																			superTx.Transmit(CVM.DetectCVMs.ConnectedDevices[xx].IP, 11058, strPacketType, received);
 																		}
 																	}
 																}
@@ -336,7 +336,7 @@ namespace TORNEREL
 														{
 															if(FunctionAs == CVM.DetectCVMs.ConnectedDevices[xx].FuncAs)
 															{
-																this.superTx.Transmit(CVM.DetectCVMs.ConnectedDevices[xx].IP, 11058, strPacketType, received);
+																superTx.Transmit(CVM.DetectCVMs.ConnectedDevices[xx].IP, 11058, strPacketType, received);
 															}
 														}
 													}
@@ -383,7 +383,7 @@ namespace TORNEREL
 												{
 													if(CVM.DetectCVMs.ConnectedDevices[xx].Connected)
 													{
-														this.superTx.Transmit(CVM.DetectCVMs.ConnectedDevices[xx].IP, 11058, strPacketType, received);
+														superTx.Transmit(CVM.DetectCVMs.ConnectedDevices[xx].IP, 11058, strPacketType, received);
 													}
 												}
 												break;
@@ -877,7 +877,7 @@ namespace TORNEREL
 								{
 									if(CVM.DetectCVMs.ConnectedDevices[xx].Connected)
 									{
-										this.superTx.Transmit(CVM.DetectCVMs.ConnectedDevices[xx].IP, 11058, strPacketType, databytes);
+										superTx.Transmit(CVM.DetectCVMs.ConnectedDevices[xx].IP, 11058, strPacketType, databytes);
 										break;
 									}
 								}
@@ -1089,7 +1089,7 @@ namespace TORNEREL
 									{
 										if(CVM.DetectCVMs.ConnectedDevices[xx].Connected)
 										{
-											this.superTx.Transmit(CVM.DetectCVMs.ConnectedDevices[xx].IP, 11058, strPacketType, FC2005.Bytes);
+											superTx.Transmit(CVM.DetectCVMs.ConnectedDevices[xx].IP, 11058, strPacketType, FC2005.Bytes);
 										}
 									}
 								}
@@ -3034,7 +3034,7 @@ namespace TORNEREL
 										{
 											if(CVM.DetectCVMs.ConnectedDevices[xx].Connected)
 											{
-												this.superTx.Transmit(CVM.DetectCVMs.ConnectedDevices[xx].IP, 11058, strPacketType, NC2005.Bytes);
+												superTx.Transmit(CVM.DetectCVMs.ConnectedDevices[xx].IP, 11058, strPacketType, NC2005.Bytes);
 											}
 										}
 									}
@@ -3396,7 +3396,7 @@ namespace TORNEREL
 											{
 												if(xx != Convert.ToInt32(CVM.Options.DeviceID))	//don't send back to myself
 												{
-													this.superTx.Transmit(CVM.DetectCVMs.ConnectedDevices[xx].IP, 11058, "MD2005_BreakIn", MD.Bytes);
+													superTx.Transmit(CVM.DetectCVMs.ConnectedDevices[xx].IP, 11058, "MD2005_BreakIn", MD.Bytes);
 												}
 											}
 										}

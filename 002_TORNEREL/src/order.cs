@@ -106,6 +106,7 @@ namespace TORNEREL
         private string[] m_astrRaw_Dept_ID;
         private string[] m_astrRaw_Cat_ID;
         private string[] m_astrRaw_Line_ID;
+		private String[] m_astrRaw_Course;
         private string[] m_astrRaw_Parent_Item;
         private string[] m_astrRaw_Item_Priority;
         private string[] m_astrRaw_Item_Full_AltDesc;
@@ -1096,6 +1097,25 @@ namespace TORNEREL
             }
         }
 
+		public bool AllItemsTouchBumped {
+			get {
+				bool lretValue = true;
+				for (int i = 0; i <= m_nRawItemCount; i++) {
+					if (m_aRawItemType[i] == itemType.Combo || m_aRawItemType[i] == itemType.Main) {
+						if (m_aRawItemSign[i] == itemSign.Positive) {
+							//we need to ignore any negative items, which haven't been cooked and wouldn't need to be touch-bumped either
+							if (m_abRaw_Item_Bumped_By_Touch[i] == false) {
+								lretValue = false;
+								break;
+							}
+						}
+					}
+				}
+
+				return lretValue;
+			}
+		}
+
         public Boolean AllRawMainItemsTouchBumped
         {
             get
@@ -1231,6 +1251,28 @@ namespace TORNEREL
                 m_abRaw_Item_Bumped_By_Touch[i] = false;
             }
         }
+
+		/// <summary>
+		/// True while any item in category "S" is neither touch-bumped nor Bumped.
+		/// </summary>
+		public bool ContainsStarters {
+			get {
+				bool lretValue = false;
+				for (int i = 0; i <= m_nRawItemCount; i++) {
+					if (m_astrRaw_Cat_ID[i] == "S") {
+						//we need to ignore any starters that have been bumped by touch
+						if (m_abRaw_Item_Bumped_By_Touch[i] == false) {
+							//we also need to ignore any starters that have been bumped by mgr
+							if (m_aRawItemCookStatus[i] != itemCookStatus.Bumped) {
+								lretValue = true;
+								break;
+							}
+						}
+					}
+				}
+				return lretValue;
+			}
+		}
 
         public Boolean ContainsCourse1
         {
@@ -1770,6 +1812,11 @@ namespace TORNEREL
                 m_astrRaw_Line_ID = value;
             }
         }
+
+		public string[] Raw_Course {
+			get { return m_astrRaw_Course; }
+			set { m_astrRaw_Course = value; }
+		}
 
         public string[] Raw_Parent_Item
         {
@@ -3878,6 +3925,74 @@ namespace TORNEREL
             source.ItemType[index] = itemType.Empty;
         }
 
+		public void Custom_ObdaNix_GardeTec_RemoveItemsNotDestinedForThisMonitor() {
+			// Keeps only the mains and combos whose destination matches this monitor, plus the
+			// modifiers that follow a kept main and every bump line. Other line types are dropped.
+			// It rebuilds the formatted items from a copy, so the raw items are not changed.
+			try {
+				order orderFormattedItems = this.GetCopyOfFormattedItems();
+				order orderDest = new order();
+				bool bFoundItem = false;
+				for (int i = 0; i <= orderFormattedItems.ItemCount; i++) {
+					switch (orderFormattedItems.ItemType[i]) {
+						case itemType.Main:
+						case itemType.Combo:
+							//check to see if item dest matches monitor
+							string strItemDest = orderFormattedItems.ItemTextAlt[i].Trim();
+							if (strItemDest.Contains(",")) {
+								strItemDest = strItemDest.Substring(0, strItemDest.IndexOf(","));
+							}
+							// Leading zeros are stripped from the monitor setting, so a setting of
+							// "03" is compared as "3".
+							string strMonitorDest = CVM.Options.FunctionsAs.TrimStart('0').Trim();
+							if (strMonitorDest == "3") {
+								//destination type 1 is a shorthand on the display for "1,3"
+								strItemDest = strItemDest.Replace("1", "3");
+							}
+							// The match is a substring test, so a monitor value of "3" matches an
+							// item destination such as "13" or "3".
+							if (strItemDest.Contains(strMonitorDest)) {
+								Custom_ObdaNix_GardeTec_AddItemToDest(orderFormattedItems, i, orderDest);
+								bFoundItem = true;
+							}
+							else {
+								// Clearing the flag here means the modifiers under a main that is
+								// not shown are skipped until the next matching main.
+								bFoundItem = false;
+							}
+							break;
+						case itemType.Bump:
+							// Bump lines are always kept so that the order still has its bump
+							// boundaries on this monitor.
+							Custom_ObdaNix_GardeTec_AddItemToDest(orderFormattedItems, i, orderDest);
+							break;
+						case itemType.Modifier:
+							//if previous item was added, then we need to add all its modifiers as well
+							if (bFoundItem) {
+								Custom_ObdaNix_GardeTec_AddItemToDest(orderFormattedItems, i, orderDest);
+							}
+							break;
+						default:
+							//do nothing for items like "PLU Descriptions", "coupons", "discounts", etc
+							break;
+					}
+				}
+				//move everything back into formattedItems
+				this.CopyInFormattedItemsFrom(orderDest);
+			}
+			catch (Exception ex) {
+				SharedSubs.LogError("order - Custom ObdaNix RemoveItems Error - " + ex.ToString());
+			}
+		}
+
+		private void Custom_ObdaNix_GardeTec_AddItemToDest(order source, int index, order dest) {
+			//add this item
+			dest.ItemCount++;
+			CopyFormattedItem(source, index, dest, dest.ItemCount);
+			//remove source item
+			source.ItemType[index] = itemType.Empty;
+		}
+
         private void PrioritizeNormal(PrioritizeFunction Prioritize)
         {
             int[] sortedArray = new int[m_nRawItemCount + 1];
@@ -4544,6 +4659,67 @@ namespace TORNEREL
         }
 
         /// <summary>
+        /// Merges every later main or combo with the same text, alt text and print-first flag that
+        /// has no mods, up to the next Bump or Course line, into one line. Quantities are added
+        /// with sign. An item followed by mods keeps its own line.
+        /// </summary>
+        private void ConsolidateThisItemWithNoMods(order orderToBeSearched, order consolidatedOrder, int indexAtWhichToStartSearching)
+        {
+            if (indexAtWhichToStartSearching < 0) indexAtWhichToStartSearching = 0;
+            string tmpText = orderToBeSearched.ItemText[indexAtWhichToStartSearching];
+            string tmpAlt = orderToBeSearched.ItemTextAlt[indexAtWhichToStartSearching];
+            string tmpPrintFirst = orderToBeSearched.ItemPrintFirst[indexAtWhichToStartSearching];
+            decimal tmpItemQty = 0;
+            string tmpOriginalItemsPositionInRawItems = "";
+
+            // The first item gives the consolidated line, its qty is set below
+            consolidatedOrder.ItemCount++;
+            int nMainIndex = consolidatedOrder.ItemCount;
+            CopyFormattedItem(orderToBeSearched, indexAtWhichToStartSearching, consolidatedOrder, nMainIndex);
+
+            for (int i = indexAtWhichToStartSearching; i <= orderToBeSearched.ItemCount; i++)
+            {
+                switch (orderToBeSearched.ItemType[i])
+                {
+                    case itemType.Main:
+                    case itemType.Combo:
+                        if (i < orderToBeSearched.ItemCount && orderToBeSearched.ItemType[i + 1] == itemType.Modifier)
+                        {
+                            // Has mods, leave it
+                            break;
+                        }
+                        if (orderToBeSearched.ItemText[i] == tmpText & orderToBeSearched.ItemTextAlt[i] == tmpAlt & orderToBeSearched.ItemPrintFirst[i] == tmpPrintFirst)
+                        {
+                            decimal tmpQty = System.Convert.ToDecimal(orderToBeSearched.ItemQty[i]);
+                            if (orderToBeSearched.ItemSign[i] != itemSign.Positive) tmpQty = tmpQty * -1;
+                            tmpItemQty = tmpItemQty + tmpQty;
+                            tmpOriginalItemsPositionInRawItems = tmpOriginalItemsPositionInRawItems + orderToBeSearched.ItemsPositionInRawItems[i];
+                            orderToBeSearched.ItemType[i] = itemType.Empty;
+                        }
+                        break;
+                    case itemType.Bump:
+                    case itemType.Course:
+                        // Kickout
+                        i = orderToBeSearched.ItemCount;
+                        break;
+                }
+            }
+
+            if (tmpItemQty >= 0)
+            {
+                consolidatedOrder.ItemQty[nMainIndex] = tmpItemQty.ToString().PadLeft(3, '0');
+                consolidatedOrder.ItemSign[nMainIndex] = itemSign.Positive;
+            }
+            else
+            {
+                consolidatedOrder.ItemQty[nMainIndex] = tmpItemQty.ToString().TrimStart('-').PadLeft(3, '0');
+                consolidatedOrder.ItemSign[nMainIndex] = itemSign.Negative;
+            }
+            consolidatedOrder.ItemSelected[nMainIndex] = false;
+            consolidatedOrder.ItemsPositionInRawItems[nMainIndex] = tmpOriginalItemsPositionInRawItems;
+        }
+
+        /// <summary>
         /// Moves every line from 0 to indexToEndAt that is not Empty, and blanks each one in the
         /// source so it is moved only once.
         /// </summary>
@@ -4780,6 +4956,77 @@ namespace TORNEREL
             }
         }
 
+        /// <summary>
+        /// Same merge as ConsolidateThisItem, but the mods are recorded without a With line and
+        /// EvroNix_ConsolidateModList adds up the alike mods.
+        /// </summary>
+        private void EvroNix_ConsolidateThisItem(order orderToBeSearched, order consolidatedOrder, int indexAtWhichToStartSearching)
+        {
+            if (indexAtWhichToStartSearching < 0) indexAtWhichToStartSearching = 0;
+            string tmpText = orderToBeSearched.ItemText[indexAtWhichToStartSearching];
+            string tmpAlt = orderToBeSearched.ItemTextAlt[indexAtWhichToStartSearching];
+            string tmpPrintFirst = orderToBeSearched.ItemPrintFirst[indexAtWhichToStartSearching];
+            decimal tmpItemQty = 0;
+            string tmpOriginalItemsPositionInRawItems = "";
+
+            // The first item gives the consolidated line, its qty is set below
+            consolidatedOrder.ItemCount++;
+            int nMainIndex = consolidatedOrder.ItemCount;
+            CopyFormattedItem(orderToBeSearched, indexAtWhichToStartSearching, consolidatedOrder, nMainIndex);
+
+            // Put the mods (if any) in a modlist
+            order tmpModList = new order();
+            for (int i = indexAtWhichToStartSearching; i <= orderToBeSearched.ItemCount; i++)
+            {
+                switch (orderToBeSearched.ItemType[i])
+                {
+                    case itemType.Main:
+                    case itemType.Combo:
+                        if (orderToBeSearched.ItemText[i] == tmpText & orderToBeSearched.ItemTextAlt[i] == tmpAlt & orderToBeSearched.ItemPrintFirst[i] == tmpPrintFirst)
+                        {
+                            decimal tmpQty = System.Convert.ToDecimal(orderToBeSearched.ItemQty[i]);
+                            if (orderToBeSearched.ItemSign[i] != itemSign.Positive) tmpQty = tmpQty * -1;
+                            tmpItemQty = tmpItemQty + tmpQty;
+                            tmpOriginalItemsPositionInRawItems = tmpOriginalItemsPositionInRawItems + orderToBeSearched.ItemsPositionInRawItems[i];
+
+                            // Record the mods of this item, then remove the item
+                            EvroNix_RecordTheMods(orderToBeSearched, tmpModList, i);
+                            orderToBeSearched.ItemType[i] = itemType.Empty;
+                        }
+                        break;
+                    case itemType.Bump:
+                    case itemType.Course:
+                        // Kickout
+                        i = orderToBeSearched.ItemCount;
+                        break;
+                }
+            }
+
+            if (tmpItemQty >= 0)
+            {
+                consolidatedOrder.ItemQty[nMainIndex] = tmpItemQty.ToString().PadLeft(3, '0');
+                consolidatedOrder.ItemSign[nMainIndex] = itemSign.Positive;
+            }
+            else
+            {
+                consolidatedOrder.ItemQty[nMainIndex] = tmpItemQty.ToString().TrimStart('-').PadLeft(3, '0');
+                consolidatedOrder.ItemSign[nMainIndex] = itemSign.Negative;
+            }
+            consolidatedOrder.ItemSelected[nMainIndex] = false;
+            consolidatedOrder.ItemsPositionInRawItems[nMainIndex] = tmpOriginalItemsPositionInRawItems;
+
+            // Combine the mods and copy them in after the item
+            if (tmpModList.ItemCount > -1)
+            {
+                EvroNix_ConsolidateModList(tmpModList, tmpItemQty);
+                for (int i = 0; i <= tmpModList.ItemCount; i++)
+                {
+                    consolidatedOrder.ItemCount++;
+                    CopyFormattedItem(tmpModList, i, consolidatedOrder, consolidatedOrder.ItemCount);
+                }
+            }
+        }
+
         private void EvroNix_RecordTheMods(order orderToBeSearched, order orderModList, int indexAtWhichToStartSearching)
         {
             for (int i = indexAtWhichToStartSearching + 1; i <= orderToBeSearched.ItemCount; i++)
@@ -4902,6 +5149,79 @@ namespace TORNEREL
             catch (System.Exception e)
             {
                 SharedSubs.LogError("order - ConsolidateNormal Error - " + e.ToString());
+            }
+        }
+
+        /// <summary>
+        /// Merges every later main or combo with the same text, alt text and print-first flag, up
+        /// to the next Bump or Course line, into one line. Quantities are added with sign. Each
+        /// merged item's mods are recorded under its own With line, and ConsolidateModList then
+        /// combines the alike groups.
+        /// </summary>
+        private void ConsolidateThisItem(order orderToBeSearched, order consolidatedOrder, int indexAtWhichToStartSearching)
+        {
+            if (indexAtWhichToStartSearching < 0) indexAtWhichToStartSearching = 0;
+            string tmpText = orderToBeSearched.ItemText[indexAtWhichToStartSearching];
+            string tmpAlt = orderToBeSearched.ItemTextAlt[indexAtWhichToStartSearching];
+            string tmpPrintFirst = orderToBeSearched.ItemPrintFirst[indexAtWhichToStartSearching];
+            decimal tmpItemQty = 0;
+            string tmpOriginalItemsPositionInRawItems = "";
+
+            // The first item gives the consolidated line, its qty is set below
+            consolidatedOrder.ItemCount++;
+            int nMainIndex = consolidatedOrder.ItemCount;
+            CopyFormattedItem(orderToBeSearched, indexAtWhichToStartSearching, consolidatedOrder, nMainIndex);
+
+            // Put the mods (if any) in a modlist
+            order tmpModList = new order();
+            for (int i = indexAtWhichToStartSearching; i <= orderToBeSearched.ItemCount; i++)
+            {
+                switch (orderToBeSearched.ItemType[i])
+                {
+                    case itemType.Main:
+                    case itemType.Combo:
+                        if (orderToBeSearched.ItemText[i] == tmpText & orderToBeSearched.ItemTextAlt[i] == tmpAlt & orderToBeSearched.ItemPrintFirst[i] == tmpPrintFirst)
+                        {
+                            decimal tmpQty = System.Convert.ToDecimal(orderToBeSearched.ItemQty[i]);
+                            if (orderToBeSearched.ItemSign[i] != itemSign.Positive) tmpQty = tmpQty * -1;
+                            tmpItemQty = tmpItemQty + tmpQty;
+                            tmpOriginalItemsPositionInRawItems = tmpOriginalItemsPositionInRawItems + orderToBeSearched.ItemsPositionInRawItems[i];
+
+                            // Record the mods of this item, then remove the item
+                            RecordTheMods(orderToBeSearched, tmpModList, i);
+                            orderToBeSearched.ItemType[i] = itemType.Empty;
+                        }
+                        break;
+                    case itemType.Bump:
+                    case itemType.Course:
+                        // Kickout
+                        i = orderToBeSearched.ItemCount;
+                        break;
+                }
+            }
+
+            if (tmpItemQty >= 0)
+            {
+                consolidatedOrder.ItemQty[nMainIndex] = tmpItemQty.ToString().PadLeft(3, '0');
+                consolidatedOrder.ItemSign[nMainIndex] = itemSign.Positive;
+            }
+            else
+            {
+                consolidatedOrder.ItemQty[nMainIndex] = tmpItemQty.ToString().TrimStart('-').PadLeft(3, '0');
+                consolidatedOrder.ItemSign[nMainIndex] = itemSign.Negative;
+            }
+            consolidatedOrder.ItemSelected[nMainIndex] = false;
+            consolidatedOrder.ItemsPositionInRawItems[nMainIndex] = tmpOriginalItemsPositionInRawItems;
+
+            // Combine the mods and copy them in after the item
+            if (tmpModList.ItemCount > -1)
+            {
+                ConsolidateModList(tmpModList, tmpItemQty);
+                for (int i = 0; i <= tmpModList.ItemCount; i++)
+                {
+                    consolidatedOrder.ItemCount++;
+                    CopyFormattedItem(tmpModList, i, consolidatedOrder, consolidatedOrder.ItemCount);
+                }
             }
         }
 
@@ -5586,6 +5906,30 @@ namespace TORNEREL
                 SharedSubs.LogError("order - ConsolidateByCustomerNumber Error - " + e.ToString());
             }
         }
+
+		//make this the only instance of creating a "with" line
+		private void AddWithLine(order dest, string strWithQty, itemSign WithSign, string strItemDest, string strItemPrintFirst) {
+			dest.ItemCount++;
+			dest.ItemText[dest.ItemCount] = "With With With With ";
+			dest.ItemTextAlt[dest.ItemCount] = "With With With With ";
+			dest.ItemQty[dest.ItemCount] = strWithQty;
+			dest.ItemType[dest.ItemCount] = itemType.Modifier;
+			dest.ItemSign[dest.ItemCount] = WithSign;
+			dest.ItemDest[dest.ItemCount] = strItemDest;
+			dest.ItemColor[dest.ItemCount] = CVM.Options.Color_WithText;
+			dest.ItemCookStatus[dest.ItemCount] = itemCookStatus.Empty;
+			dest.ItemPriority[dest.ItemCount] = 0;
+			dest.ItemStartTime[dest.ItemCount] = new DateTime();
+			dest.ItemCookTime[dest.ItemCount] = 0;
+			dest.ItemBumpTime[dest.ItemCount] = new DateTime();
+			dest.ItemClientNumber[dest.ItemCount] = 0;
+			dest.ItemCourseNumber[dest.ItemCount] = 0;
+			dest.ItemRecipeID[dest.ItemCount] = "";
+			dest.ItemPrintFirst[dest.ItemCount] = strItemPrintFirst;
+			dest.ItemSelected[dest.ItemCount] = false;
+			dest.ItemsPositionInRawItems[dest.ItemCount] = "";
+			dest.ItemBumpedByTouch[dest.ItemCount] = false;
+		}
 
         private void AddWithLine(order dest, string strWithQty, itemSign WithSign, string strItemDest, string strItemPrintFirst, int nCourseNumber)
         {

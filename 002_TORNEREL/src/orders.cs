@@ -995,6 +995,148 @@ namespace TORNEREL
         } // ' ProcessOrderFireBumpFromExpoCVM
 
         /// <summary>
+        /// Applies an item packet from a Prep display on an Expo. The packet is the 21-byte order
+        /// key (workstation 2, order number 5, order ID 8, POS time HHmmss 6) followed by 26 bytes
+        /// per Main or Combo item (ID 3, flex sequence 3, text 20), as
+        /// Function_Timing_SendItemFireBump and Function_Timing_SendItemDiscovery_ToExpo build it.
+        /// Each entry takes one matching item: Timing_ItemFired fires it, or un-fires it when it is
+        /// already Fired (the Prep fires a Fired item again to undo it), Timing_ItemBumped bumps it,
+        /// and Timing_ItemDiscovery counts it as still on the Prep. The lines after the item take
+        /// its status. Returns false when the order, or for a fire or bump every item, is not found.
+        /// Non-expo stations always return true.
+        /// </summary>
+        public bool ProcessItemFireBumpDiscoveryFromPrepCVM(byte[] dataBytes, string strPacketType, string strSendersIP)
+        {
+            bool returnBool = false;
+            switch (CVM.Options.Prod_Function)
+            {
+                case enumProdFunction.Expo_1:
+                case enumProdFunction.MgrExpo_1:
+                case enumProdFunction.Expo_2:
+                case enumProdFunction.MgrExpo_2:
+                case enumProdFunction.Expo_3:
+                case enumProdFunction.MgrExpo_3:
+                    {
+                        if (dataBytes == null || dataBytes.Length < 21)
+                        {
+                            break;
+                        }
+                        string strWSNumber = System.Text.Encoding.Default.GetString(dataBytes, 0, 2);
+                        string strOrderNumber = System.Text.Encoding.Default.GetString(dataBytes, 2, 5);
+                        string strOrderID = System.Text.Encoding.Default.GetString(dataBytes, 7, 8);
+                        string strTime = System.Text.Encoding.Default.GetString(dataBytes, 15, 6);
+                        for (int nOrdPos = 0; nOrdPos < m_nMaxOrders; nOrdPos++)
+                        {
+                            order ord = m_aobjOrders[nOrdPos];
+                            if (ord.OrderNumber == strOrderNumber && ord.OrderID == strOrderID && ord.WSNumber == strWSNumber)
+                            {
+                                if ((int)CVM.Options.AddToExisting >= 1 || CVM.TimeIsWithinLimits(strTime, ord.POSTimeCompleted, 3))
+                                {
+                                    switch (ord.OrderStatus)
+                                    {
+                                        case ordStatus.Started:
+                                        case ordStatus.Complete:
+                                        case ordStatus.Finalized:
+                                        case ordStatus.Parked:
+                                        case ordStatus.Cancelled:
+                                            if (strPacketType == "Timing_ItemDiscovery")
+                                            {
+                                                // The Prep lists every item it has, so count again;
+                                                // the bare order key means the Prep has none.
+                                                for (int i = 0; i <= ord.RawItemCount; i++)
+                                                {
+                                                    ord.RawItem_PrepCount[i] = 0;
+                                                }
+                                                returnBool = true;
+                                            }
+                                            DateTime dtNow = DateTime.Now;
+                                            for (int nEntry = 21; nEntry + 26 <= dataBytes.Length; nEntry += 26)
+                                            {
+                                                string strEntry = System.Text.Encoding.Default.GetString(dataBytes, nEntry, 26);
+                                                for (int i = 0; i <= ord.RawItemCount; i++)
+                                                {
+                                                    if (ord.RawItemType[i] != itemType.Main && ord.RawItemType[i] != itemType.Combo)
+                                                    {
+                                                        continue;
+                                                    }
+                                                    if (ord.RawItemID[i].PadLeft(3, '0') + ord.RawItemFlexSequenceNumber[i].ToString().PadLeft(3, '0') + ord.RawItemText[i].PadRight(20, ' ') != strEntry)
+                                                    {
+                                                        continue;
+                                                    }
+                                                    bool bTaken = false;
+                                                    switch (strPacketType)
+                                                    {
+                                                        case "Timing_ItemFired":
+                                                            if (ord.RawItemCookStatus[i] == itemCookStatus.Fired)
+                                                            {
+                                                                ord.RawItemCookStatus[i] = itemCookStatus.NotFired;
+                                                                bTaken = true;
+                                                            }
+                                                            else if (ord.RawItemCookStatus[i] != itemCookStatus.Bumped)
+                                                            {
+                                                                ord.RawItemCookStatus[i] = itemCookStatus.Fired;
+                                                                ord.RawItemStartTime[i] = dtNow;
+                                                                bTaken = true;
+                                                            }
+                                                            break;
+                                                        case "Timing_ItemBumped":
+                                                            if (ord.RawItemCookStatus[i] != itemCookStatus.Bumped)
+                                                            {
+                                                                ord.RawItemCookStatus[i] = itemCookStatus.Bumped;
+                                                                ord.RawItemBumpTime[i] = dtNow;
+                                                                bTaken = true;
+                                                            }
+                                                            break;
+                                                        case "Timing_ItemDiscovery":
+                                                            if (ord.RawItem_PrepCount[i] == 0)
+                                                            {
+                                                                ord.RawItem_PrepCount[i]++;
+                                                                bTaken = true;
+                                                            }
+                                                            break;
+                                                    }
+                                                    if (bTaken)
+                                                    {
+                                                        if (strPacketType != "Timing_ItemDiscovery")
+                                                        {
+                                                            // The lines after the item (its mods) follow it
+                                                            for (int j = i + 1; j <= ord.RawItemCount; j++)
+                                                            {
+                                                                if (ord.RawItemType[j] == itemType.Main || ord.RawItemType[j] == itemType.Combo)
+                                                                {
+                                                                    break;
+                                                                }
+                                                                ord.RawItemCookStatus[j] = ord.RawItemCookStatus[i];
+                                                            }
+                                                        }
+                                                        returnBool = true;
+                                                        break;
+                                                    }
+                                                }
+                                            }
+                                            if (strPacketType == "Timing_ItemDiscovery")
+                                            {
+                                                OnExpo_UpdateItemsWithPrepScreenDiscovery(nOrdPos);
+                                            }
+                                            if (returnBool)
+                                            {
+                                                ord.FormatOrder(CVM.Options.PrioritizeBy, CVM.Options.ConsolidateBy);
+                                            }
+                                            return returnBool;
+                                    }
+                                }
+                            }
+                        }
+                    }
+                    break;
+                default:
+                    returnBool = true;
+                    break;
+            }
+            return returnBool;
+        } // ' ProcessItemFireBumpDiscoveryFromPrepCVM
+
+        /// <summary>
         /// Items that follow a Main or Combo take that parent's status. Items before the first Main
         /// or Combo stay Empty.
         /// </summary>

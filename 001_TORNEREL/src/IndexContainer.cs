@@ -1,0 +1,37 @@
+using System;
+using System.Collections.Generic;
+using System.Text;
+
+namespace TORNEREL
+{
+    /// <summary>
+    /// Fixed store of 200 display entries; Count is the last used index, -1 when empty. Callers
+    /// pin Count at 199 when the store is full.
+    /// </summary>
+    public class IndexContainer
+    {
+        int m_nCount;
+        int m_nMaxRec = 200;
+        indexEntryStruct[] m_structEntry;
+
+        public IndexContainer()
+        {
+            m_nCount = -1;
+            m_structEntry = new indexEntryStruct[m_nMaxRec];
+        }
+        public void Clear()
+        {
+            m_nCount = -1;
+            m_structEntry = new indexEntryStruct[m_nMaxRec];
+        }
+        public Int32 Count
+        {
+            get { return m_nCount; }
+            set { m_nCount = value; }
+        }
+        public indexEntryStruct[] Entry
+        {
+            get { return m_structEntry; }
+        }
+    }
+}
