@@ -28,7 +28,9 @@ namespace TORNEREL.Tests
             m_ui = new Thread(() => { try { new CVM(); } catch (Exception e) { StartError = e; } }) { IsBackground = true };
             m_ui.SetApartmentState(ApartmentState.MTA);
             m_ui.Start();
-            WaitFor(() => CVM.CVMMessageBox != null && CVM.CVMMessageBox.Visible, 60000);
+            // A start that ends early (another copy in this namespace holds the mutex) fails here.
+            WaitFor(() => !m_ui.IsAlive || CVM.CVMMessageBox != null && CVM.CVMMessageBox.Visible, 60000);
+            Assert.True(m_ui.IsAlive, "the station ended during its start: " + StartError);
             CVM.CVMMessageBox.Invoke(new Action(() => CVM.CVMMessageBox.Close()));
             WaitFor(() => CVM.CVMMainForm != null && CVM.CVMMainForm.IsHandleCreated && CVM.CVMMainForm.Visible, 60000);
         }
