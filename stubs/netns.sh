@@ -17,8 +17,8 @@ up() {
     ip link add tornerel-a netns tornerel1 address 02:00:0a:40:3a:01 type veth peer name tornerel-b netns tornerel2 address 02:00:0a:40:3a:02
     ip -n tornerel1 addr add 10.64.58.1/24 broadcast 10.64.58.255 dev tornerel-a
     ip -n tornerel2 addr add 10.64.58.2/24 broadcast 10.64.58.255 dev tornerel-b
-    for n in 1 2; do
-        ip -n tornerel$n link set lo up
+    for station in 1 2; do
+        ip -n tornerel$station link set lo up
     done
     ip -n tornerel1 link set tornerel-a up
     ip -n tornerel2 link set tornerel-b up
