@@ -16,13 +16,17 @@ namespace TORNEREL
 
         public IndexContainer()
         {
-            m_nCount = -1;
-            m_structEntry = new indexEntryStruct[m_nMaxRec];
+            Clear();
         }
         public void Clear()
         {
             m_nCount = -1;
             m_structEntry = new indexEntryStruct[m_nMaxRec];
+            // An entry no order fills is OrderPos -1, which the drawing and key code read as an empty panel.
+            for (int i = 0; i < m_nMaxRec; i++)
+            {
+                m_structEntry[i].OrderPos = -1;
+            }
         }
         public Int32 Count
         {
