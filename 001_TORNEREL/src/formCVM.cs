@@ -55,7 +55,8 @@ namespace TORNEREL
         static void Main()
         {
             CVM main = new CVM();
-            SharedSubs.LogError("MainForm2 - KDS Re-Start");
+            if (Options != null)    // a second copy ends before loading the options, with nothing to log to
+                SharedSubs.LogError("MainForm2 - KDS Re-Start");
         }
 
 
