@@ -354,7 +354,7 @@ namespace TORNEREL
 													b1[3] = received[ii+0]; //will fix little endian, MD bits start at 1 (instead of 0)
 
 													System.Collections.BitArray ba = new System.Collections.BitArray(b1);
-													for(int bb=1; bb<33; bb++)
+													for(int bb=1; bb<CVM.ReDirTable.Length; bb++)	//monitors the redirect table holds
 													{
 														int x = bb-1;	//MD bit settings start at 1, but BitArray starts at 0
 														if(CVM.ReDirTable.CurrentReDir[bb] != bb)
