@@ -61,6 +61,9 @@ namespace TORNEREL.Tests
         /// <summary>A character from the bump bar or keyboard, through the main form's KeyPress event.</summary>
         public static void Key(Station station, char c) { station.Ui(() => Raise(CVM.CVMMainForm, "OnKeyPress", new KeyPressEventArgs(c))); }
 
+        /// <summary>The same, without waiting: for a key that opens a modal dialog.</summary>
+        public static void KeyNoWait(char c) { CVM.CVMMainForm.BeginInvoke(new Action(() => Raise(CVM.CVMMainForm, "OnKeyPress", new KeyPressEventArgs(c)))); }
+
         /// <summary>A key that arrives as KeyDown (function keys), through the main form's KeyDown event.</summary>
         public static void KeyDown(Station station, Keys k) { station.Ui(() => Raise(CVM.CVMMainForm, "OnKeyDown", new KeyEventArgs(k))); }
 
@@ -320,6 +323,39 @@ namespace TORNEREL.Tests
             }
             finally { m_station.Ui(() => bar.Close()); }
             Assert.False(m_station.Ui(() => bar.Visible));                      // closing only hides it
+        }
+
+        [Fact]
+        public void RecipeParkKeyThenBumpOpensTheItemPickerForThatOrder()
+        {
+            CVM.Options.ParkFunction = ParkFunc.Recipe;
+            try
+            {
+                Kitchen.Order(m_station, 56, "FISH TACO");
+                Kitchen.Key(m_station, 'g');                                 // arms the recipe choice
+                Assert.True(m_station.Ui(() => Form.CurrentMode.RecipeSelected));
+
+                Kitchen.KeyNoWait('1');                                      // opens the picker modally
+                Station.WaitFor(() => m_station.Ui(() => Application.OpenForms.OfType<Recipe_SelectItemForm>().Any(f => f.Visible)), 10000);
+                var picker = m_station.Ui(() => Application.OpenForms.OfType<Recipe_SelectItemForm>().Single());
+                var items = m_station.Ui(() => Controls(picker).OfType<ListBox>().Single().Items.Cast<object>().Select(o => o.ToString()).ToList());
+                m_station.Ui(() => picker.Close());
+
+                Assert.Contains(items, i => i.Contains("FISH TACO"));
+                Assert.False(m_station.Ui(() => Form.CurrentMode.RecipeSelected));
+                Assert.Equal(ordStatus.Complete, Kitchen.Status(m_station, 56));
+            }
+            finally { CVM.Options.ParkFunction = ParkFunc.Park; }
+        }
+
+        [Fact]
+        public void F12OpensTheDebugInspector()
+        {
+            Kitchen.KeyDown(m_station, Keys.F12);
+            var debug = m_station.Ui(() => Application.OpenForms.OfType<DebugForm>().Single());
+            try { Assert.True(DebugForm.bDebugFormAlreadyLoaded && m_station.Ui(() => debug.Visible)); }
+            finally { m_station.Ui(() => debug.Close()); }
+            Assert.False(DebugForm.bDebugFormAlreadyLoaded);
         }
 
         static IEnumerable<Control> Controls(Control parent)
