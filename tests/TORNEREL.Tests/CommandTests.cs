@@ -29,11 +29,12 @@ namespace TORNEREL.Tests
             return r;
         }
 
-        /// <summary>Puts an order into superRx's queue as the bus would and waits until the main form has it.</summary>
+        /// <summary>Puts an order (items separated by commas) into superRx's queue as the bus would and waits until the main form has it.</summary>
         public static void Order(Station station, int number, string item = "BURGER", bool complete = true)
         {
             var packet = new List<byte>(Encoding.ASCII.GetBytes("10.64.58.1:40000".PadRight(32) + "CVMIMD".PadRight(32)));
-            packet.AddRange(Record(number, '1', item));
+            foreach (string line in item.Split(','))
+                packet.AddRange(Record(number, '1', line));
             if (complete)
                 packet.AddRange(Record(number, '1', "Bump"));
             lock (superRx.NetworkInQueue.SyncRoot)
@@ -323,6 +324,52 @@ namespace TORNEREL.Tests
             }
             finally { m_station.Ui(() => bar.Close()); }
             Assert.False(m_station.Ui(() => bar.Visible));                      // closing only hides it
+        }
+
+        [Fact]
+        public void ItemViewBumpKeyFiresThenBumpsItemsAndTheLastItemBumpsTheOrder()
+        {
+            CVM.Options.EnableFire = true;
+            try
+            {
+                Kitchen.Order(m_station, 57, "SALAD,SOUP");
+                Kitchen.Key(m_station, 'f');                                 // ItemView
+                Func<itemCookStatus, int> items = state => m_station.Ui(() =>
+                {
+                    order o = CVM.Orders[Kitchen.Pos(57)];
+                    return Enumerable.Range(0, o.RawItemCount + 1).Count(i => o.RawItemCookStatus[i] == state);
+                });
+
+                Kitchen.Key(m_station, '1');                                 // fires the highlighted item,
+                Assert.Equal(1, items(itemCookStatus.Fired));
+                Kitchen.Key(m_station, '1');                                 // which moves below the unfired one
+                Assert.Equal(2, items(itemCookStatus.Fired));
+                Kitchen.Key(m_station, '1');                                 // a fired item bumps
+                Assert.Equal(1, items(itemCookStatus.Bumped));
+                Assert.Equal(ordStatus.Complete, Kitchen.Status(m_station, 57));
+                Assert.Contains("00057", m_station.Ui(() => Kitchen.BumpedInStats()));
+
+                Kitchen.Key(m_station, '1');
+                Assert.Equal(2, items(itemCookStatus.Bumped));
+                Assert.Equal(ordStatus.Bumped, Kitchen.Status(m_station, 57));
+            }
+            finally { CVM.Options.EnableFire = false; }
+        }
+
+        [Fact]
+        public void WithEnableFireTheFirstBumpFiresTheOrderAndTheSecondBumpsIt()
+        {
+            CVM.Options.EnableFire = true;
+            try
+            {
+                Kitchen.Order(m_station, 58);
+                Kitchen.Key(m_station, '1');
+                Assert.Equal(ordCookStatus.Fired, m_station.Ui(() => CVM.Orders[Kitchen.Pos(58)].OrderCookStatus));
+                Assert.Equal(ordStatus.Complete, Kitchen.Status(m_station, 58));
+                Kitchen.Key(m_station, '1');
+                Assert.Equal(ordStatus.Bumped, Kitchen.Status(m_station, 58));
+            }
+            finally { CVM.Options.EnableFire = false; }
         }
 
         [Fact]
