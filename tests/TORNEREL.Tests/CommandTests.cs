@@ -18,11 +18,11 @@ namespace TORNEREL.Tests
     static class Kitchen
     {
         // One 143-byte CVMIMD record (shared/jobs.md 2.1): channel 1, a main item or a control line.
-        static byte[] Record(int order, char type, string text)
+        static byte[] Record(int order, char type, string text, int total)
         {
             byte[] r = Encoding.ASCII.GetBytes(new string(' ', 143));
             string[] fields = { "CVMIMD", "03", order.ToString("00000"), "00000000", DateTime.Now.ToString("HHmmss"), "01", "0", "1", "0",
-                                type.ToString(), "01", "001", text.PadRight(20), "", "+000500", "+000000", "+000000", "+000000", "+000500", "0" };
+                                type.ToString(), "01", "001", text.PadRight(20), "", "+000500", "+000000", "+000000", "+000000", "+" + total.ToString("000000"), "0" };
             int[] at = { 0, 6, 8, 13, 21, 27, 29, 30, 31, 32, 33, 35, 38, 58, 66, 73, 80, 87, 94, 101 };
             for (int i = 0; i < at.Length; i++)
                 Encoding.ASCII.GetBytes(fields[i], 0, fields[i].Length, r, at[i]);
@@ -33,10 +33,11 @@ namespace TORNEREL.Tests
         public static void Order(Station station, int number, string item = "BURGER", bool complete = true)
         {
             var packet = new List<byte>(Encoding.ASCII.GetBytes("10.64.58.1:40000".PadRight(32) + "CVMIMD".PadRight(32)));
-            foreach (string line in item.Split(','))
-                packet.AddRange(Record(number, '1', line));
+            string[] lines = item.Split(',');
+            for (int i = 0; i < lines.Length; i++)                          // the running total, as a POS sends it
+                packet.AddRange(Record(number, '1', lines[i], 500 * (i + 1)));
             if (complete)
-                packet.AddRange(Record(number, '1', "Bump"));
+                packet.AddRange(Record(number, '1', "Bump", 500 * lines.Length));
             lock (superRx.NetworkInQueue.SyncRoot)
                 superRx.NetworkInQueue.Enqueue(packet.ToArray());
             CVM.SuperRx.FireRxEvent();
