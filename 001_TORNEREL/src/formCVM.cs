@@ -135,6 +135,7 @@ namespace TORNEREL
                         accu = "AccuView detected.  " + accu;
                     f.ShowMessage(accu);
                     f.Refresh();
+                    Application.DoEvents();
                 }
 
                 Md2005TCPCom = new md2005TCPCom(9100);
