@@ -203,5 +203,72 @@ namespace TORNEREL.Tests
                 m_station.Ui(() => CVM.Orders.Clear());
             }
         }
+
+        // A Sharp UP700 register line (jobs.md 2.4): LENGTH blanks, the register at byte 2, then the fields.
+        static UP700Data Up700(int length, int register, params (int at, string text)[] fields)
+        {
+            byte[] b = Enumerable.Repeat((byte)' ', length).ToArray();
+            b[2] = (byte)register;
+            foreach (var f in fields)
+                Encoding.ASCII.GetBytes(f.text).CopyTo(b, f.at);
+            return new UP700Data(b);
+        }
+
+        [Fact]
+        public void Up700LinesParseByTheirLayout()
+        {
+            var start = Up700(44, 1, (7, "S06/05/2024"));
+            Assert.Equal(UP700LineType.StartLine, start.LineType);
+            Assert.Equal("06/05/2024", start.Date);
+
+            var number = Up700(44, 0x20, (8, "#    1234 12:15       ANNA     0007"));   // register 0x20: not 1..16, so 16
+            Assert.Equal(UP700LineType.OrderNumberLine, number.LineType);
+            Assert.Equal(new object[] { "1234", 12, 15, "ANNA", "0007", "16" }, new object[] { number.OrderNumber, number.TimeHour, number.TimeMinute, number.ServerName, number.ServerNumber, number.WSNumber });
+
+            var qty = Up700(45, 1, (8, "R"), (16, "   -2 @ "), (31, "       $6.50"), (43, "\b"));
+            Assert.Equal(UP700LineType.ItemQtyLine, qty.LineType);
+            Assert.Equal(new object[] { "2", itemSign.Refund, "650", (byte)8 }, new object[] { qty.ItemQuantity, qty.ItemSign, qty.ItemPrice, qty.ControlCodeByteValue });
+
+            Assert.Equal("CHEESEBURGER", Up700(45, 1, (8, "CHEESEBURGER")).ItemDescription);
+            Assert.Equal("1300", Up700(46, 1, (31, "      $13.00")).ItemAmount);
+            Assert.Equal("12", Up700(44, 1, (8, "TBL#    12")).TableNumber);
+            Assert.Equal("104", Up700(44, 1, (8, "TTL TAX"), (33, "     $1.04")).Tax);
+            Assert.Equal("1404", Up700(44, 1, (8, "***TOTAL"), (33, "    $14.04")).Total);
+            Assert.Equal(UP700LineType.VoidMode, Up700(44, 1, (19, "*VOID*")).LineType);
+            Assert.Equal(UP700LineType.Cancelled, Up700(44, 1, (8, "**********")).LineType);
+            Assert.Equal(UP700LineType.EndLine, Up700(44, 1, (7, "E")).LineType);
+            Assert.Equal(UP700LineType.WhiteSpace, Up700(43, 1, (8, "#    1234 12:15")).LineType);
+        }
+
+        // A TELBEVEX frame as the serial input builds it (jobs.md 2.5): "TELBEVEX402", data, blanks to
+        // 149, "*"; the packet type at byte 12 and the fields at TELBEVEX_Packet's offsets.
+        static TELBEVEX_Packet Telbevex(byte type, params (int at, byte[] bytes)[] fields)
+        {
+            byte[] b = Encoding.ASCII.GetBytes("TELBEVEX402".PadRight(149) + "*");
+            b[12] = type;
+            foreach (var f in fields)
+                f.bytes.CopyTo(b, f.at);
+            return new TELBEVEX_Packet(b);
+        }
+
+        static byte[] U32(uint value) { return BitConverter.GetBytes(value); }
+        static byte[] Text(string text) { return Encoding.ASCII.GetBytes(text); }
+
+        [Fact]
+        public void TelbevexPacketsParseByTheirLayout()
+        {
+            var header = Telbevex(1, (18, U32(1234)), (22, U32(42)), (26, U32(7)), (30, new byte[] { 2 }), (31, Text("TAKEOUT")), (42, new byte[] { 3 }), (43, Text("BAR")), (66, Text("ANNA")));
+            Assert.Equal("TELBEV", header.RawDataType);
+            Assert.Equal(new object[] { "01234", "00042", "00007", "2", "TAKEOUT", "3", "BAR", "ANNA", itemType.Empty },
+                new object[] { header.CheckNumber, header.OrderNumber, header.TableNumber, header.OrderTypeID, header.OrderTypeName.Trim(), header.WSNumber, header.WSDesc.Trim(), header.EmpFirstName.Trim(), header.ItemType });
+
+            var status = Telbevex(2, (13, U32(1404)), (17, U32(1234)), (21, U32(42)));
+            Assert.Equal(new object[] { "1404", "01234", "00042", itemType.Bump }, new object[] { status.Total, status.CheckNumber, status.OrderNumber, status.ItemType });
+
+            var modifier = Telbevex(5, (13, U32(1234)), (17, U32(42)), (27, new byte[] { 0x31, 2 }), (37, Text("NO ONIONS")));
+            Assert.Equal(new object[] { "01234", "00042", itemType.Modifier, 0x30, "2", "NO ONIONS" },
+                new object[] { modifier.CheckNumber, modifier.OrderNumber, modifier.ItemType, modifier.Color, modifier.Quantity, modifier.LongDesc.Trim() });
+            Assert.Equal(itemType.Main, Telbevex(5, (27, new byte[] { 0x30 })).ItemType);
+        }
     }
 }
