@@ -117,6 +117,36 @@ namespace TORNEREL.Tests
         }
 
         [Fact]
+        public void ChitsPrintOnReceiptAndOnFireAsTheOptionsSay()
+        {
+            string printed = Path.Combine(Station.Folder, "printer-triggers.out");
+            byte[] options = CVM.Options.ToBytes();
+            var printer = StandIn("stubs/printer/printer.py", "9105 " + printed);
+            try
+            {
+                PrintTo(printerInterfaces.Network, "127.0.0.1", 9105);
+                CVM.Options.PrintOnOrderReceived = true;
+                ShowInPanelOne(Order4711, "4711");
+                Station.WaitFor(() => Chits(printed) == 1, 15000);
+
+                CVM.Options.PrintOnOrderReceived = false;
+                CVM.Options.EnableFire = true;
+                CVM.Options.PrintChitOnFire = true;
+                ShowInPanelOne(Order4711.Replace("4711", "4712"), "4712");
+                Key(KeyFunction.Bump1);                                     // fires the order, which stays on screen
+                Station.WaitFor(() => Chits(printed) == 2, 15000);
+                Assert.Equal(ordCookStatus.Fired, m_station.Ui(() => CVM.Orders[FindOrder("4712")].OrderCookStatus));
+                Assert.Contains("  #04712\r\n", Read(printed).Substring(Read(printed).IndexOf("#04711")));
+            }
+            finally
+            {
+                printer.Kill();
+                CVM.Options.FromBytes(options);
+                m_station.Ui(() => CVM.Orders.Clear());
+            }
+        }
+
+        [Fact]
         public void PrintFailsOverToTheBackupPrinterAndLogsWhy()
         {
             string offline = Path.Combine(Station.Folder, "printer-offline.out"), backup = Path.Combine(Station.Folder, "printer-backup.out");
