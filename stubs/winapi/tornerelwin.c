@@ -79,7 +79,8 @@ static int find_mac(struct ifaddrs *list, const char *name, unsigned char *mac)
 
 /* IpHlpApi GetAdaptersInfo: one 640-byte IP_ADAPTER_INFO record for each non-loopback IPv4
  * interface that is up, at the offsets the callers read: the name at 8, the MAC after its
- * length (404 on 32-bit, 408 on 64-bit), the address string at 432 and the mask at 448. */
+ * length (404 on 32-bit, 408 on 64-bit), the address string at 432 and the mask at 448. An
+ * interface without a carrier (cable out) reports 0.0.0.0, as Windows does for such an adapter. */
 int GetAdaptersInfo(unsigned char *buffer, int *length)
 {
     struct ifaddrs *list;
@@ -110,9 +111,14 @@ int GetAdaptersInfo(unsigned char *buffer, int *length)
             *(unsigned char **)record = record + ADAPTER_RECORD;
         strncpy((char *)record + 8, a->ifa_name, 255);
         *(uint32_t *)(record + macAt - 4) = find_mac(list, a->ifa_name, record + macAt);
-        inet_ntop(AF_INET, &((struct sockaddr_in *)a->ifa_addr)->sin_addr, (char *)record + 432, 16);
-        if (a->ifa_netmask)
-            inet_ntop(AF_INET, &((struct sockaddr_in *)a->ifa_netmask)->sin_addr, (char *)record + 448, 16);
+        if (!(a->ifa_flags & IFF_RUNNING)) {
+            strcpy((char *)record + 432, "0.0.0.0");
+            strcpy((char *)record + 448, "0.0.0.0");
+        } else {
+            inet_ntop(AF_INET, &((struct sockaddr_in *)a->ifa_addr)->sin_addr, (char *)record + 432, 16);
+            if (a->ifa_netmask)
+                inet_ntop(AF_INET, &((struct sockaddr_in *)a->ifa_netmask)->sin_addr, (char *)record + 448, 16);
+        }
         i++;
     }
     freeifaddrs(list);

@@ -234,6 +234,70 @@ namespace TORNEREL.Tests
             }
         }
 
+        [Fact]
+        public void EndOfDayResetClearsOrdersStatsAndUtilityData()
+        {
+            byte[] options = CVM.Options.ToBytes();
+            try
+            {
+                CVM.Options.RetainStats = true;
+                CVM.Options.RemoveOrdersAtResetTime = true;
+                ShowInPanelOne(Order4711, "4711");
+                Key(KeyFunction.Bump1);                                          // a bump: its stats go to Stats.dat
+                ShowInPanelOne(Order4711.Replace("4711", "4712"), "4712");        // an order still on screen
+                File.WriteAllText(Station.AppFile("UtilData.dat"), "packets kept for the utility");
+                Assert.True(File.Exists(Station.AppFile("Stats.dat")));
+
+                // ResetTimer looks every 45 s for the ResetTime minute: keep that minute the current one.
+                Station.WaitFor(() =>
+                {
+                    CVM.Options.ResetTime = DateTime.Now;
+                    return CVM.Orders.OrderCount == -1 && !File.Exists(Station.AppFile("Stats.dat")) && !File.Exists(Station.AppFile("UtilData.dat"));
+                }, 50000);
+            }
+            finally
+            {
+                CVM.Options.FromBytes(options);
+                m_station.Ui(() => CVM.Orders.Clear());
+                File.Delete(Station.AppFile("UtilData.dat"));
+                CVM.Stats.Clear();
+            }
+        }
+
+        static string Shell(string command)
+        {
+            var p = Process.Start(new ProcessStartInfo("bash", "-c \"" + command + "\"") { UseShellExecute = false, RedirectStandardOutput = true });
+            string output = p.StandardOutput.ReadToEnd();
+            p.WaitForExit();
+            return output.Trim();
+        }
+
+        [Fact]
+        public void NetworkWatchdogFollowsTheCableOutAndBack()
+        {
+            // The cable out: the peer station's end of the link goes down, so this end loses its carrier.
+            string current = Shell("ip netns identify");
+            string peer = current.Substring(0, current.Length - 1) + "2";
+            string peerLink = Shell("ip -n " + peer + " -o link show | awk -F': ' '$2 != \\\"lo\\\" {print $2}' | cut -d@ -f1");
+            string address = CVM.Options.NetworkIP;
+            try
+            {
+                Shell("ip -n " + peer + " link set " + peerLink + " down");
+                Station.WaitFor(() => CVM.Options.NetworkIP == "0.0.0.0", 5000);
+                Assert.Contains("Detected Network Outage", File.ReadAllText(Station.AppFile("ErrorLog.txt")));
+
+                Shell("ip -n " + peer + " link set " + peerLink + " up");
+                Station.WaitFor(() => CVM.Options.NetworkIP == address, 5000);
+                Assert.Contains("Recovery from Network Outage", File.ReadAllText(Station.AppFile("ErrorLog.txt")));
+                Assert.Contains("NetworkIP=" + address, File.ReadAllText(Station.AppFile("Options.txt")));
+            }
+            finally
+            {
+                Shell("ip -n " + peer + " link set " + peerLink + " up");
+                Station.WaitFor(() => CVM.Options.NetworkIP == address, 5000);
+            }
+        }
+
         // A Sharp UP700 register line (jobs.md 2.4): LENGTH blanks, the register at byte 2, then the fields.
         static UP700Data Up700(int length, int register, params (int at, string text)[] fields)
         {
