@@ -52,7 +52,7 @@ namespace TORNEREL.Tests
         static int FindOrder(string number)
         {
             for (int i = 0; i <= CVM.Orders.OrderCount; i++)
-                if (CVM.Orders[i].OrderNumber.TrimStart('0') == number && CVM.Orders[i].OrderStatus == ordStatus.Finalized)
+                if (CVM.Orders[i].OrderNumber.TrimStart('0') == number && (CVM.Orders[i].OrderStatus == ordStatus.Complete || CVM.Orders[i].OrderStatus == ordStatus.Finalized))
                     return i;
             return -1;
         }
@@ -218,6 +218,7 @@ namespace TORNEREL.Tests
                 m_station.Ui(() => CVM.Orders.Clear());
                 SendOrder("order 815\nchannel 1\nmain 1 SOUP OF THE DAY\n");    // no bump record: still Started
                 Station.WaitFor(() => File.Exists(Station.AppFile("Orders.dat")) && new FileInfo(Station.AppFile("Orders.dat")).Length > 0, 10000);
+                Assert.Equal(ordStatus.Started, CVM.Orders[0].OrderStatus);
 
                 // As the next start does: new orders, then DeSerializeFromDisk.
                 m_station.Ui(() => { CVM.Orders = new orders(100); CVM.Orders.DeSerializeFromDisk(); });
