@@ -193,8 +193,9 @@ namespace TORNEREL
 			PropertyInfo pi = this.Parent.GetType().GetProperty("GradientBitmap");
 			// A parent exposing a GradientBitmap property is sampled so the corners outside the
 			// rounded shape take the parent's gradient colours at this control's own position and
-			// blend into its background.
-			if (pi != null && pi.Name=="GradientBitmap")
+			// blend into its background (once the parent has painted and made it; Mono can paint
+			// a child first).
+			if (pi != null && pi.Name=="GradientBitmap" && pi.GetValue(this.Parent,null) != null)
 			{
 
 				Bitmap BackBitmap = (Bitmap)pi.GetValue(this.Parent,null);

@@ -631,7 +631,7 @@ namespace TORNEREL
 			// The list follows enumProdFunction order. NotUsed is the fallback.
 			try{comboBox_ProdFunction.SelectedIndex = CVM.Options.Prod_Function.GetHashCode();}
 			catch{comboBox_ProdFunction.SelectedIndex = enumProdFunction.NotUsed.GetHashCode();}
-			checkBox_ProductionEnableFire.Checked = CVM.Options.Prod_EnableFire;
+			checkBox_ProductionEnableFire.Checked = CVM.Options.EnableFire;
 			checkBox_EnableFire.Checked = CVM.Options.EnableFire;
 			checkBox_EnableStrikeoutOnFire.Checked = CVM.Options.EnableStrikeoutOnFire;
             checkBox_EnableDualCookLine.Checked = CVM.Options.EnableDualCookLine;

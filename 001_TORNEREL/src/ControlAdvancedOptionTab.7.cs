@@ -387,7 +387,7 @@ namespace TORNEREL
 
         private void checkBox_ProductionEnableFire_CheckStateChanged(object sender, System.EventArgs e)
         {
-            CVM.Options.Prod_EnableFire = checkBox_ProductionEnableFire.Checked;
+            CVM.Options.EnableFire = checkBox_ProductionEnableFire.Checked;
         }
 
         private void checkBox_EnableDualCookLine_CheckStateChanged(object sender, System.EventArgs e)

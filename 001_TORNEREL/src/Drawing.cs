@@ -432,7 +432,7 @@ namespace TORNEREL
                             // caption, compared without case, is drawn in the course line colour.
                             if (CVM.Orders[nOrdPos].ItemText[c].ToUpper().Contains(CVM.Options.Caption_Utility_Timing_Course.ToUpper()))
                             {
-                                fontColor = CVM.Options.Color_CourseLine;
+                                fontColor = CVM.Orders[nOrdPos].GetCourseColor(CVM.Orders[nOrdPos].ItemCourseNumber[c]);
                             }
                         }
                         if (Custom.NorveNor)
@@ -1145,7 +1145,7 @@ namespace TORNEREL
                             {
                                 if (CVM.Orders[nOrdPos].ItemText[c].ToUpper().Contains(CVM.Options.Caption_Utility_Timing_Course.ToUpper()))
                                 {
-                                    fontColor = CVM.Options.Color_CourseLine;
+                                    fontColor = CVM.Orders[nOrdPos].GetCourseColor(CVM.Orders[nOrdPos].ItemCourseNumber[c]);
                                 }
                             }
                             if (Custom.NorveNor)

@@ -104,7 +104,7 @@ namespace TORNEREL
                                 case itemCookStatus.NotFired:
                                     FireIt = true;
 
-                                    if (!CVM.Options.Prod_EnableFire)
+                                    if (!CVM.Options.EnableFire)
                                     {
                                         BumpIt  = true;
                                         FireIt  = false;

@@ -190,8 +190,8 @@ namespace TORNEREL
                             /////////////////////////////////////////////
 
                             /////////////////////////////////////////////
-                            if ((CVM.Options.Prod_EnableFire && cmd == enumBumpCommandList.Normal) ||
-                                (CVM.Options.Prod_EnableFire && cmd == enumBumpCommandList.TouchFire))
+                            if ((CVM.Options.EnableFire && cmd == enumBumpCommandList.Normal) ||
+                                (CVM.Options.EnableFire && cmd == enumBumpCommandList.TouchFire))
                             {
                                 //ok, you can fire an order...
                                 if (CVM.Orders[idx.OrderPos].OrderCookStatus == ordCookStatus.NotFired)

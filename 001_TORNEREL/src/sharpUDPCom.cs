@@ -486,7 +486,7 @@ namespace TORNEREL
                             {
                                 if (CVM.Orders[nIndex].RawItemSign[CVM.Orders[nIndex].RawItemCount] == itemSign.Positive)
                                 {
-                                    if (CVM.Options.Prod_EnableFire)
+                                    if (CVM.Options.EnableFire)
                                     {
                                         if (CVM.Orders[nIndex].RawItemCookStatus[CVM.Orders[nIndex].RawItemCount] == itemCookStatus.Empty)
                                         {

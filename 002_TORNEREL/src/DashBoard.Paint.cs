@@ -200,7 +200,8 @@ namespace TORNEREL
 				lnCurMonitorNum = 32;
 				lnLoop = 32;
 			}
-				
+			// The redirect table holds fewer monitors than the panel has buttons: the rest are hidden.
+			if (lnLoop >= LocalReDirArray.Length) { ((Control)sender).Visible = false; return; }
 			e.Graphics.Clear(ReDirPanel.BackColor);
 
 			String lsTempMonitorLabel;
@@ -323,9 +324,9 @@ namespace TORNEREL
 			if (strNewDestPanel_SelectedMonitor.Length == 2)
 			{
 				nNewDestPanel_SelectedMonitor = Convert.ToInt32(strNewDestPanel_SelectedMonitor);
-				// The accepted range is 0 to 32. Values from 33 to 99 are thrown away without a
-				// message, and the buffer resets so entry can start again.
-				if (nNewDestPanel_SelectedMonitor > -1 & nNewDestPanel_SelectedMonitor < 33)
+				// The accepted range is 0 to the last monitor of the redirect table. Larger values are
+				// thrown away without a message, and the buffer resets so entry can start again.
+				if (nNewDestPanel_SelectedMonitor > -1 & nNewDestPanel_SelectedMonitor < LocalReDirArray.Length)
 				{
 					LocalReDirArray[nReDirPanel_SelectedMonitor] = nNewDestPanel_SelectedMonitor;
 					NewDestPanel.Visible = false;
@@ -662,6 +663,7 @@ namespace TORNEREL
 			{
 				lnCurMonitorNum = 0;
 			}
+			if (lnCurMonitorNum >= LocalReDirArray.Length) { ((Control)sender).Visible = false; return; }
 
 			e.Graphics.Clear(NewDestPanel.BackColor);
 

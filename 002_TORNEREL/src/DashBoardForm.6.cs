@@ -668,7 +668,7 @@ namespace TORNEREL
         /// <summary>
         /// Builds a two-digit monitor number from bump keys, with Bump10 entering 0. For example,
         /// "0" then "7" selects monitor 7. After two digits, the entry buffer and label are reset.
-        /// A number outside 1–32 is dropped without opening the destination panel.
+        /// A number outside the redirect table's monitors is dropped without opening the destination panel.
         /// </summary>
         private void ReDirPanel_Keypress( KeyFunction keyFunc )
         {
@@ -694,7 +694,7 @@ namespace TORNEREL
             if( strReDirPanel_SelectedMonitor.Length == 2 )
             {
                 nReDirPanel_SelectedMonitor = Convert.ToInt32( strReDirPanel_SelectedMonitor );
-                if( nReDirPanel_SelectedMonitor > 0 & nReDirPanel_SelectedMonitor < 33 )
+                if( nReDirPanel_SelectedMonitor > 0 & nReDirPanel_SelectedMonitor < LocalReDirArray.Length )
                 {
                     NewDestPanel.Visible = true;
                     NewDestPanel.BringToFront( );
