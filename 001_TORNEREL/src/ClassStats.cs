@@ -85,9 +85,9 @@ namespace TORNEREL
         {
             m_BumpData.Clear();//clear statistic data struct
             //check for statistics file, if it exists then delete it
-            if (File.Exists(Options.AppPath + "/Stats.dat"))
+            if (File.Exists(Options.AppPath + "\\Stats.dat"))
             {
-                File.Delete(Options.AppPath + "/Stats.dat");
+                File.Delete(Options.AppPath + "\\Stats.dat");
             }
         }
 
@@ -1080,7 +1080,7 @@ namespace TORNEREL
         {
              if (Options.RetainStats == true)
             {
-                if (File.Exists(Options.AppPath + "/Stats.dat")) //if the statistics file exists load it
+                if (File.Exists(Options.AppPath + "\\Stats.dat")) //if the statistics file exists load it
                 {
                     try
                     {

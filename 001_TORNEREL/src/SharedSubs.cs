@@ -55,7 +55,8 @@ namespace TORNEREL
         {
             //Cycles through the arrays comparing the passed key to a function
             // to the array of keys to functions and returns the matching function.
-            string s = e.KeyData.ToString();
+            // The maps hold the .NET Framework names; Mono names Keys.Return (= Keys.Enter) "Enter".
+            string s = e.KeyData.ToString().Replace("Enter", "Return");
             for (int nItem = 0; nItem <= nCount; nItem++)
             {
                 if (strKeyData[nItem] == s)

@@ -1,0 +1,115 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+namespace TORNEREL.Tests
+{
+    [Collection("Station")]
+    public class DashboardTests
+    {
+        readonly Station m_station;
+        public DashboardTests(Station station) { m_station = station; }
+
+        internal static T Get<T>(object o, string field)
+        {
+            return (T)o.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
+        }
+
+        internal static DashBoardForm Dashboard { get { return Get<DashBoardForm>(CVM.CVMMainForm, "m_DashBoard"); } }
+
+        internal bool Shown(string panel) { return m_station.Ui(() => Get<Control>(Dashboard, panel).Visible); }
+
+        // A key of the on-screen bump box, which hands its characters to the main form's key handler.
+        internal static void PressOnMainForm(char key)
+        {
+            CVM.CVMMainForm.BeginInvoke(new Action(() => CVM.CVMMainForm.MainForm2_KeyPress(null, new KeyPressEventArgs(key))));
+        }
+
+        // A bump bar key as a form with KeyPreview gets it: key down, then key up.
+        internal static void Press(Form form, Keys key)
+        {
+            form.BeginInvoke(new Action(() =>
+            {
+                foreach (string e in new[] { "OnKeyDown", "OnKeyUp" })
+                    typeof(Control).GetMethod(e, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { new KeyEventArgs(key) });
+            }));
+        }
+
+        // A touch on a dashboard button (the bump keys press them the same way).
+        internal static void Touch(string button)
+        {
+            var b = Get<ClassTransparentRoundedControl>(Dashboard, button);
+            b.BeginInvoke(new Action(() => { b.extDrawPushedButton(true); b.extDrawPushedButton(false); }));
+        }
+
+        // Answers the password prompt as a user would: types into its box and presses Enter.
+        void AnswerPassword(string text)
+        {
+            PasswordForm prompt = null;
+            Station.WaitFor(() => (prompt = m_station.Ui(() => Application.OpenForms.OfType<PasswordForm>().FirstOrDefault())) != null && prompt.Visible, 10000);
+            prompt.Invoke(new Action(() => prompt.Controls.OfType<TextBox>().Single().Text = text));
+            Press(prompt, Keys.Enter);
+            Station.WaitFor(() => prompt.IsDisposed, 10000);
+        }
+
+        internal void OpenDashboard()
+        {
+            ParkFunc park = CVM.Options.ParkFunction;
+            CVM.Options.ParkFunction = ParkFunc.Disable;
+            PressOnMainForm('p');
+            Station.WaitFor(() => m_station.Ui(() => Dashboard.Visible), 10000);
+            CVM.Options.ParkFunction = park;
+        }
+
+        [Fact]
+        public void ParkKeyOpensTheDashboardAndItsKeysWork()
+        {
+            OpenDashboard();
+            Assert.True(Shown("ReportPanel"));              // DefaultDashboardPanel
+            Press(Dashboard, Keys.Enter);                   // Restore closes the panel
+            Station.WaitFor(() => !Shown("ReportPanel"), 10000);
+
+            Press(Dashboard, Keys.D7);                      // bump 7 on the main menu: the help box
+            Station.WaitFor(() => CVM.CVMMessageBox != null && m_station.Ui(() => CVM.CVMMessageBox.Visible), 10000);
+            Assert.Equal(CVM.Options.Caption_KeyboardAndMouse, m_station.Ui(() => CVM.CVMMessageBox.Controls.OfType<Label>().Single().Text));
+            m_station.Ui(() => CVM.CVMMessageBox.Close());
+
+            Press(Dashboard, Keys.Enter);                   // Restore closes the dashboard
+            Station.WaitFor(() => !m_station.Ui(() => Dashboard.Visible), 10000);
+        }
+
+        [Fact]
+        public void PasswordsKeepTheDashboardAndItsPanelsClosedUntilTheRightOneIsGiven()
+        {
+            ParkFunc park = CVM.Options.ParkFunction;
+            try
+            {
+                CVM.Options.DashRequirePassword = true;
+                CVM.Options.ParkFunction = ParkFunc.Disable;
+                PressOnMainForm('p');
+                AnswerPassword("nope");
+                Assert.False(m_station.Ui(() => Dashboard.Visible));
+                PressOnMainForm('p');
+                AnswerPassword(CVM.Options.DashPassword);
+                Station.WaitFor(() => m_station.Ui(() => Dashboard.Visible), 10000);
+
+                CVM.Options.DashPanel2RequirePassword = true;
+                Touch("MainMenu_Button2");                  // the redirect panel
+                AnswerPassword("nope");
+                Assert.False(Shown("ReDirPanel"));
+                Touch("MainMenu_Button2");
+                AnswerPassword(CVM.Options.DashPassword);
+                Assert.True(Shown("ReDirPanel"));
+            }
+            finally
+            {
+                CVM.Options.DashRequirePassword = false;
+                CVM.Options.DashPanel2RequirePassword = false;
+                CVM.Options.ParkFunction = park;
+                m_station.Ui(() => Dashboard.Close());
+            }
+        }
+    }
+}
