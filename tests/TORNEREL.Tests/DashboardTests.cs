@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -110,6 +111,52 @@ namespace TORNEREL.Tests
                 CVM.Options.ParkFunction = park;
                 m_station.Ui(() => Dashboard.Close());
             }
+        }
+
+        static order Bumped(string number, string revenue, string mode, string cents, int seconds, ordStatus status = ordStatus.Bumped, bool training = false)
+        {
+            var o = new order { OrderNumber = number, RevenueName = revenue, ModeName = mode, OrderAmount = cents, OrderStatus = status, TrainingMode = training };
+            o.LocalTimeBumped = DateTime.Now;
+            o.LocalTimeCompleted = o.LocalTimeBumped.AddSeconds(-seconds);
+            return o;
+        }
+
+        [Fact]
+        public void ReportsShowTheOrdersBumpedAndStatsDatKeepsThem()
+        {
+            bool retain = CVM.Options.RetainStats;
+            CVM.Stats.Clear();
+            CVM.Options.RetainStats = true;
+            try
+            {
+                // As Function_BumpOrder records them: one over the 180 s target, one under, and two
+                // that the reports leave out (cancelled, training).
+                CVM.Stats.RecordBump(Bumped("7101", "BAR", "TAKEOUT", "500", 200));
+                CVM.Stats.RecordBump(Bumped("7102", "PATIO", "DINEIN", "750", 60));
+                CVM.Stats.RecordBump(Bumped("7103", "BAR", "TAKEOUT", "900", 60, ordStatus.BumpedCancelled));
+                CVM.Stats.RecordBump(Bumped("7104", "BAR", "TAKEOUT", "900", 60, training: true));
+
+                foreach (ClassStats stats in new[] { CVM.Stats, new ClassStats(ref CVM.Options) })   // the second reads Stats.dat
+                {
+                    Assert.EndsWith(CVM.Options.Caption_Stats_Total + "1     1     2      2:10\r\n\r\n", stats.GenerateStatReport(ReportType.OverUnder));
+                    string revenue = stats.GenerateStatReport(ReportType.Revenue), mode = stats.GenerateStatReport(ReportType.Mode);
+                    Assert.Contains("\r\n BAR          1   5.00  5.00   3:20\r\n", revenue);  // count, sales, average, time
+                    Assert.Contains("\r\n PATIO        1   7.50  7.50   1:00\r\n", revenue);
+                    Assert.Contains("\r\n TAKEOUT      1   5.00  5.00   3:20\r\n", mode);
+                    Assert.Contains("\r\n DINEIN       1   7.50  7.50   1:00\r\n", mode);
+                    string transactions = stats.GenerateStatReport(ReportType.Transaction);
+                    Assert.Matches(@"(?m)^\d\d:\d\d[AP]  0*7101  \$  5\.00   3:20\r$", transactions);
+                    Assert.Matches(@"(?m)^\d\d:\d\d[AP]  0*7102  \$  7\.50   1:00\r$", transactions);
+                    Assert.DoesNotContain("7103", transactions + revenue + mode);
+                    Assert.DoesNotContain("7104", transactions + revenue + mode);
+                }
+            }
+            finally
+            {
+                CVM.Stats.Clear();
+                CVM.Options.RetainStats = retain;
+            }
+            Assert.False(File.Exists(Station.AppFile("Stats.dat")));
         }
     }
 }
