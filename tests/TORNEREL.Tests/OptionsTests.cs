@@ -1,0 +1,73 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using Xunit;
+
+namespace TORNEREL.Tests
+{
+    [Collection("Station")]
+    public class OptionsTests
+    {
+        readonly Station m_station;
+        public OptionsTests(Station station) { m_station = station; }
+
+        // Another value of the same type: what a user could have set.
+        static object Other(object value)
+        {
+            switch (value)
+            {
+                case bool b: return !b;
+                case int n: return n + 1;
+                case string s: return s + "x";
+                case DateTime t: return t.AddMinutes(15);
+                case Rectangle r: return new Rectangle(r.X + 1, r.Y + 2, r.Width + 3, r.Height + 4);
+                case Color c: return CVM.Colors.AllColors[(CVM.Colors.GetColorIndex(c) + 1) % CVM.Colors.AllColors.Length];
+                case Enum e:
+                    Array values = Enum.GetValues(e.GetType());
+                    return values.GetValue((Array.IndexOf(values, e) + 1) % values.Length);
+                case Array a:
+                    Array copy = (Array)a.Clone();
+                    for (int i = 0; i < copy.Length; i++) copy.SetValue(Other(copy.GetValue(i) ?? ""), i);
+                    return copy;
+            }
+            throw new ArgumentException(value.GetType().Name);
+        }
+
+        static string Text(object v)
+        {
+            if (v is Color c) return c.ToArgb().ToString();
+            if (v is Array a) return string.Join(",", a.Cast<object>().Select(Text));
+            return Convert.ToString(v);
+        }
+
+        [Fact]
+        public void EveryOptionWrittenByToBytesIsReadBackByFromBytesAndABadLineIsSkipped()
+        {
+            // Captions are not options; a new group or device ID would drop the running station from discovery.
+            FieldInfo[] options = typeof(ClassOptions).GetFields(BindingFlags.Instance | BindingFlags.NonPublic)
+                .Where(f => !f.Name.StartsWith("m_Caption") && f.Name != "m_strNetworkGroupID" && f.Name != "m_strDeviceID").ToArray();
+            var written = new ClassOptions();
+            foreach (FieldInfo f in options.Where(f => f.GetValue(written) != null))
+                f.SetValue(written, Other(f.GetValue(written)));
+
+            var read = new ClassOptions();
+            read.FromBytes(written.ToBytes());
+            // Not read back: Version, AppPath and CEThumbDrivePath (written for other readers), the bool that
+            // EnumAddToExisting replaced, and the 001 options 002 retired (the program reads EnableFire and the
+            // course colours instead).
+            string[] notRead = { "m_strVersion", "m_strAppPath", "m_strCEThumbDrivePath", "m_bAddToExisting",
+                                 "m_bProd_EnableFire", "m_bEnableItemFire", "m_bEnableItemBump", "m_colorCourseLine" };
+            Assert.Empty(options.Where(f => !notRead.Contains(f.Name) && Text(f.GetValue(written)) != Text(f.GetValue(read))).Select(f => f.Name));
+
+            // A line FromBytes cannot convert is logged and skipped; the lines after it still apply.
+            var bad = new ClassOptions();
+            bad.FromBytes(Encoding.UTF8.GetBytes("WarningTime=soon\r\nTargetTime=" + written.TargetTime + "\r\n"));
+            Assert.Equal(new ClassOptions().WarningTime, bad.WarningTime);
+            Assert.Equal(written.TargetTime, bad.TargetTime);
+            Assert.Contains("Error de-serializing bytes to options - WarningTime", File.ReadAllText(Station.AppFile("ErrorLog.txt")));
+        }
+    }
+}
