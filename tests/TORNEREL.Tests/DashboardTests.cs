@@ -20,7 +20,19 @@ namespace TORNEREL.Tests
 
         internal static DashBoardForm Dashboard { get { return Get<DashBoardForm>(CVM.CVMMainForm, "m_DashBoard"); } }
 
-        internal bool Shown(string panel) { return m_station.Ui(() => Get<Control>(Dashboard, panel).Visible); }
+        internal static T Ui<T>(Func<T> function) { return (T)CVM.CVMMainForm.Invoke(function); }
+
+        internal static void Ui(Action action) { CVM.CVMMainForm.Invoke(action); }
+
+        internal static bool Shown(string panel) { return Ui(() => Get<Control>(Dashboard, panel).Visible); }
+
+        // A modal form of the program, once it is up.
+        internal static T Modal<T>() where T : Form
+        {
+            T form = null;
+            Station.WaitFor(() => (form = Ui(() => Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible))) != null, 10000);
+            return form;
+        }
 
         // A key of the on-screen bump box, which hands its characters to the main form's key handler.
         internal static void PressOnMainForm(char key)
@@ -46,21 +58,20 @@ namespace TORNEREL.Tests
         }
 
         // Answers the password prompt as a user would: types into its box and presses Enter.
-        void AnswerPassword(string text)
+        static void AnswerPassword(string text)
         {
-            PasswordForm prompt = null;
-            Station.WaitFor(() => (prompt = m_station.Ui(() => Application.OpenForms.OfType<PasswordForm>().FirstOrDefault())) != null && prompt.Visible, 10000);
+            PasswordForm prompt = Modal<PasswordForm>();
             prompt.Invoke(new Action(() => prompt.Controls.OfType<TextBox>().Single().Text = text));
             Press(prompt, Keys.Enter);
             Station.WaitFor(() => prompt.IsDisposed, 10000);
         }
 
-        internal void OpenDashboard()
+        internal static void OpenDashboard()
         {
             ParkFunc park = CVM.Options.ParkFunction;
             CVM.Options.ParkFunction = ParkFunc.Disable;
             PressOnMainForm('p');
-            Station.WaitFor(() => m_station.Ui(() => Dashboard.Visible), 10000);
+            Station.WaitFor(() => Ui(() => Dashboard.Visible), 10000);
             CVM.Options.ParkFunction = park;
         }
 
@@ -73,12 +84,12 @@ namespace TORNEREL.Tests
             Station.WaitFor(() => !Shown("ReportPanel"), 10000);
 
             Press(Dashboard, Keys.D7);                      // bump 7 on the main menu: the help box
-            Station.WaitFor(() => CVM.CVMMessageBox != null && m_station.Ui(() => CVM.CVMMessageBox.Visible), 10000);
-            Assert.Equal(CVM.Options.Caption_KeyboardAndMouse, m_station.Ui(() => CVM.CVMMessageBox.Controls.OfType<Label>().Single().Text));
-            m_station.Ui(() => CVM.CVMMessageBox.Close());
+            Station.WaitFor(() => CVM.CVMMessageBox != null && Ui(() => CVM.CVMMessageBox.Visible), 10000);
+            Assert.Equal(CVM.Options.Caption_KeyboardAndMouse, Ui(() => CVM.CVMMessageBox.Controls.OfType<Label>().Single().Text));
+            Ui(() => CVM.CVMMessageBox.Close());
 
             Press(Dashboard, Keys.Enter);                   // Restore closes the dashboard
-            Station.WaitFor(() => !m_station.Ui(() => Dashboard.Visible), 10000);
+            Station.WaitFor(() => !Ui(() => Dashboard.Visible), 10000);
         }
 
         [Fact]
@@ -91,10 +102,10 @@ namespace TORNEREL.Tests
                 CVM.Options.ParkFunction = ParkFunc.Disable;
                 PressOnMainForm('p');
                 AnswerPassword("nope");
-                Assert.False(m_station.Ui(() => Dashboard.Visible));
+                Assert.False(Ui(() => Dashboard.Visible));
                 PressOnMainForm('p');
                 AnswerPassword(CVM.Options.DashPassword);
-                Station.WaitFor(() => m_station.Ui(() => Dashboard.Visible), 10000);
+                Station.WaitFor(() => Ui(() => Dashboard.Visible), 10000);
 
                 CVM.Options.DashPanel2RequirePassword = true;
                 Touch("MainMenu_Button2");                  // the redirect panel
@@ -109,7 +120,7 @@ namespace TORNEREL.Tests
                 CVM.Options.DashRequirePassword = false;
                 CVM.Options.DashPanel2RequirePassword = false;
                 CVM.Options.ParkFunction = park;
-                m_station.Ui(() => Dashboard.Close());
+                Ui(() => Dashboard.Close());
             }
         }
 

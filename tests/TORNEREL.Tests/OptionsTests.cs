@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Text;
+using System.Windows.Forms;
 using Xunit;
 
 namespace TORNEREL.Tests
@@ -68,6 +69,81 @@ namespace TORNEREL.Tests
             Assert.Equal(new ClassOptions().WarningTime, bad.WarningTime);
             Assert.Equal(written.TargetTime, bad.TargetTime);
             Assert.Contains("Error de-serializing bytes to options - WarningTime", File.ReadAllText(Station.AppFile("ErrorLog.txt")));
+        }
+    
+        [Fact]
+        public void EachCaptionFileSetsEveryCaptionAndALanguageFileUnderAppPathReplacesOne()
+        {
+            FieldInfo[] captions = typeof(ClassOptions).GetFields(BindingFlags.Instance | BindingFlags.NonPublic).Where(f => f.Name.StartsWith("m_Caption")).ToArray();
+            var texts = new string[3];
+            foreach (LanguageType language in new[] { LanguageType.English, LanguageType.Spanish, LanguageType.French })
+            {
+                var options = new ClassOptions();
+                options.LoadCaptions(language);
+                // The bump bar captions are numbered from 1.
+                Assert.Empty(captions.Where(f => (f.GetValue(options) is string[] a ? a.Skip(1) : new[] { (string)f.GetValue(options) }).Any(string.IsNullOrEmpty)).Select(f => f.Name));
+                texts[(int)language] = options.Caption_KeyboardAndMouse;
+            }
+            Assert.Equal(3, texts.Distinct().Count());
+
+            string file = Station.AppFile("Language\\English.xml");
+            File.WriteAllText(file, "<root><c k=\"Caption_KeyboardAndMouse\">Use the\\r\\nbump bar.</c></root>");
+            try
+            {
+                var options = new ClassOptions();
+                options.LoadCaptions(LanguageType.English);
+                Assert.Equal("Use the\r\nbump bar.", options.Caption_KeyboardAndMouse);
+                Assert.Equal("Spanish", options.Caption_Spanish);      // from the embedded file
+            }
+            finally { File.Delete(file); }
+        }
+    
+        static ControlAdvancedOptionTab Editor { get { return DashboardTests.Get<ControlAdvancedOptionTab>(DashboardTests.Dashboard, "OptionPanel_TabControl"); } }
+
+        static void Choose(string comboBox, int index)
+        {
+            DashboardTests.Ui(() => { DashboardTests.Get<ComboBox>(Editor, comboBox).SelectedIndex = index; });
+        }
+
+        [Fact]
+        public void AnOptionsEditorChangeIsUsedOnCloseAndSurvivesARestart()
+        {
+            ScreenMode mode = CVM.Options.DefaultScreenMode;
+            LanguageType language = CVM.Options.Language;
+            BB_Type bumpBar = CVM.Options.BBType;
+            try
+            {
+                DashboardTests.OpenDashboard();
+                DashboardTests.Touch("MainMenu_Button7");
+                // The panel's paint sets every control from CVM.Options (SetValues).
+                Station.WaitFor(() => DashboardTests.Ui(() => DashboardTests.Get<ComboBox>(Editor, "comboBox_Mode").SelectedIndex) == (int)mode - 1, 10000);
+
+                Choose("comboBox_Mode", (int)ScreenMode.ThreeByTwo - 1);
+                Choose("comboBox_Language", (int)LanguageType.French);
+                Choose("comboBox_BBType", (int)BB_Type.NEK_4x4);
+                Assert.Equal(ScreenMode.ThreeByTwo, CVM.Options.DefaultScreenMode);
+                Assert.Equal(LanguageType.French, CVM.Options.Language);
+                Assert.Equal(BB_Type.NEK_4x4, CVM.Options.BBType);
+
+                DashboardTests.Touch("MainMenu_ButtonClose");
+                Station.WaitFor(() => !DashboardTests.Ui(() => DashboardTests.Dashboard.Visible), 10000);
+                Assert.Equal(ScreenMode.ThreeByTwo, DashboardTests.Ui(() => CVM.CVMMainForm.CurrentMode.ID));
+                Assert.Equal("Espagnol", CVM.Options.Caption_Spanish);
+                Assert.Equal(KeyFunction.ModeX2, CVM.KeyboardManager.GetKeyFunction(new KeyPressEventArgs('9')));   // the NEK pad's key 10
+
+                var restarted = new ClassOptions();
+                Assert.Equal(ScreenMode.ThreeByTwo, restarted.DefaultScreenMode);
+                Assert.Equal(LanguageType.French, restarted.Language);
+                Assert.Equal(BB_Type.NEK_4x4, restarted.BBType);
+            }
+            finally
+            {
+                CVM.Options.DefaultScreenMode = mode;
+                CVM.Options.Language = language;
+                CVM.Options.BBType = bumpBar;
+                CVM.Options.SaveOptionsToDisk(CVM.Options.ToBytes());
+                DashboardTests.Ui(() => { CVM.CVMMainForm.Function_SwitchTo(mode); CVM.CVMMainForm.RefreshAll(); });
+            }
         }
     }
 }
