@@ -75,21 +75,56 @@ namespace TORNEREL.Tests
             CVM.Options.ParkFunction = park;
         }
 
-        [Fact]
-        public void ParkKeyOpensTheDashboardAndItsKeysWork()
+        static void Open(Keys menuKey, string panel)
         {
+            Press(Dashboard, menuKey);
+            Station.WaitFor(() => Shown(panel), 10000);
+        }
+
+        // Presses a key of the open panel and waits for what it does.
+        static void Expect(Keys key, Func<bool> done)
+        {
+            Press(Dashboard, key);
+            Station.WaitFor(done, 10000);
+        }
+
+        [Fact]
+        public void ParkKeyOpensTheDashboardAndEachPanelDoesItsJobFromTheBumpBar()
+        {
+            int size = CVM.Options.FontSizeForItems;
+            bool name = CVM.Options.ShowMonitorName, four = CVM.Options.Enable4ScreenButton, suspend = CVM.Options.SuspendLoadBalancing;
+            ScreenMode mode = Ui(() => CVM.CVMMainForm.CurrentMode.ID);
             OpenDashboard();
             Assert.True(Shown("ReportPanel"));              // DefaultDashboardPanel
-            Press(Dashboard, Keys.Enter);                   // Restore closes the panel
-            Station.WaitFor(() => !Shown("ReportPanel"), 10000);
+            var report = Get<TextBox>(Dashboard, "ReportPanel_TextBox");
+            Expect(Keys.D2, () => Ui(() => report.Text).StartsWith(CVM.Options.Caption_Stats_SOSBy + CVM.Options.Caption_Stats_Revenue));
+            Expect(Keys.Enter, () => !Shown("ReportPanel"));   // Restore closes a panel
 
-            Press(Dashboard, Keys.D7);                      // bump 7 on the main menu: the help box
-            Station.WaitFor(() => CVM.CVMMessageBox != null && Ui(() => CVM.CVMMessageBox.Visible), 10000);
+            Open(Keys.D3, "ModePanel");                     // Recall (KRS key 19) steps the screen mode
+            Expect(Keys.I, () => Ui(() => CVM.CVMMainForm.CurrentMode.ID) != mode);
+            Expect(Keys.Enter, () => !Shown("ModePanel"));
+            Ui(() => CVM.CVMMainForm.Function_SwitchTo(mode));
+            Open(Keys.D4, "FontPanel");
+            Expect(Keys.D1, () => CVM.Options.FontSizeForItems == size + 1);
+            Expect(Keys.D2, () => CVM.Options.FontSizeForItems == size);
+            Expect(Keys.Enter, () => !Shown("FontPanel"));
+            Open(Keys.D5, "OrderPanel");
+            Expect(Keys.D1, () => CVM.Options.ShowMonitorName != name);
+            Expect(Keys.D1, () => CVM.Options.ShowMonitorName == name);
+            Expect(Keys.Enter, () => !Shown("OrderPanel"));
+            Open(Keys.D6, "BumpBoxPanel");
+            Expect(Keys.D1, () => CVM.Options.Enable4ScreenButton != four);
+            Expect(Keys.D1, () => CVM.Options.Enable4ScreenButton == four);
+            Expect(Keys.Enter, () => !Shown("BumpBoxPanel"));
+            Open(Keys.D8, "Panel8");                        // load balancing
+            Expect(Keys.D1, () => CVM.Options.SuspendLoadBalancing != suspend);
+            Expect(Keys.D1, () => CVM.Options.SuspendLoadBalancing == suspend);
+            Expect(Keys.Enter, () => !Shown("Panel8"));
+
+            Expect(Keys.D7, () => CVM.CVMMessageBox != null && Ui(() => CVM.CVMMessageBox.Visible));   // bump 7: the help box
             Assert.Equal(CVM.Options.Caption_KeyboardAndMouse, Ui(() => CVM.CVMMessageBox.Controls.OfType<Label>().Single().Text));
             Ui(() => CVM.CVMMessageBox.Close());
-
-            Press(Dashboard, Keys.Enter);                   // Restore closes the dashboard
-            Station.WaitFor(() => !Ui(() => Dashboard.Visible), 10000);
+            Expect(Keys.Enter, () => !Ui(() => Dashboard.Visible));   // Restore on the main menu closes the dashboard
         }
 
         [Fact]
