@@ -204,5 +204,40 @@ namespace TORNEREL.Tests
             }
             Assert.False(File.Exists(Station.AppFile("Stats.dat")));
         }
+    
+        [Fact]
+        public void ARedirectSetOnTheDashboardIsSentOnCloseAppliedAndKeptInReDirDat()
+        {
+            bool retain = CVM.Options.RetainRedirection;
+            connecteddevicestructure self = CVM.DetectCVMs.ConnectedDevices[1];
+            CVM.Options.RetainRedirection = true;
+            try
+            {
+                // This station as device 1 in its list of stations, the entry its own hello gives it.
+                CVM.DetectCVMs.ConnectedDevices[1].IP = CVM.Options.NetworkIP;
+                CVM.DetectCVMs.ConnectedDevices[1].Connected = true;
+                OpenDashboard();
+                Expect(Keys.Enter, () => !Shown("ReportPanel"));
+                Open(Keys.D2, "ReDirPanel");
+                foreach (Keys digit in new[] { Keys.D0, Keys.D1, Keys.D0, Keys.D3 })   // monitor 01 goes to 03
+                    Press(Dashboard, digit);
+                Station.WaitFor(() => !Shown("NewDestPanel") && Ui(() => Get<int[]>(Dashboard, "LocalReDirArray")[1]) == 3, 10000);
+                Expect(Keys.Enter, () => !Shown("ReDirPanel"));
+                Expect(Keys.Enter, () => !Ui(() => Dashboard.Visible));
+
+                Station.WaitFor(() => CVM.ReDirTable.CurrentReDir[1] == 3, 20000);   // applied once no order is being made
+                Station.WaitFor(() => File.Exists(Station.AppFile("ReDir.dat")), 10000);
+                var restarted = new redirTable(10);
+                Station.WaitFor(() => restarted.CurrentReDir[1] == 3, 20000);
+                Assert.Equal(new[] { 2, 3, 4, 5, 6, 7, 8, 9, 10 }, restarted.CurrentReDir.Skip(2));
+            }
+            finally
+            {
+                CVM.DetectCVMs.ConnectedDevices[1] = self;
+                CVM.Options.RetainRedirection = retain;
+                CVM.ReDirTable.Deserialize(CVM.ReDirTable.Serialize(Enumerable.Range(0, 11).ToArray()));
+                Station.WaitFor(() => CVM.ReDirTable.CurrentReDir[1] == 1, 20000);
+            }
+        }
     }
 }
