@@ -145,5 +145,41 @@ namespace TORNEREL.Tests
                 DashboardTests.Ui(() => { CVM.CVMMainForm.Function_SwitchTo(mode); CVM.CVMMainForm.RefreshAll(); });
             }
         }
+    
+        // Picks an item of a colour list and activates it (a double click).
+        static void Activate(ListView list, int index)
+        {
+            list.BeginInvoke(new Action(() =>
+            {
+                foreach (ListViewItem item in list.Items) item.Selected = item.Index == index;
+                typeof(ListView).GetMethod("OnItemActivate", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(list, new object[] { EventArgs.Empty });
+            }));
+        }
+
+        [Fact]
+        public void AColourPickedForAnOptionsEditorEntrySetsThatOption()
+        {
+            Color before = CVM.Options.Color_MonitorName;
+            Color chosen = CVM.Colors.AllColors.First(c => c.ToArgb() != before.ToArgb());
+            try
+            {
+                DashboardTests.OpenDashboard();
+                var entries = DashboardTests.Get<ListView>(Editor, "OptionListView");
+                DashboardTests.Ui(() => { ((TabControl)entries.Parent.Parent).SelectedTab = (TabPage)entries.Parent; });   // the colour tab
+                DashboardTests.Touch("MainMenu_Button7");
+                int entry = DashboardTests.Ui(() => entries.Items.Cast<ListViewItem>().First(i => i.Text == CVM.Options.Caption_Color_MonitorName).Index);
+                // The panel's paint shows each entry in its current colour (SetValues).
+                Station.WaitFor(() => DashboardTests.Ui(() => entries.Items[entry].ImageIndex) == CVM.Colors.GetColorIndex(before), 10000);
+                Activate(entries, entry);
+                Activate(DashboardTests.Get<ListView>(DashboardTests.Modal<pickColorForm>(), "ColorListView"), Array.IndexOf(CVM.Colors.AllColors, chosen));
+                Station.WaitFor(() => CVM.Options.Color_MonitorName == chosen, 10000);
+                Assert.Equal(CVM.Colors.GetColorIndex(chosen), DashboardTests.Ui(() => entries.Items[entry].ImageIndex));
+            }
+            finally
+            {
+                CVM.Options.Color_MonitorName = before;
+                DashboardTests.Ui(() => DashboardTests.Dashboard.Close());
+            }
+        }
     }
 }
