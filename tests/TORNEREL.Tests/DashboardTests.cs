@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -237,6 +238,36 @@ namespace TORNEREL.Tests
                 CVM.Options.RetainRedirection = retain;
                 CVM.ReDirTable.Deserialize(CVM.ReDirTable.Serialize(Enumerable.Range(0, 11).ToArray()));
                 Station.WaitFor(() => CVM.ReDirTable.CurrentReDir[1] == 1, 20000);
+            }
+        }
+    
+        [Fact]
+        public void CalibrationRunsTheCalibrationProgramOrSaysItCannot()
+        {
+            string program = Path.Combine(Station.Folder, "calibrate.sh"), done = program + ".done";
+            File.WriteAllText(program, "#!/bin/sh\nsleep 1\ntouch '" + done + "'\n");
+            Process.Start("chmod", "+x '" + program + "'").WaitForExit();
+            string path = CVM.Options.CalibratePath;
+            try
+            {
+                CVM.Options.EnableCalibration = true;
+                CVM.Options.CalibratePath = program;
+                Ui(() => CVM.CVMMainForm.RefreshAll());     // as after an options change: the button shows
+                OpenDashboard();
+                Touch("MainMenu_ButtonCalibrateTouch");
+                Station.WaitFor(() => File.Exists(done), 10000);
+
+                CVM.Options.CalibratePath = program + ".missing";
+                Touch("MainMenu_ButtonCalibrateTouch");
+                MessageBoxForm box = Modal<MessageBoxForm>();
+                Assert.Contains(CVM.Options.CalibratePath, Ui(() => box.Controls.OfType<Label>().Single().Text));
+                Ui(() => box.Close());
+            }
+            finally
+            {
+                CVM.Options.EnableCalibration = false;
+                CVM.Options.CalibratePath = path;
+                Ui(() => CVM.CVMMainForm.RefreshAll());
             }
         }
     }
