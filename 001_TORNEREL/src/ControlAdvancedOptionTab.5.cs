@@ -680,7 +680,7 @@ namespace TORNEREL
 
 			// Touch
 			checkBox_Touch_Enable.Checked				= CVM.Options.Touch_Enable;
-			checkBox_EnableItemFire.Checked				= CVM.Options.EnableItemFire;
+			checkBox_EnableItemFire.Checked				= CVM.Options.EnableFire;
 			checkBox_EnableItemBump.Checked				= CVM.Options.EnableItemBump;
 			// Panel height is stored in pixels, in steps of 10, and the list starts at 20. A
 			// stored 50 gives 50 / 10 - 2 = 3, which is also the fallback. Integer division drops

@@ -754,7 +754,7 @@ namespace TORNEREL
         }
         private void checkBox_EnableItemFire_CheckStateChanged(object sender, System.EventArgs e)
         {
-            CVM.Options.EnableItemFire = checkBox_EnableItemFire.Checked;
+            CVM.Options.EnableFire = checkBox_EnableItemFire.Checked;
         }
 
         private void checkBox_EnableItemBump_CheckStateChanged(object sender, System.EventArgs e)
