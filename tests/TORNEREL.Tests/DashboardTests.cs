@@ -205,7 +205,7 @@ namespace TORNEREL.Tests
             }
             Assert.False(File.Exists(Station.AppFile("Stats.dat")));
         }
-    
+
         [Fact]
         public void ARedirectSetOnTheDashboardIsSentOnCloseAppliedAndKeptInReDirDat()
         {
@@ -240,7 +240,7 @@ namespace TORNEREL.Tests
                 Station.WaitFor(() => CVM.ReDirTable.CurrentReDir[1] == 1, 20000);
             }
         }
-    
+
         [Fact]
         public void CalibrationRunsTheCalibrationProgramOrSaysItCannot()
         {

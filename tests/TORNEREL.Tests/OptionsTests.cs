@@ -70,7 +70,7 @@ namespace TORNEREL.Tests
             Assert.Equal(written.TargetTime, bad.TargetTime);
             Assert.Contains("Error de-serializing bytes to options - WarningTime", File.ReadAllText(Station.AppFile("ErrorLog.txt")));
         }
-    
+
         [Fact]
         public void EachCaptionFileSetsEveryCaptionAndALanguageFileUnderAppPathReplacesOne()
         {
@@ -97,7 +97,7 @@ namespace TORNEREL.Tests
             }
             finally { File.Delete(file); }
         }
-    
+
         static ControlAdvancedOptionTab Editor { get { return DashboardTests.Get<ControlAdvancedOptionTab>(DashboardTests.Dashboard, "OptionPanel_TabControl"); } }
 
         static void Choose(string comboBox, int index)
@@ -145,7 +145,7 @@ namespace TORNEREL.Tests
                 DashboardTests.Ui(() => { CVM.CVMMainForm.Function_SwitchTo(mode); CVM.CVMMainForm.RefreshAll(); });
             }
         }
-    
+
         // Picks an item of a colour list and activates it (a double click).
         static void Activate(ListView list, int index)
         {
