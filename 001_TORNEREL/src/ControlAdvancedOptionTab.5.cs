@@ -631,7 +631,7 @@ namespace TORNEREL
 			// The list follows enumProdFunction order. NotUsed is the fallback.
 			try{comboBox_ProdFunction.SelectedIndex = CVM.Options.Prod_Function.GetHashCode();}
 			catch{comboBox_ProdFunction.SelectedIndex = enumProdFunction.NotUsed.GetHashCode();}
-			checkBox_ProductionEnableFire.Checked = CVM.Options.Prod_EnableFire;
+			checkBox_ProductionEnableFire.Checked = CVM.Options.EnableFire;
 			checkBox_EnableFire.Checked = CVM.Options.EnableFire;
 			checkBox_EnableStrikeoutOnFire.Checked = CVM.Options.EnableStrikeoutOnFire;
             checkBox_EnableDualCookLine.Checked = CVM.Options.EnableDualCookLine;
@@ -680,7 +680,7 @@ namespace TORNEREL
 
 			// Touch
 			checkBox_Touch_Enable.Checked				= CVM.Options.Touch_Enable;
-			checkBox_EnableItemFire.Checked				= CVM.Options.EnableItemFire;
+			checkBox_EnableItemFire.Checked				= CVM.Options.EnableFire;
 			checkBox_EnableItemBump.Checked				= CVM.Options.EnableItemBump;
 			// Panel height is stored in pixels, in steps of 10, and the list starts at 20. A
 			// stored 50 gives 50 / 10 - 2 = 3, which is also the fallback. Integer division drops
