@@ -562,7 +562,9 @@ namespace TORNEREL
          private void OCSClearScreenTimer_Tick(object sender, EventArgs e)
          {
             OCSClearScreenTimer.Enabled = false;
-            DrawScreen(CVM.CVMMainForm);
+            // Only while OCS is on screen: drawn under another mode it would mark that mode's newest order Invalid.
+            if (CVM.CVMMainForm.CurrentMode == this)
+               DrawScreen(CVM.CVMMainForm);
          }
 
          #endregion
