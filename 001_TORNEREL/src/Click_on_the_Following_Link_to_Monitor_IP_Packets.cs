@@ -564,6 +564,7 @@ namespace TORNEREL
 
                 m_bInterrupt = false;
                 udpSocket = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
+                udpSocket.EnableBroadcast = true;        //  the hello, response and remove packets go to the subnet broadcast address
 
                 workMutex = new Mutex(false);
 

@@ -795,16 +795,18 @@ namespace TORNEREL
         public static bool CustomHospitality_Renmera = false;
 
         /// <summary>
-        /// Sends a copy of the full order, as the POS sent it and before any redirection, to every
-        /// connected expo station (ProdExpo), so the expo sees all items of the order.
+        /// Sends an unchanged copy of the full order, as the POS sent it and before any
+        /// redirection, to the monitor the POS named in byte 30 of the first record ("0" is 10).
         /// </summary>
         public static void ForwardOrder_Renmera(byte[] abytBuffer, int nMDPacketSize)
         {
+            string strFunc = System.Text.Encoding.Default.GetString(abytBuffer, 30, 1).PadLeft(2, '0');
+            if (strFunc == "00") strFunc = "10";
             string strMDFormat = System.Text.Encoding.Default.GetString(abytBuffer, 0, 6);
 
             for (int j = 1; j < CVM.DetectCVMs.ConnectedDevices.Length; j++)
             {
-                if (CVM.DetectCVMs.ConnectedDevices[j].Connected && CVM.DetectCVMs.ConnectedDevices[j].ProdExpo)
+                if (strFunc == CVM.DetectCVMs.ConnectedDevices[j].FuncAs)
                 {
                     superTx.Transmit(CVM.DetectCVMs.ConnectedDevices[j].IP, 11058, strMDFormat, abytBuffer);
                 }

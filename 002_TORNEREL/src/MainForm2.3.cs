@@ -980,6 +980,7 @@ namespace TORNEREL
                             superTx.Transmit(ip, 11058, "ReDirUpdateExtended", CVM.ReDirTable.Serialize(CVM.ReDirTable.CurrentReDir));
                             break;
                         }
+                    case "ReDirUpdate":
                     case "ReDirUpdateExtended":
                         {
                             CVM.ReDirTable.Deserialize(body);
