@@ -6,7 +6,7 @@ namespace TORNEREL
 {
     /// <summary>
     /// Fixed store of 200 display entries; Count is the last used index, -1 when empty. Callers
-    /// pin Count at 199 when the store is full.
+    /// pin Count at 199 when the store is full. An unused entry holds OrderPos -1 (no order).
     /// </summary>
     public class IndexContainer
     {
@@ -16,13 +16,13 @@ namespace TORNEREL
 
         public IndexContainer()
         {
-            m_nCount = -1;
-            m_structEntry = new indexEntryStruct[m_nMaxRec];
+            Clear();
         }
         public void Clear()
         {
             m_nCount = -1;
             m_structEntry = new indexEntryStruct[m_nMaxRec];
+            for (int i = 0; i < m_nMaxRec; i++) m_structEntry[i].OrderPos = -1;
         }
         public Int32 Count
         {
