@@ -12,7 +12,7 @@
 //   CVMCommand CMD                 the command text, e.g. SwitchToFourByTwo, BumpOldestOrder,
 //                                  ClearAllOrders, SetVolumeLevelLow, ExitToDesktop, ResetCVM
 //   Message TEXT                   shown on the station's message card
-//   Options FILE|TEXT              name=value lines (an Options.txt); TEXT takes \n between lines
+//   Options FILE                   name=value lines (an Options.txt)
 //   Recipe NAME                    the recipe reply, built from --recipes DIR: DIR/NAME.txt (the
 //                                  lines up to a line "--" are Text1, the rest Text2), DIR/NAME.png
 //   ReDirUpdate[Extended] T1,..    the redirect table: byte 0 the group (--group), then targets
@@ -43,6 +43,7 @@ namespace UtilityStandIn
         static bool Timing;
         static IPAddress MyIP = IPAddress.Loopback, Broadcast = IPAddress.Broadcast;
         static readonly object Out = new object();
+        static bool SharesStationAddress;
 
         static int Main(string[] args)
         {
@@ -87,7 +88,9 @@ namespace UtilityStandIn
             if (listen > 0)
             {
                 Thread.Sleep(listen * 1000);
-                Announce(udp, Xml("<CVMRemoveIP xmlns=\"" + MyIP + "\" />"));
+                // Stations drop the utility; not when a station here shares the address (it would drop the station).
+                if (!SharesStationAddress)
+                    Announce(udp, Xml("<CVMRemoveIP xmlns=\"" + MyIP + "\" />"));
             }
             return 0;
         }
@@ -102,8 +105,6 @@ namespace UtilityStandIn
         {
             switch (type)
             {
-                case "Options":
-                    return arg != null && File.Exists(arg) ? File.ReadAllBytes(arg) : Text((arg ?? "").Replace("\\n", "\n"));
                 case "Recipe":
                     return RecipeFor(arg);
                 case "ReDirUpdate":
@@ -114,6 +115,7 @@ namespace UtilityStandIn
                     return Text(Path.GetFileName(arg).PadRight(64, ' ').Substring(0, 64)).Concat(File.ReadAllBytes(arg)).ToArray();
                 case "PlayMovie":
                 case "ActivateKDSLicense":
+                case "Options":
                     return File.ReadAllBytes(arg);
                 default:
                     return Text(arg ?? "");
@@ -238,7 +240,8 @@ namespace UtilityStandIn
             {
                 IPEndPoint from = null;
                 byte[] d = udp.Receive(ref from);
-                if (from.Address.Equals(MyIP)) continue;
+                if (from.Address.Equals(MyIP) && from.Port == 8065) continue;      // our own broadcast
+                SharesStationAddress |= from.Address.Equals(MyIP);
                 string text = Encoding.UTF8.GetString(d).TrimStart('\uFEFF');
                 Print("UDP 8065 from " + from.Address + ": " + text);
                 if (text.StartsWith("<CVMDetectionRequest"))

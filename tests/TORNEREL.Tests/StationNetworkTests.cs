@@ -1,0 +1,202 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Threading;
+using Xunit;
+
+namespace TORNEREL.Tests
+{
+    /// <summary>
+    /// The second station of the station network: this same program (the tests' copy of
+    /// TORNEREL.exe) in the peer namespace (this one's name with its last digit 1 -> 2, address
+    /// 10.64.58.2), in its own working folder, with its own Options.txt (DeviceID 02, FunctionsAs 02,
+    /// SendGlobalBump) and its own Xvfb. It is ready when the test station lists it.
+    /// </summary>
+    public sealed class PeerStation : IDisposable
+    {
+        public const string IP = "10.64.58.2";
+        public static readonly string Bin = AppDomain.CurrentDomain.BaseDirectory;
+        readonly Process m_xvfb, m_station;
+        readonly string m_ns;
+
+        public PeerStation()
+        {
+            string ns = Run("ip", "netns identify").Trim();
+            m_ns = ns.Substring(0, ns.Length - 1) + "2";
+            string folder = Path.Combine(Path.GetTempPath(), "tornerel-peer-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, @"C:\Users\Public\CVM\Options.txt"),
+                "[2]\nDeviceID=02\nFunctionsAs=02\nMonitorName=Monitor 2\nSendGlobalBump=True\n");
+            m_xvfb = Start("ip", "netns exec " + m_ns + " Xvfb -displayfd 1 -screen 0 1024x768x24 -nolisten tcp", Bin, true);
+            string display = ":" + m_xvfb.StandardOutput.ReadLine().Trim();
+            m_station = Start("ip", "netns exec " + m_ns + " env DISPLAY=" + display + " mono " + Path.Combine(Bin, "TORNEREL.exe"), folder, false);
+            // The demo-mode message holds the start until a key closes it; the network comes up after it.
+            DateTime until = DateTime.Now.AddSeconds(90);
+            while (!CVM.DetectCVMs.ConnectedDevices[2].Connected)
+            {
+                Assert.True(DateTime.Now < until && !m_station.HasExited, "the peer station did not join the network");
+                Run("ip", "netns exec " + m_ns + " env DISPLAY=" + display + " xdotool key Return");
+                Thread.Sleep(1000);
+            }
+        }
+
+        public void Dispose()
+        {
+            StationNetworkTests.Utility(IP, "CVMCommand", "ExitToDesktop");
+            if (!m_station.WaitForExit(20000))
+                m_station.Kill();
+            m_xvfb.Kill();
+        }
+
+        static Process Start(string file, string args, string folder, bool output)
+        {
+            return Process.Start(new ProcessStartInfo(file, args) { UseShellExecute = false, WorkingDirectory = folder, RedirectStandardOutput = output });
+        }
+
+        public static string Run(string file, string args, string input = null)
+        {
+            var p = Process.Start(new ProcessStartInfo(file, args) { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardInput = true });
+            p.StandardInput.Write(input ?? "");
+            p.StandardInput.Close();
+            string output = p.StandardOutput.ReadToEnd();
+            p.WaitForExit();
+            return output;
+        }
+    }
+
+    /// <summary>
+    /// The station network (jobs.md 7.1-7.4): the test station (10.64.58.1, FunctionsAs 01) and the
+    /// peer station (10.64.58.2, FunctionsAs 02), driven by the POS and CVM Utility stand-ins.
+    /// </summary>
+    [Collection("Station")]
+    public class StationNetworkTests : IClassFixture<PeerStation>
+    {
+        const string Here = "10.64.58.1";
+        static readonly string Stubs = Path.Combine(PeerStation.Bin, "..", "..", "..", "..", "..", "stubs");
+        readonly Station m_station;
+
+        public StationNetworkTests(Station station, PeerStation peer) { m_station = station; }
+
+        public static string Utility(params string[] args)
+        {
+            return PeerStation.Run("mono", Path.Combine(Stubs, "utility", "bin", "Debug", "net48", "UtilityStandIn.exe") + " " + string.Join(" ", args));
+        }
+
+        static void Pos(string station, int order, int channel)
+        {
+            PeerStation.Run("mono", Path.Combine(Stubs, "pos", "bin", "Debug", "net48", "PosStandIn.exe") + " " + station,
+                "order " + order + "\nchannel " + channel + "\nworkstation 3\ntime 121500\nmain 1 BURGER\nbump\ntotal\n");
+        }
+
+        ordStatus StatusOf(int order)
+        {
+            return m_station.Ui(() =>
+            {
+                ordStatus status = ordStatus.Empty;
+                for (int i = 0; i < CVM.Orders.Capacity; i++)
+                    if (CVM.Orders[i].OrderNumber == order.ToString("00000") && CVM.Orders[i].OrderStatus != ordStatus.Empty)
+                        status = CVM.Orders[i].OrderStatus;
+                return status;
+            });
+        }
+
+        void Until(Func<bool> condition, Action retry = null)
+        {
+            Station.WaitFor(() => { retry?.Invoke(); return condition(); }, 30000);
+        }
+
+        // Until the peer has the order this bumps nothing. The pause lets the peer's receive timer run:
+        // each packet restarts its 350 ms wait.
+        static void BumpOldestOrderOnThePeer()
+        {
+            Utility(PeerStation.IP, "CVMCommand", "BumpOldestOrder");
+            Thread.Sleep(1500);
+        }
+
+        [Fact]
+        public void DiscoveryListsBothStationsWithTheirFunctions()
+        {
+            connecteddevicestructure[] devices = CVM.DetectCVMs.ConnectedDevices;
+            Assert.Equal(new[] { Here, "01" }, new[] { devices[1].IP, devices[1].FuncAs });
+            Assert.Equal(new[] { PeerStation.IP, "02", "Monitor 2" }, new[] { devices[2].IP, devices[2].FuncAs, devices[2].MonitorName });
+        }
+
+        [Fact]
+        public void AnOrderRelayedToThePeerComesBackWhenThePeerForwardsItOnBump()
+        {
+            string options = Path.GetTempFileName();
+            File.WriteAllText(options, "ForwardOnBump=1\nForwardElapsedTime=True\n");
+            Utility(PeerStation.IP, "Options", options);
+            try
+            {
+                Pos(Here, 61, 2);
+                // The order goes to the peer (channel 2), which bumps it and forwards it to monitor 1.
+                Until(() => StatusOf(61) == ordStatus.Finalized, BumpOldestOrderOnThePeer);
+            }
+            finally
+            {
+                File.WriteAllText(options, "ForwardOnBump=0\nForwardElapsedTime=False\n");
+                Utility(PeerStation.IP, "Options", options);
+                m_station.Ui(() => CVM.Orders.Clear());
+                Utility(PeerStation.IP, "CVMCommand", "ClearAllOrders");
+            }
+        }
+
+        [Fact]
+        public void AGlobalBumpFromThePeerBumpsTheSameOrderHere()
+        {
+            CVM.Options.ReceiveGlobalBump = true;
+            try
+            {
+                Pos(Here, 62, 1);
+                Pos(PeerStation.IP, 62, 2);
+                Until(() => StatusOf(62) == ordStatus.Finalized);
+                Until(() => StatusOf(62) == ordStatus.Bumped, BumpOldestOrderOnThePeer);
+            }
+            finally
+            {
+                CVM.Options.ReceiveGlobalBump = false;
+                m_station.Ui(() => CVM.Orders.Clear());
+                Utility(PeerStation.IP, "CVMCommand", "ClearAllOrders");
+            }
+        }
+
+        [Fact]
+        public void TheRedirectTableSentToThePeerSendsItsChannelHere()
+        {
+            int[] table = (int[])CVM.ReDirTable.CurrentReDir.Clone();
+            try
+            {
+                table[2] = 1;
+                m_station.Ui(() => CVM.ReDirTable.SendReDir(table));
+                Until(() => CVM.ReDirTable.CurrentReDir[2] == 1);
+                Thread.Sleep(3000);             // the peer applies it as this station does, up to a second later
+                Pos(PeerStation.IP, 63, 2);
+                Until(() => StatusOf(63) == ordStatus.Finalized);
+            }
+            finally
+            {
+                Utility(PeerStation.IP, "CVMCommand", "ClearAllOrders");
+                m_station.Ui(() => CVM.Orders.Clear());
+                table[2] = 2;
+                m_station.Ui(() => CVM.ReDirTable.SendReDir(table));
+                Until(() => CVM.ReDirTable.CurrentReDir[2] == 2);
+                Thread.Sleep(3000);
+            }
+        }
+
+        [Fact]
+        public void ACVMCommandFromTheUtilitySwitchesTheScreenMode()
+        {
+            try
+            {
+                Utility(Here, "CVMCommand", "SwitchToFourByTwo");
+                Until(() => m_station.Ui(() => CVM.CVMMainForm.CurrentMode.ID) == ScreenMode.FourByTwo);
+            }
+            finally
+            {
+                m_station.Ui(() => CVM.CVMMainForm.Function_SwitchTo(CVM.Options.DefaultScreenMode));
+            }
+        }
+    }
+}
