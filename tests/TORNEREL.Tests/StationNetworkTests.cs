@@ -34,7 +34,11 @@ namespace TORNEREL.Tests
             DateTime until = DateTime.Now.AddSeconds(90);
             while (!CVM.DetectCVMs.ConnectedDevices[2].Connected)
             {
-                Assert.True(DateTime.Now < until && !m_station.HasExited, "the peer station did not join the network");
+                if (DateTime.Now > until || m_station.HasExited)
+                {
+                    Dispose();
+                    throw new TimeoutException("the peer station did not join the network");
+                }
                 Run("ip", "netns exec " + m_ns + " env DISPLAY=" + display + " xdotool key Return");
                 Thread.Sleep(1000);
             }
@@ -42,7 +46,8 @@ namespace TORNEREL.Tests
 
         public void Dispose()
         {
-            StationNetworkTests.Utility(IP, "CVMCommand", "ExitToDesktop");
+            if (!m_station.HasExited)
+                StationNetworkTests.Utility(IP, "CVMCommand", "ExitToDesktop");
             if (!m_station.WaitForExit(20000))
                 m_station.Kill();
             m_xvfb.Kill();
