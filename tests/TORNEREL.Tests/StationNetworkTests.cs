@@ -87,10 +87,19 @@ namespace TORNEREL.Tests
             return PeerStation.Run("mono", Path.Combine(Stubs, "utility", "bin", "Debug", "net48", "UtilityStandIn.exe") + " " + string.Join(" ", args));
         }
 
-        static void Pos(string station, int order, int channel)
+        static void Pos(string station, int order, int channel, string format = "CVMIMD")
         {
             PeerStation.Run("mono", Path.Combine(Stubs, "pos", "bin", "Debug", "net48", "PosStandIn.exe") + " " + station,
-                "order " + order + "\nchannel " + channel + "\nworkstation 3\ntime 121500\nmain 1 BURGER\nbump\ntotal\n");
+                "format " + format + "\norder " + order + "\nchannel " + channel + "\nworkstation 3\ntime 121500\nmain 1 BURGER\nbump\ntotal\n");
+        }
+
+        // The utility's Options packet: the name=value lines change those options on the peer.
+        static void PeerOptions(string lines)
+        {
+            string file = Path.GetTempFileName();
+            File.WriteAllText(file, lines);
+            Utility(PeerStation.IP, "Options", file);
+            File.Delete(file);
         }
 
         ordStatus StatusOf(int order)
@@ -108,6 +117,15 @@ namespace TORNEREL.Tests
         void Until(Func<bool> condition, Action retry = null)
         {
             Station.WaitFor(() => { retry?.Invoke(); return condition(); }, 30000);
+        }
+
+        // Both stations clear their orders the program's way, which redraws them (the load figures
+        // that partners exchange are counted as the screen is drawn).
+        void ClearAllOrders()
+        {
+            Utility(Here, "CVMCommand", "ClearAllOrders");
+            Utility(PeerStation.IP, "CVMCommand", "ClearAllOrders");
+            Until(() => !m_station.Ui(() => CVM.Orders.HasActiveOrders));
         }
 
         // Until the peer has the order this bumps nothing. The pause lets the peer's receive timer run:
@@ -129,9 +147,7 @@ namespace TORNEREL.Tests
         [Fact]
         public void AnOrderRelayedToThePeerComesBackWhenThePeerForwardsItOnBump()
         {
-            string options = Path.GetTempFileName();
-            File.WriteAllText(options, "ForwardOnBump=1\nForwardElapsedTime=True\n");
-            Utility(PeerStation.IP, "Options", options);
+            PeerOptions("ForwardOnBump=1\nForwardElapsedTime=True\n");
             try
             {
                 Pos(Here, 61, 2);
@@ -140,10 +156,8 @@ namespace TORNEREL.Tests
             }
             finally
             {
-                File.WriteAllText(options, "ForwardOnBump=0\nForwardElapsedTime=False\n");
-                Utility(PeerStation.IP, "Options", options);
-                m_station.Ui(() => CVM.Orders.Clear());
-                Utility(PeerStation.IP, "CVMCommand", "ClearAllOrders");
+                PeerOptions("ForwardOnBump=0\nForwardElapsedTime=False\n");
+                ClearAllOrders();
             }
         }
 
@@ -161,8 +175,7 @@ namespace TORNEREL.Tests
             finally
             {
                 CVM.Options.ReceiveGlobalBump = false;
-                m_station.Ui(() => CVM.Orders.Clear());
-                Utility(PeerStation.IP, "CVMCommand", "ClearAllOrders");
+                ClearAllOrders();
             }
         }
 
@@ -181,13 +194,83 @@ namespace TORNEREL.Tests
             }
             finally
             {
-                Utility(PeerStation.IP, "CVMCommand", "ClearAllOrders");
-                m_station.Ui(() => CVM.Orders.Clear());
+                ClearAllOrders();
                 table[2] = 2;
                 m_station.Ui(() => CVM.ReDirTable.SendReDir(table));
                 Until(() => CVM.ReDirTable.CurrentReDir[2] == 2);
                 Thread.Sleep(3000);
             }
+        }
+
+        [Fact]
+        public void ThePeerSendsItsScreenModeHere()
+        {
+            CVM.Options.ReceiveGlobalScreenMode = true;
+            try
+            {
+                // The Options packet switches the peer to its default mode, which it sends on.
+                PeerOptions("SendGlobalScreenMode=True\nDefaultScreenMode=" + (int)ScreenMode.FourByTwo + "\n");
+                Until(() => m_station.Ui(() => CVM.CVMMainForm.CurrentMode.ID) == ScreenMode.FourByTwo);
+            }
+            finally
+            {
+                PeerOptions("SendGlobalScreenMode=False\nDefaultScreenMode=" + (int)ScreenMode.FiveByTwo + "\n");
+                CVM.Options.ReceiveGlobalScreenMode = false;
+                m_station.Ui(() => CVM.CVMMainForm.Function_SwitchTo(CVM.Options.DefaultScreenMode));
+            }
+        }
+
+        [Fact]
+        public void ALoadedPeerHandsTheNextOrderToItsPartner()
+        {
+            bool extended = CVM.Md2005TCPCom.ExtSeqDetected;
+            CVM.Options.LoadBalance = "02";
+            PeerOptions("LoadBalance=01\n");
+            try
+            {
+                // The first order loads the peer; the partners swap their loads; the next order comes here.
+                Pos(PeerStation.IP, 64, 2, "CVM001");
+                Thread.Sleep(2000);
+                Pos(PeerStation.IP, 65, 2, "CVM001");
+                Until(() => StatusOf(65) == ordStatus.Finalized);
+                Assert.Equal(ordStatus.Empty, StatusOf(64));
+            }
+            finally
+            {
+                PeerOptions("LoadBalance=00\n");
+                CVM.Options.LoadBalance = "00";
+                CVM.Md2005TCPCom.ExtSeqDetected = extended;
+                ClearAllOrders();
+            }
+        }
+
+        [Fact]
+        public void AnItemBumpedOnAPrepStationIsMarkedOnItsExpo()
+        {
+            m_station.Ui(() => { CVM.Options.Prod_Function = enumProdFunction.Expo_1; CVM.DetectCVMs.BuildResponsePacket(); CVM.DetectCVMs.SendHello(); });
+            PeerOptions("Prod_Function=" + (int)enumProdFunction.Prep_1 + "\n");
+            try
+            {
+                Pos(Here, 66, 1);
+                Pos(PeerStation.IP, 66, 2);
+                Until(() => StatusOf(66) == ordStatus.Finalized);
+                Until(() => m_station.Ui(() => ItemStatusOf(66)) == itemCookStatus.Bumped, BumpOldestOrderOnThePeer);
+                Assert.Equal(ordStatus.Finalized, StatusOf(66));
+            }
+            finally
+            {
+                PeerOptions("Prod_Function=0\n");
+                m_station.Ui(() => { CVM.Options.Prod_Function = enumProdFunction.NotUsed; CVM.DetectCVMs.BuildResponsePacket(); CVM.DetectCVMs.SendHello(); });
+                ClearAllOrders();
+            }
+        }
+
+        static itemCookStatus ItemStatusOf(int order)
+        {
+            for (int i = 0; i < CVM.Orders.Capacity; i++)
+                if (CVM.Orders[i].OrderNumber == order.ToString("00000") && CVM.Orders[i].OrderStatus != ordStatus.Empty)
+                    return CVM.Orders[i].RawItemCookStatus[0];
+            return itemCookStatus.NotFired;
         }
 
         [Fact]
