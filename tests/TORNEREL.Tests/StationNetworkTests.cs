@@ -247,7 +247,8 @@ namespace TORNEREL.Tests
         [Fact]
         public void AnItemBumpedOnAPrepStationIsMarkedOnItsExpo()
         {
-            m_station.Ui(() => { CVM.Options.Prod_Function = enumProdFunction.Expo_1; CVM.DetectCVMs.BuildResponsePacket(); CVM.DetectCVMs.SendHello(); });
+            m_station.Ui(() => CVM.Options.Prod_Function = enumProdFunction.Expo_1);
+            Announce();
             PeerOptions("Prod_Function=" + (int)enumProdFunction.Prep_1 + "\n");
             try
             {
@@ -260,9 +261,46 @@ namespace TORNEREL.Tests
             finally
             {
                 PeerOptions("Prod_Function=0\n");
-                m_station.Ui(() => { CVM.Options.Prod_Function = enumProdFunction.NotUsed; CVM.DetectCVMs.BuildResponsePacket(); CVM.DetectCVMs.SendHello(); });
+                m_station.Ui(() => CVM.Options.Prod_Function = enumProdFunction.NotUsed);
+                Announce();
                 ClearAllOrders();
             }
+        }
+
+        [Fact]
+        public void ASpanGoesOnOnTheNextStationWhenThePreviousOneIsFull()
+        {
+            // The peer becomes span A of monitor 1, this station span B; both show six orders (3x2).
+            PeerOptions("FunctionsAs=01\nSpanLetter=1\nDefaultScreenMode=" + (int)ScreenMode.ThreeByTwo + "\n");
+            m_station.Ui(() => { CVM.Options.SpanLetter = 2; CVM.CVMMainForm.Function_SwitchTo(ScreenMode.ThreeByTwo); });
+            try
+            {
+                Until(() => CVM.DetectCVMs.ConnectedDevices[2].SpanLetter == 1, Announce);
+                for (int order = 81; order <= 87; order++)
+                    Pos(Here, order, 1);
+                Until(() => m_station.Ui(() => FirstOrderShown()) == "00087");
+            }
+            finally
+            {
+                PeerOptions("FunctionsAs=02\nSpanLetter=0\nDefaultScreenMode=" + (int)ScreenMode.FiveByTwo + "\n");
+                m_station.Ui(() => { CVM.Options.SpanLetter = 0; CVM.CVMMainForm.Function_SwitchTo(CVM.Options.DefaultScreenMode); });
+                Until(() => CVM.DetectCVMs.ConnectedDevices[2].FuncAs == "02", Announce);
+                ClearAllOrders();
+            }
+        }
+
+        // As the dashboard does when it closes: the discovery response is rebuilt and every
+        // station answers the hello with its own.
+        void Announce()
+        {
+            m_station.Ui(() => { CVM.DetectCVMs.BuildResponsePacket(); CVM.DetectCVMs.SendHello(); });
+            Thread.Sleep(500);
+        }
+
+        static string FirstOrderShown()
+        {
+            int pos = CVM.CVMMainForm.CurrentMode.CurrentIndex.Entry[0].OrderPos;
+            return pos < 0 ? "" : CVM.Orders[pos].OrderNumber;
         }
 
         static itemCookStatus ItemStatusOf(int order)
