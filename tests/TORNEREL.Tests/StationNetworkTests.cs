@@ -70,7 +70,7 @@ namespace TORNEREL.Tests
     }
 
     /// <summary>
-    /// The station network (jobs.md 7.1-7.4): the test station (10.64.58.1, FunctionsAs 01) and the
+    /// The station network (jobs.md 7.1-7.7): the test station (10.64.58.1, FunctionsAs 01) and the
     /// peer station (10.64.58.2, FunctionsAs 02), driven by the POS and CVM Utility stand-ins.
     /// </summary>
     [Collection("Station")]
@@ -134,6 +134,28 @@ namespace TORNEREL.Tests
         {
             Utility(PeerStation.IP, "CVMCommand", "BumpOldestOrder");
             Thread.Sleep(1500);
+        }
+
+        // As the dashboard does when it closes: the discovery response is rebuilt and every
+        // station answers the hello with its own.
+        void Announce()
+        {
+            m_station.Ui(() => { CVM.DetectCVMs.BuildResponsePacket(); CVM.DetectCVMs.SendHello(); });
+            Thread.Sleep(500);
+        }
+
+        static string FirstOrderShown()
+        {
+            int pos = CVM.CVMMainForm.CurrentMode.CurrentIndex.Entry[0].OrderPos;
+            return pos < 0 ? "" : CVM.Orders[pos].OrderNumber;
+        }
+
+        static itemCookStatus ItemStatusOf(int order)
+        {
+            for (int i = 0; i < CVM.Orders.Capacity; i++)
+                if (CVM.Orders[i].OrderNumber == order.ToString("00000") && CVM.Orders[i].OrderStatus != ordStatus.Empty)
+                    return CVM.Orders[i].RawItemCookStatus[0];
+            return itemCookStatus.NotFired;
         }
 
         [Fact]
@@ -287,28 +309,6 @@ namespace TORNEREL.Tests
                 Until(() => CVM.DetectCVMs.ConnectedDevices[2].FuncAs == "02", Announce);
                 ClearAllOrders();
             }
-        }
-
-        // As the dashboard does when it closes: the discovery response is rebuilt and every
-        // station answers the hello with its own.
-        void Announce()
-        {
-            m_station.Ui(() => { CVM.DetectCVMs.BuildResponsePacket(); CVM.DetectCVMs.SendHello(); });
-            Thread.Sleep(500);
-        }
-
-        static string FirstOrderShown()
-        {
-            int pos = CVM.CVMMainForm.CurrentMode.CurrentIndex.Entry[0].OrderPos;
-            return pos < 0 ? "" : CVM.Orders[pos].OrderNumber;
-        }
-
-        static itemCookStatus ItemStatusOf(int order)
-        {
-            for (int i = 0; i < CVM.Orders.Capacity; i++)
-                if (CVM.Orders[i].OrderNumber == order.ToString("00000") && CVM.Orders[i].OrderStatus != ordStatus.Empty)
-                    return CVM.Orders[i].RawItemCookStatus[0];
-            return itemCookStatus.NotFired;
         }
 
         [Fact]
