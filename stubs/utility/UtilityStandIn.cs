@@ -25,6 +25,8 @@
 //                                  ReDirRequest_CVMUtility, CleanScreenSaverFolder, StopMovie ...
 // With --listen it answers RequestRecipe/RequestRecipe2 from --recipes as well, and saves a
 // ScreenShot as ScreenShot-IP.png in the current folder. --timing tells stations UseTiming=True.
+// Listen from a network namespace with no station in it: a station with the same address would be
+// taken for the utility, and dropped from the stations' lists once a send to the gone utility fails.
 using System;
 using System.IO;
 using System.Linq;
