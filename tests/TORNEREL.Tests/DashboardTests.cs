@@ -76,6 +76,16 @@ namespace TORNEREL.Tests
             CVM.Options.ParkFunction = park;
         }
 
+        static bool Applying { get { return Get<bool>(CVM.ReDirTable, "m_bUpdateReDirThreadRunning"); } }
+
+        // Each dashboard close sends its redirect table to the stations listed, this one too
+        // (SendReDir). Waits until this station has applied it: one that came in meanwhile would be dropped.
+        internal static void RedirectApplied()
+        {
+            Station.WaitFor(() => Applying, 10000);
+            Station.WaitFor(() => !Applying, 20000);
+        }
+
         static void Open(Keys menuKey, string panel)
         {
             Press(Dashboard, menuKey);
@@ -126,6 +136,7 @@ namespace TORNEREL.Tests
             Assert.Equal(CVM.Options.Caption_KeyboardAndMouse, Ui(() => CVM.CVMMessageBox.Controls.OfType<Label>().Single().Text));
             Ui(() => CVM.CVMMessageBox.Close());
             Expect(Keys.Enter, () => !Ui(() => Dashboard.Visible));   // Restore on the main menu closes the dashboard
+            RedirectApplied();
         }
 
         [Fact]
@@ -157,6 +168,7 @@ namespace TORNEREL.Tests
                 CVM.Options.DashPanel2RequirePassword = false;
                 CVM.Options.ParkFunction = park;
                 Ui(() => Dashboard.Close());
+                RedirectApplied();
             }
         }
 
@@ -210,13 +222,11 @@ namespace TORNEREL.Tests
         public void ARedirectSetOnTheDashboardIsSentOnCloseAppliedAndKeptInReDirDat()
         {
             bool retain = CVM.Options.RetainRedirection;
-            connecteddevicestructure self = CVM.DetectCVMs.ConnectedDevices[1];
             CVM.Options.RetainRedirection = true;
             try
             {
-                // This station as device 1 in its list of stations, the entry its own hello gives it.
-                CVM.DetectCVMs.ConnectedDevices[1].IP = CVM.Options.NetworkIP;
-                CVM.DetectCVMs.ConnectedDevices[1].Connected = true;
+                // This station is device 1 in its list of stations, found by its own hello.
+                Station.WaitFor(() => CVM.DetectCVMs.ConnectedDevices[1].IP == CVM.Options.NetworkIP, 10000);
                 OpenDashboard();
                 Expect(Keys.Enter, () => !Shown("ReportPanel"));
                 Open(Keys.D2, "ReDirPanel");
@@ -225,19 +235,18 @@ namespace TORNEREL.Tests
                 Station.WaitFor(() => !Shown("NewDestPanel") && Ui(() => Get<int[]>(Dashboard, "LocalReDirArray")[1]) == 3, 10000);
                 Expect(Keys.Enter, () => !Shown("ReDirPanel"));
                 Expect(Keys.Enter, () => !Ui(() => Dashboard.Visible));
+                RedirectApplied();                  // once no order is being made
+                Assert.Equal(3, CVM.ReDirTable.CurrentReDir[1]);
 
-                Station.WaitFor(() => CVM.ReDirTable.CurrentReDir[1] == 3, 20000);   // applied once no order is being made
-                Station.WaitFor(() => File.Exists(Station.AppFile("ReDir.dat")), 10000);
                 var restarted = new redirTable(10);
                 Station.WaitFor(() => restarted.CurrentReDir[1] == 3, 20000);
                 Assert.Equal(new[] { 2, 3, 4, 5, 6, 7, 8, 9, 10 }, restarted.CurrentReDir.Skip(2));
             }
             finally
             {
-                CVM.DetectCVMs.ConnectedDevices[1] = self;
                 CVM.Options.RetainRedirection = retain;
                 CVM.ReDirTable.Deserialize(CVM.ReDirTable.Serialize(Enumerable.Range(0, 11).ToArray()));
-                Station.WaitFor(() => CVM.ReDirTable.CurrentReDir[1] == 1, 20000);
+                Station.WaitFor(() => !Applying && CVM.ReDirTable.CurrentReDir[1] == 1, 20000);
             }
         }
 
@@ -268,6 +277,8 @@ namespace TORNEREL.Tests
                 CVM.Options.EnableCalibration = false;
                 CVM.Options.CalibratePath = path;
                 Ui(() => CVM.CVMMainForm.RefreshAll());
+                Ui(() => Dashboard.Close());
+                RedirectApplied();
             }
         }
     }

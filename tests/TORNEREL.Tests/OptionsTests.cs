@@ -127,6 +127,7 @@ namespace TORNEREL.Tests
 
                 DashboardTests.Touch("MainMenu_ButtonClose");
                 Station.WaitFor(() => !DashboardTests.Ui(() => DashboardTests.Dashboard.Visible), 10000);
+                DashboardTests.RedirectApplied();
                 Assert.Equal(ScreenMode.ThreeByTwo, DashboardTests.Ui(() => CVM.CVMMainForm.CurrentMode.ID));
                 Assert.Equal("Espagnol", CVM.Options.Caption_Spanish);
                 Assert.Equal(KeyFunction.ModeX2, CVM.KeyboardManager.GetKeyFunction(new KeyPressEventArgs('9')));   // the NEK pad's key 10
@@ -179,6 +180,7 @@ namespace TORNEREL.Tests
             {
                 CVM.Options.Color_MonitorName = before;
                 DashboardTests.Ui(() => DashboardTests.Dashboard.Close());
+                DashboardTests.RedirectApplied();
             }
         }
     }
