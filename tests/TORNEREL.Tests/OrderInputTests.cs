@@ -98,6 +98,14 @@ namespace TORNEREL.Tests
             Assert.Contains("GEN BURGER", Lines(WaitForOrder(4203)));
         }
 
+        // The file as read alongside the program's writer: a reader that denies writing (File.ReadAllText)
+        // makes a LogError that comes meanwhile fail (a sharing violation, which it swallows), so its line is lost.
+        static string Shared(string file)
+        {
+            using (var reader = new StreamReader(new FileStream(file, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
+                return reader.ReadToEnd();
+        }
+
         [Fact]
         public void AMessageWithABadRecordLengthIsLoggedAndDropped()
         {
@@ -124,7 +132,7 @@ namespace TORNEREL.Tests
             }
 
             string log = Station.AppFile("ErrorLog.txt");
-            Station.WaitFor(() => File.Exists(log) && File.ReadAllText(log).Contains("Invalid Packet Length 144 for CVMIMD"), 10000);
+            Station.WaitFor(() => File.Exists(log) && Shared(log).Contains("Invalid Packet Length 144 for CVMIMD"), 10000);
             System.Threading.Thread.Sleep(1500);    // longer than a relay and an RX timer tick
             Assert.Null(Find(4204));
         }
