@@ -17,7 +17,7 @@ namespace TORNEREL.Tests
         public const string IP = "10.64.58.2";
         public static readonly string Bin = AppDomain.CurrentDomain.BaseDirectory;
         readonly Process m_xvfb, m_station;
-        readonly string m_ns;
+        readonly string m_ns, m_display;
 
         public PeerStation()
         {
@@ -28,7 +28,7 @@ namespace TORNEREL.Tests
             File.WriteAllText(Path.Combine(folder, @"C:\Users\Public\CVM\Options.txt"),
                 "[2]\nDeviceID=02\nFunctionsAs=02\nMonitorName=Monitor 2\nSendGlobalBump=True\n");
             m_xvfb = Start("ip", "netns exec " + m_ns + " Xvfb -displayfd 1 -screen 0 1024x768x24 -nolisten tcp", Bin, true);
-            string display = ":" + m_xvfb.StandardOutput.ReadLine().Trim();
+            string display = m_display = ":" + m_xvfb.StandardOutput.ReadLine().Trim();
             m_station = Start("ip", "netns exec " + m_ns + " env DISPLAY=" + display + " mono " + Path.Combine(Bin, "TORNEREL.exe"), folder, false);
             // The demo-mode message holds the start until a key closes it; the network comes up after it.
             DateTime until = DateTime.Now.AddSeconds(90);
@@ -42,6 +42,12 @@ namespace TORNEREL.Tests
                 Run("ip", "netns exec " + m_ns + " env DISPLAY=" + display + " xdotool key Return");
                 Thread.Sleep(1000);
             }
+        }
+
+        /// <summary>A key pressed on the peer's main window (xdotool sends it to the window).</summary>
+        public void Key(string key)
+        {
+            Run("ip", "netns exec " + m_ns + " env DISPLAY=" + m_display + " xdotool search --name Kitchen key --window %1 " + key);
         }
 
         public void Dispose()
@@ -79,8 +85,9 @@ namespace TORNEREL.Tests
         const string Here = "10.64.58.1";
         static readonly string Stubs = Path.Combine(PeerStation.Bin, "..", "..", "..", "..", "..", "stubs");
         readonly Station m_station;
+        readonly PeerStation m_peer;
 
-        public StationNetworkTests(Station station, PeerStation peer) { m_station = station; }
+        public StationNetworkTests(Station station, PeerStation peer) { m_station = station; m_peer = peer; }
 
         public static string Utility(params string[] args)
         {
@@ -197,6 +204,29 @@ namespace TORNEREL.Tests
             finally
             {
                 CVM.Options.ReceiveGlobalBump = false;
+                ClearAllOrders();
+            }
+        }
+
+        [Fact]
+        public void AnOrderParkedOnThePeerIsParkedHere()
+        {
+            CVM.Options.ReceiveGlobalPark = true;
+            PeerOptions("SendGlobalPark=True\n");
+            try
+            {
+                Pos(Here, 67, 1);
+                Pos(PeerStation.IP, 67, 2);
+                Until(() => StatusOf(67) == ordStatus.Finalized);
+                Thread.Sleep(1500);
+                m_peer.Key("g");                // Park, then the bump key of the peer's only order
+                m_peer.Key("1");
+                Until(() => StatusOf(67) == ordStatus.Parked);
+            }
+            finally
+            {
+                PeerOptions("SendGlobalPark=False\n");
+                CVM.Options.ReceiveGlobalPark = false;
                 ClearAllOrders();
             }
         }
