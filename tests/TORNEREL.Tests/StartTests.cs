@@ -21,6 +21,9 @@ namespace TORNEREL.Tests
                 using (var client = new TcpClient())
                     client.Connect("127.0.0.1", port);
             Assert.Equal(CVM.Options.DefaultScreenMode, m_station.Ui(() => CVM.CVMMainForm.CurrentMode.ID));
+            // The options editor, built with the dashboard at the start, kept the font the options name
+            // (it switches a font that is not installed to the first family; stubs/fonts lists Arial).
+            Assert.Equal("Arial", CVM.Options.FontName);
         }
     }
 }
