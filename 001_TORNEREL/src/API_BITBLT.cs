@@ -61,10 +61,15 @@ namespace TORNEREL
 			Bitmap _bitmap= new Bitmap(_bounds.Width, _bounds.Height);
 			Graphics memoryGraphics = Graphics.FromImage(_bitmap);
 
-			BitBlt(memoryGraphics.GetHdc(), 0, 0,
+			IntPtr memoryHdc = memoryGraphics.GetHdc();
+			IntPtr controlHdc = g.GetHdc();
+			BitBlt(memoryHdc, 0, 0,
 				_bounds.Width, _bounds.Height,
-				g.GetHdc(), _bounds.Left, _bounds.Top, 
+				controlHdc, _bounds.Left, _bounds.Top, 
 				13369376);	// SRCCOPY
+			g.ReleaseHdc(controlHdc);
+			memoryGraphics.ReleaseHdc(memoryHdc);
+			g.Dispose();
 			memoryGraphics.Dispose();
 			return _bitmap;
 		}
