@@ -105,7 +105,7 @@ namespace TORNEREL
                 m_aColors[intLastIndex] = Color.Turquoise;
                 m_aColorNames[intLastIndex++] = "Turquoise";
                 m_aColors[intLastIndex] = Color.LightSeaGreen;
-                m_aColorNames[intLastIndex++] = "";
+                m_aColorNames[intLastIndex++] = "LightSeaGreen";
                 m_aColors[intLastIndex] = Color.Teal;
                 m_aColorNames[intLastIndex++] = "Teal";
                 m_aColors[intLastIndex] = Color.LightSteelBlue;
