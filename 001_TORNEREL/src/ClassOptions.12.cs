@@ -57,7 +57,7 @@ namespace TORNEREL
 
             if (File.Exists(strAppLanguageFilePath))
             {
-                FileStream streamLanguageOptions = new System.IO.FileStream(strAppLanguageFilePath, System.IO.FileMode.Open);
+                FileStream streamLanguageOptions = new System.IO.FileStream(strAppLanguageFilePath, System.IO.FileMode.Open, System.IO.FileAccess.Read);
 
                 XmlDocument xmlDocLanguageOptions = new XmlDocument();
 

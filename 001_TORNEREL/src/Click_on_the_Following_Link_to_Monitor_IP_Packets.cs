@@ -119,7 +119,7 @@ namespace TORNEREL
         {
             try
             {
-                FileStream fileOperate2 = new FileStream(CVM.Options.AppPath + "\\Fonts\\CP" + m_ActiveCodePage.ToString() + ".dat", System.IO.FileMode.Open);
+                FileStream fileOperate2 = new FileStream(CVM.Options.AppPath + "\\Fonts\\CP" + m_ActiveCodePage.ToString() + ".dat", System.IO.FileMode.Open, System.IO.FileAccess.Read);
                 System.IO.BinaryReader pmReader = new System.IO.BinaryReader(fileOperate2);
                 for (int n = 0; n < m_CodePage.Length; n++)
                 {
