@@ -80,16 +80,16 @@ namespace TORNEREL
                 Bitmap backBitmap = (System.Drawing.Bitmap)pInfo.GetValue(this.Parent, null);
                 TextureBrush ChartStyleBGBrush = null;
                 // A wider-than-tall bitmap is taken as a horizontal gradient and sampled along row
-                // 0 at this control's Left and Right; otherwise column 0 is sampled at Top and
-                // Bottom. Right and Bottom lie one pixel past the control, so GetPixel throws if
-                // the control reaches the bitmap edge.
+                // 0 at this control's Left and last column; otherwise column 0 is sampled at Top
+                // and last row. Right and Bottom lie one pixel past the control, so the last
+                // column and row are Right - 1 and Bottom - 1.
                 if (backBitmap.Width > backBitmap.Height)
                 {
-                    ChartStyleBGBrush = Drawing.GetGradientTextureBrush(Drawing.GradientDirection.Horizontal, backBitmap.GetPixel(this.Left, 0), backBitmap.GetPixel(this.Right, 0), this.ClientRectangle, this.ClientRectangle);
+                    ChartStyleBGBrush = Drawing.GetGradientTextureBrush(Drawing.GradientDirection.Horizontal, backBitmap.GetPixel(this.Left, 0), backBitmap.GetPixel(this.Right - 1, 0), this.ClientRectangle, this.ClientRectangle);
                 }
                 else
                 {
-                    ChartStyleBGBrush = Drawing.GetGradientTextureBrush(Drawing.GradientDirection.Vertical, backBitmap.GetPixel(0, this.Top), backBitmap.GetPixel(0, this.Bottom), this.ClientRectangle, this.ClientRectangle);
+                    ChartStyleBGBrush = Drawing.GetGradientTextureBrush(Drawing.GradientDirection.Vertical, backBitmap.GetPixel(0, this.Top), backBitmap.GetPixel(0, this.Bottom - 1), this.ClientRectangle, this.ClientRectangle);
                 }
                 pe.Graphics.FillRectangle(ChartStyleBGBrush, this.ClientRectangle);
                 ChartStyleBGBrush.Dispose();
