@@ -281,11 +281,11 @@ namespace TORNEREL
                 // its position.
                 if (bmp.Width > bmp.Height)
                     bmpBrush = Drawing.GetGradientTextureBrush(Drawing.GradientDirection.Horizontal,
-                                                    bmp.GetPixel(Left, 0), bmp.GetPixel(Right, 0),
+                                                    bmp.GetPixel(Left, 0), bmp.GetPixel(Right - 1, 0),
                                                     ClientRectangle, ClientRectangle);
                 else
                     bmpBrush = Drawing.GetGradientTextureBrush(Drawing.GradientDirection.Vertical,
-                                                    bmp.GetPixel(0, Top), bmp.GetPixel(0, Bottom),
+                                                    bmp.GetPixel(0, Top), bmp.GetPixel(0, Bottom - 1),
                                                     ClientRectangle, ClientRectangle);
 
                 g.FillRectangle(bmpBrush, ClientRectangle);
