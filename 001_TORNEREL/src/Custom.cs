@@ -204,7 +204,7 @@ namespace TORNEREL
 
                                     if (data.ItemType == "3")
                                     {
-                                        data.ItemType = "3";
+                                        data.ItemType = "0";
                                     }
                                     else
                                     {
