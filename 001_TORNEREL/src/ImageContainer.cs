@@ -341,7 +341,8 @@ namespace TORNEREL
                                 {
                                     byte[] imgBytes = inReader.ReadBytes((int)length);
                                     MemoryStream imgStream = new MemoryStream(imgBytes);
-                                    imgRecipe = new Bitmap(imgStream);
+                                    using (Bitmap imgDecoded = new Bitmap(imgStream))
+                                        imgRecipe = new Bitmap(imgDecoded);
                                     imgStream.Dispose();
                                 }
                                 else
