@@ -1170,7 +1170,7 @@ namespace TORNEREL
                             {
                                 // Bytes below 128 are single-byte characters and decode one at a
                                 // time.
-                                if ((int)m_aRawBytes[i] < 128)
+                                if ((int)m_aRawBytes[i] < 128 || i + 1 >= m_aRawBytes.Length)
                                 {
                                     sb.Append(Encoding.Default.GetString(m_aRawBytes, i, 1));
                                 }
