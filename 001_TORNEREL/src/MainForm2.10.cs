@@ -54,13 +54,14 @@ namespace TORNEREL
                         if (recallpointerlist.Length < nRecallCount)
                         {
                             // Clamped so the index below stays inside recallpointerlist. If that
-                            // list is empty, nRecallCount becomes 0 and the next line reads index
-                            // -1.
+                            // list is empty, nRecallCount becomes 0 and no recalled order is
+                            // added.
                             nRecallCount = recallpointerlist.Length;
                         }
                         // SingleBox shows one recalled order only, the nRecallCount-th one. With
                         // nRecallCount 3 and five recalled orders, recallpointerlist[2] is shown.
-                        expandedorderarray.Add(recallpointerlist[nRecallCount - 1]);
+                        if (nRecallCount > 0)
+                            expandedorderarray.Add(recallpointerlist[nRecallCount - 1]);
                         break;
                     case PreviewRecallFunc.MultiBox:
                     case PreviewRecallFunc.ByPage:
