@@ -469,9 +469,9 @@ namespace TORNEREL
                                             // example, with a tap 95 pixels below r.Y, 20 pixels
                                             // per line, 2 header lines and StartItem 10, the
                                             // result is 4 - 2 + 10 = 12. Header lines come out
-                                            // negative and are dropped by the >= 0 test.
+                                            // below StartItem and are dropped as non-item lines.
                                             int itemno = ((Coordinates.Y - r.Y) / (CurrentIndex.Entry[j].PixelsPerLine)) - CurrentIndex.Entry[j].HeaderCount + CurrentIndex.Entry[j].StartItem;
-                                            if (itemno > CurrentIndex.Entry[j].EndItem)// if not an item line
+                                            if (itemno > CurrentIndex.Entry[j].EndItem || itemno < CurrentIndex.Entry[j].StartItem)// if not an item line
                                             {
                                                 itemno = -1;
                                             }
