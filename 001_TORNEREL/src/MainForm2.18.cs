@@ -313,6 +313,14 @@ namespace TORNEREL
                             for (int j = 0; j < RecallCount; j++)
                             {
                                 FinalIndex.Count++;
+
+                                // SAFETY CHECK
+                                if (FinalIndex.Count > 199)
+                                {
+                                    FinalIndex.Count = 199;
+                                    break;
+                                }
+
                                 FinalIndex.Entry[FinalIndex.Count] = SampleIndex.Entry[j];
                             }
 
@@ -321,11 +329,18 @@ namespace TORNEREL
                             for (int j = 0; j <= CurrentIndex.Count; j++)
                             {
                                 FinalIndex.Count++;
+
+                                // SAFETY CHECK
+                                if (FinalIndex.Count > 199)
+                                {
+                                    FinalIndex.Count = 199;
+                                    break;
+                                }
+
                                 FinalIndex.Entry[FinalIndex.Count] = CurrentIndex.Entry[j];
                             }
 
-                            // The Count of FinalIndex can grow past 199 here, because neither loop
-                            // caps it.
+                            // Both loops above cap the Count of FinalIndex at 199.
                             CurrentIndex = FinalIndex;
                         }
                         else // No items in recall index

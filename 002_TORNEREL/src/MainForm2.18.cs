@@ -303,12 +303,22 @@ namespace TORNEREL
                             for (int i = 0; i < RecallCount; ++i)
                             {
                                 newIndex.Count++;
+                                if (newIndex.Count > 199)                   // Make sure you don't go over the limit
+                                {
+                                    newIndex.Count = 199;
+                                    break;
+                                }
                                 newIndex.Entry[newIndex.Count] = tempRecallContainer.Entry[i];
                             }
                             // and the bottom of the new index with the normal CurrentIndex
                             for (int i = 0; i <= CurrentIndex.Count; ++i)
                             {
                                 newIndex.Count++;
+                                if (newIndex.Count > 199)                   // Make sure you don't go over the limit
+                                {
+                                    newIndex.Count = 199;
+                                    break;
+                                }
                                 newIndex.Entry[newIndex.Count] = CurrentIndex.Entry[i];
                             }
                             // Flip it
