@@ -80,7 +80,7 @@ public partial class MainForm2 : System.Windows.Forms.Form
 
         /// <summary>
         /// Builds one or more chits for a single order, depending on its status and the
-        /// conditional, per-guest and per-item options. Orders in any status other than the four
+        /// conditional, per-guest and per-item options. Orders in any status other than the five
         /// listed are silently skipped.
         /// </summary>
         private void Function_PrintOrderChit(int ordpos, IndexBy TypeOrderOrItem, itemCookStatus TypeBumpOrFire)
@@ -91,6 +91,7 @@ public partial class MainForm2 : System.Windows.Forms.Form
                 case ordStatus.Finalized:
                 case ordStatus.Bumped:
                 case ordStatus.BumpedParked:
+                case ordStatus.Parked:
                     indexEntryStruct idx = new indexEntryStruct();
                     idx.OrderPos = ordpos;
                     idx.StartItem = 0;
@@ -258,6 +259,7 @@ public partial class MainForm2 : System.Windows.Forms.Form
                                             }
                                             if (doit) break;
                                         }
+                                        if (a == idx2.StartItem) a++;
                                         continue;
                                 }
                                 a++;

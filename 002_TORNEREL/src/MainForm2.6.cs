@@ -460,6 +460,7 @@ namespace TORNEREL
                 case ordStatus.Finalized:
                 case ordStatus.Bumped:
                 case ordStatus.BumpedParked:
+                case ordStatus.Parked:
 
                     indexEntryStruct indexEntry;
                     indexEntry.OrderPos = ordpos;
