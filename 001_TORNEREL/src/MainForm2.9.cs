@@ -660,6 +660,10 @@ namespace TORNEREL
                             ric.Entry[ric.Count].StartItem = 0;
                         }
                         ric.Entry[ric.Count].EndItem = (((j + 1) * nLinesPerPanel) - thisHeaderCount) - 1;
+                        if (ric.Entry[ric.Count].EndItem < ric.Entry[ric.Count].StartItem)
+                        {
+                            ric.Entry[ric.Count].EndItem = ric.Entry[ric.Count].StartItem;
+                        }
                         if (ric.Entry[ric.Count].EndItem > CVM.Orders[t].ItemCount)
                         {
                             ric.Entry[ric.Count].EndItem = CVM.Orders[t].ItemCount;
