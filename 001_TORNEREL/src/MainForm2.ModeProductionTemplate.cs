@@ -377,9 +377,12 @@ namespace TORNEREL
                         mainform.Function_Restore();
                         break;
                     case KeyFunction.RequestRecipe:
-                        // This indexes the entry list without checking for -1 first, unlike the
-                        // bump keys, so it depends on an item being highlighted when a recipe is
-                        // requested.
+                        // Like the bump keys, this checks for -1 before indexing the entry list,
+                        // so nothing is requested when no item is highlighted.
+                        if (m_nHighlightedIndex < 0)
+                        {
+                            break;
+                        }
                         indexEntryStruct newSelectedIndex = CurrentIndex.Entry[m_nHighlightedIndex];
                         // An entry with OrderPos of -1 holds no order, so there is no item text or
                         // recipe id to send.
