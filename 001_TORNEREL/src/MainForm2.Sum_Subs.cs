@@ -321,6 +321,8 @@ namespace TORNEREL
                                     int ix = Array.IndexOf(SummaryArray.name, orderComponents.RawItemText[j], 0, SummaryArray.Length);
                                     if (ix == -1)
                                     {
+                                        if (SummaryArray.count >= SUMMARY_ARRAY_MAX_ITEMS)
+                                            continue;
                                         SummaryArray.count++;
                                         ix = SummaryArray.count;
                                     }
@@ -448,6 +450,8 @@ namespace TORNEREL
                                 int ix = Array.IndexOf(SummaryArray.name, orderComponents.RawItemText[j], 0, SummaryArray.Length);
                                 if (ix == -1)
                                 {
+                                    if (SummaryArray.count >= SUMMARY_ARRAY_MAX_ITEMS)
+                                        continue;
                                     SummaryArray.count++;
                                     ix = SummaryArray.count;
                                 }
@@ -562,6 +566,8 @@ namespace TORNEREL
                                 int iy = Array.IndexOf(SummaryArray.name, orderComponents.Raw_ItemIngredient[j], 0, SummaryArray.Length);
                                 if (iy == -1)
                                 {
+                                    if (SummaryArray.count >= SUMMARY_ARRAY_MAX_ITEMS)
+                                        continue;
                                     SummaryArray.count++;
                                     iy = SummaryArray.count;
                                 }
@@ -654,8 +660,8 @@ namespace TORNEREL
                                 {
                                     // Items whose alternate text equals the first eight characters
                                     // of their text are skipped. Text shorter than eight
-                                    // characters makes Substring throw outside any try.
-                                    if (orderComponents.RawItemTextAlt[j] != orderComponents.RawItemText[j].Substring(0, 8))
+                                    // characters is compared whole.
+                                    if (orderComponents.RawItemTextAlt[j] != orderComponents.RawItemText[j].Substring(0, Math.Min(8, orderComponents.RawItemText[j].Length)))
                                     {
                                         int pm = 1;
                                         if (orderComponents.RawItemSign[j] != itemSign.Positive)
