@@ -432,7 +432,7 @@ namespace TORNEREL
 
                     // A hit on a rectangle whose entry has OrderPos of -1 is treated like a miss,
                     // so empty slots act as a press on the blank area.
-                    if ((nResult > -1) && (CurrentIndex.Entry[nResult].OrderPos > -1))
+                    if ((nResult > -1) && (CurrentIndex.Entry[nResult + m_nFirstIndexToDisplay].OrderPos > -1))
                     {
                         switch (func)
                         {
@@ -475,7 +475,7 @@ namespace TORNEREL
                     {
                         if (m_rect_OrderBounds[nCounter].Contains(Coordinates) == true)
                         {
-                            nResult = nCounter;
+                            nResult = nCounter + m_nFirstIndexToDisplay;
                             break;
                         }
                     }

@@ -406,11 +406,11 @@ namespace TORNEREL
                         break;
                     }
                 }
-                // The hit slot number is used directly as an index into CurrentIndex.Entry here,
-                // not offset by m_nFirstIndexToDisplay, while the click case adds that offset.
+                // The hit slot number is offset by m_nFirstIndexToDisplay to index into
+                // CurrentIndex.Entry, as in the click case.
                 // Clicks on an empty slot, where OrderPos is -1, go to the else branch and open
                 // the on-screen bump box instead of selecting.
-                if (nOnBoundIndex > -1 && CurrentIndex.Entry[nOnBoundIndex].OrderPos > -1)
+                if (nOnBoundIndex > -1 && CurrentIndex.Entry[nOnBoundIndex + m_nFirstIndexToDisplay].OrderPos > -1)
                 {
                     switch (func)
                     {

@@ -458,7 +458,7 @@ namespace TORNEREL
                     #region Highlight in blank area
                     // When highlight is in the blank area, HighlightedOrderIndex = -1.
 
-                    if (HighlightedOrderIndex > -1 && CurrentIndex.Entry[HighlightedOrderIndex].OrderPos > -1)
+                    if (HighlightedOrderIndex > -1 && CurrentIndex.Entry[HighlightedOrderIndex + m_nFirstIndexToDisplay].OrderPos > -1)
                     {
                         switch (func)
                         {
@@ -533,7 +533,7 @@ namespace TORNEREL
                     {
                         if (m_rect_OrderBounds[i].Contains(Coordinates))
                         {
-                            HighlightedOrderIndex = i;
+                            HighlightedOrderIndex = i + m_nFirstIndexToDisplay;
                             break;
                         }
                     }
