@@ -361,6 +361,8 @@ namespace TORNEREL
         public static bool CVMUtility_ReadPacketsFromDisk()
         {
             bool bReturn = true;
+            bool bMutexHeld = false;
+            FileStream fs = null;
             string sFileLoc = CVM.Options.AppPath + @"\" + @"UtilData.dat";
 
             try
@@ -368,7 +370,8 @@ namespace TORNEREL
                 if (System.IO.File.Exists(sFileLoc))
                 {
                     UtilDataMutex.WaitOne();            //Stop anything else from writing to the file while we process it...
-                    FileStream fs = new System.IO.FileStream(sFileLoc, System.IO.FileMode.Open);
+                    bMutexHeld = true;
+                    fs = new System.IO.FileStream(sFileLoc, System.IO.FileMode.Open);
 
    
                     BinaryReader binread = new System.IO.BinaryReader(fs);
@@ -406,6 +409,7 @@ namespace TORNEREL
                     File.Delete(sFileLoc);
 
                     UtilDataMutex.ReleaseMutex();
+                    bMutexHeld = false;
 
                     for (int nPacket = 0; nPacket < nNumPackets; nPacket++)
                     {
@@ -442,9 +446,16 @@ namespace TORNEREL
                 bReturn = false;
                 // On any read error the whole buffer file is deleted, so the packets buffered in
                 // it are dropped.
-                UtilDataMutex.WaitOne();            
-                File.Delete(sFileLoc);
-                UtilDataMutex.ReleaseMutex();
+                if (fs != null) fs.Close();
+                if (!bMutexHeld) UtilDataMutex.WaitOne();
+                try
+                {
+                    File.Delete(sFileLoc);
+                }
+                finally
+                {
+                    UtilDataMutex.ReleaseMutex();
+                }
                 LogError("Error Reading from UtilData.dat - " + ex.ToString());
             }
             return bReturn;
