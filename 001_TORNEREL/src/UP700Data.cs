@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Linq;
 using System.Text;
 
@@ -186,10 +187,10 @@ namespace TORNEREL
                 if (LineType == UP700LineType.StartLine)
                 {
                     string strTemp = this.Date;
-                    // Convert.ToDateTime parses with the current culture, so the order of day and
-                    // month depends on machine settings. It throws if the text is not a date,
+                    // Convert.ToDateTime parses with a day-first culture, so the order of day and
+                    // month does not depend on machine settings. It throws if the text is not a date,
                     // including "Wrong Packet Type".
-                    return Convert.ToDateTime(strTemp).Month;
+                    return Convert.ToDateTime(strTemp, new CultureInfo("en-GB")).Month;
                 }
                 return -1;
             }
@@ -205,7 +206,7 @@ namespace TORNEREL
                 if (LineType == UP700LineType.StartLine)
                 {
                     string strTemp = this.Date;
-                    return Convert.ToDateTime(strTemp).Day;
+                    return Convert.ToDateTime(strTemp, new CultureInfo("en-GB")).Day;
                 }
                 return -1;
             }
@@ -221,7 +222,7 @@ namespace TORNEREL
                 if (LineType == UP700LineType.StartLine)
                 {
                     string strTemp = this.Date;
-                    return Convert.ToDateTime(strTemp).Year;
+                    return Convert.ToDateTime(strTemp, new CultureInfo("en-GB")).Year;
                 }
                 return -1;
             }
