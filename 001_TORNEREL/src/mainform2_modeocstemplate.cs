@@ -317,19 +317,19 @@ namespace TORNEREL
 
                             currentY += textLineHeight;
                             bounds5.Y = currentY;
-                            if (currentOrder.OrderAmount == "")
+                            if (currentOrder.OrderAmount.Length < 2)
                             {
-                                // An empty amount is replaced so that the Insert at Length - 2
-                                // below always has at least two characters to work with. The
-                                // replacement is written back onto the order itself, not only used
-                                // for display.
-                                currentOrder.OrderAmount = "0000000";
+                                // A short amount is padded with zeros so that the Insert at
+                                // Length - 2 below always has at least two characters to work
+                                // with. The padded value is written back onto the order itself,
+                                // not only used for display.
+                                currentOrder.OrderAmount = currentOrder.OrderAmount.PadLeft(7, '0');
                             }
                             // The raw amount is a digit string in cents, so a point goes in two
                             // places from the end, then the sign and the leading zeros are
                             // trimmed. For example "0001234" becomes "00012.34" and then "12.34".
                             // A value shorter than two characters would make Insert throw, which
-                            // is why an empty amount is replaced just above.
+                            // is why a short amount is padded just above.
                             string orderAmountStr = CVM.Options.Caption_DollarSymbol + " " +
                                 string.Format(
                                     (((currentOrder.OrderAmount.Insert(currentOrder.OrderAmount.Length - 2, ".")).TrimStart(new char[] { '+' })).TrimStart(new char[] { '-' })).TrimStart(new char[] { '0' }),
@@ -408,9 +408,10 @@ namespace TORNEREL
                                 CVM.Options.Color_FormOCS_Text,
                                 bounds1,
                                 Drawing.TextAlignment.MiddleCenter);
+                            string finalAmount = currentOrder.OrderAmount.PadLeft(2, '0');
                             string orderAmountStr = CVM.Options.Caption_DollarSymbol + " " +
                                 string.Format(
-                                    (((currentOrder.OrderAmount.Insert(currentOrder.OrderAmount.Length - 2, ".")).TrimStart(new char[] { '+' })).TrimStart(new char[] { '-' })).TrimStart(new char[] { '0' }),
+                                    (((finalAmount.Insert(finalAmount.Length - 2, ".")).TrimStart(new char[] { '+' })).TrimStart(new char[] { '-' })).TrimStart(new char[] { '0' }),
                                     ("####.00"));
                             Drawing.DrawText(
                                 mainform.m_Graphics,
@@ -560,7 +561,7 @@ namespace TORNEREL
                                 // only increase ticket counter when order has changed.
                                 if (m_str_LastOrderNumber != CVM.Orders[nOrderPos].GetDisplayableOrderNumber)
                                 {
-                                    m_str_LastOrderNumber = CVM.Orders[nOrderPos].OrderNumber;
+                                    m_str_LastOrderNumber = CVM.Orders[nOrderPos].GetDisplayableOrderNumber;
                                     // when we cancel a ticket we're going to get an order with the Ticket # <# cancelled>
                                     Boolean isCancel = false;
                                     // A cancelled ticket shows up as a single-item order whose
