@@ -379,7 +379,7 @@ namespace TORNEREL
                                                         {
                                                             bitAry[oldRedir] = false;
                                                             newRedir = (ushort)(CVM.ReDirTable.CurrentReDir[i]);
-                                                            if (newRedir != 0)
+                                                            if (newRedir != 0 && newRedir <= bitAry.Length)
                                                             {
                                                                 bitAry[newRedir - 1] = true;
                                                             }
@@ -532,7 +532,7 @@ namespace TORNEREL
                                 case MDCVM_ELEMENT_ID.MDCVM_ELEMENT_PRICE:
                                     {
                                         var		 		i			= BitConverter.ToInt32(LocalM.Content, 0);
-						                var                tt			= i.ToString().PadLeft(6, '0');
+						                var                tt			= Math.Abs((long)i).ToString().PadLeft(6, '0');
 						                if(i < 0)
 						                {
 							                tt = "-" + tt;
@@ -547,7 +547,7 @@ namespace TORNEREL
                                 case MDCVM_ELEMENT_ID.MDCVM_ELEMENT_RUNNING_TAXES:
                                     {
                                         var i = BitConverter.ToInt32(LocalM.Content, 0);
-                                        var tt = i.ToString().PadLeft(6, '0');
+                                        var tt = Math.Abs((long)i).ToString().PadLeft(6, '0');
                                         if (i < 0)
                                         {
                                             tt = "-" + tt;
@@ -562,7 +562,7 @@ namespace TORNEREL
                                 case MDCVM_ELEMENT_ID.MDCVM_ELEMENT_RUNNING_COUPON:
                                     {
                                         var i = BitConverter.ToInt32(LocalM.Content, 0);
-                                        var tt = i.ToString().PadLeft(6, '0');
+                                        var tt = Math.Abs((long)i).ToString().PadLeft(6, '0');
                                         if (i < 0)
                                         {
                                             tt = "-" + tt;
@@ -577,7 +577,7 @@ namespace TORNEREL
                                 case MDCVM_ELEMENT_ID.MDCVM_ELEMENT_RUNNING_DISCOUNT:
                                     {
                                         var i = BitConverter.ToInt32(LocalM.Content, 0);
-                                        var tt = i.ToString().PadLeft(6, '0');
+                                        var tt = Math.Abs((long)i).ToString().PadLeft(6, '0');
                                         if (i < 0)
                                         {
                                             tt = "-" + tt;
@@ -592,7 +592,7 @@ namespace TORNEREL
                                 case MDCVM_ELEMENT_ID.MDCVM_ELEMENT_RUNNING_TOTAL:
                                     {
                                         var i = BitConverter.ToInt32(LocalM.Content, 0);
-                                        var tt = i.ToString().PadLeft(6, '0');
+                                        var tt = Math.Abs((long)i).ToString().PadLeft(6, '0');
                                         if (i < 0)
                                         {
                                             tt = "-" + tt;

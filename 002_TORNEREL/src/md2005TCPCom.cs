@@ -528,7 +528,7 @@ namespace TORNEREL
 									break;
 								case MDCVM_ELEMENT_ID.MDCVM_ELEMENT_PRICE:
 									int pricesigned = BitConverter.ToInt32(obTTLVItem.Content,0);
-									string price = pricesigned.ToString().PadLeft(6, '0');
+									string price = Math.Abs((long)pricesigned).ToString().PadLeft(6, '0');
 									price = price.Replace("-", "0");
 									if(pricesigned < 0)
 									{
@@ -542,7 +542,7 @@ namespace TORNEREL
 									break;
 								case MDCVM_ELEMENT_ID.MDCVM_ELEMENT_RUNNING_TAXES:
 									int taxsigned = BitConverter.ToInt32(obTTLVItem.Content,0);
-									string taxes = taxsigned.ToString().PadLeft(6, '0');
+									string taxes = Math.Abs((long)taxsigned).ToString().PadLeft(6, '0');
 									taxes = taxes.Replace("-", "0");
 									if(taxsigned < 0)
 									{
@@ -556,7 +556,7 @@ namespace TORNEREL
 									break;
 								case MDCVM_ELEMENT_ID.MDCVM_ELEMENT_RUNNING_COUPON:
 									int couponsigned = BitConverter.ToInt32(obTTLVItem.Content,0);
-									string coupon = couponsigned.ToString().PadLeft(6, '0');
+									string coupon = Math.Abs((long)couponsigned).ToString().PadLeft(6, '0');
 									coupon = coupon.Replace("-", "0");
 									if(couponsigned < 0)
 									{
@@ -570,7 +570,7 @@ namespace TORNEREL
 									break;
 								case MDCVM_ELEMENT_ID.MDCVM_ELEMENT_RUNNING_DISCOUNT:
 									int discountsigned = BitConverter.ToInt32(obTTLVItem.Content,0);
-									string discount = discountsigned.ToString().PadLeft(6, '0');
+									string discount = Math.Abs((long)discountsigned).ToString().PadLeft(6, '0');
 									discount = discount.Replace("-", "0");
 									if(discountsigned < 0)
 									{
@@ -584,7 +584,7 @@ namespace TORNEREL
 									break;
 								case MDCVM_ELEMENT_ID.MDCVM_ELEMENT_RUNNING_TOTAL:
 									int totalsigned = BitConverter.ToInt32(obTTLVItem.Content,0);
-									string total = totalsigned.ToString().PadLeft(6, '0');
+									string total = Math.Abs((long)totalsigned).ToString().PadLeft(6, '0');
 									total = total.Replace("-", "0");
 									if(totalsigned < 0)
 									{
