@@ -721,23 +721,23 @@ namespace TORNEREL {
                 {
 					if (value == true) {
 						//select all ItemSelectd in formatted items
-						for (int i = 0; i < this.ItemCount; i++) {
+						for (int i = 0; i <= this.ItemCount; i++) {
 							ItemSelected[i] = true;
 						}
 
 						//select all ItemSelectd in raw items
-						for (int i = 0; i < this.RawItemCount; i++) {
+						for (int i = 0; i <= this.RawItemCount; i++) {
 							Raw_Item_Selected[i] = true;
 						}
 					}
 					else {
 						//clear all ItemSelectd in formatted items
-						for (int i = 0; i < this.ItemCount; i++) {
+						for (int i = 0; i <= this.ItemCount; i++) {
 							ItemSelected[i] = false;
 						}
 
 						//clear all ItemSelectd in raw items
-						for (int i = 0; i < this.RawItemCount; i++) {
+						for (int i = 0; i <= this.RawItemCount; i++) {
 							Raw_Item_Selected[i] = false;
 						}
 					}

@@ -2261,7 +2261,7 @@ namespace TORNEREL
                 int retVal = 0;
 
                 // Find the Highest Customer Number
-                for (int i = 0; i < m_nItemCount; i++)
+                for (int i = 0; i <= m_nItemCount; i++)
                 {
                     if (m_aintItemClientNumber[i] > retVal)
                     {
@@ -2279,7 +2279,7 @@ namespace TORNEREL
                 // Returns 99 when no main, combo, modifier or course line exists.
                 int retVal = 99;
 
-                for (int i = 0; i < m_nItemCount; i++)
+                for (int i = 0; i <= m_nItemCount; i++)
                 {
                     switch (m_aItemType[i])
                     {
