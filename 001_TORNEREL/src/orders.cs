@@ -1346,18 +1346,31 @@ namespace TORNEREL
                     break;
                 case IndexBy.Item:
                     //separate orders into containers
-                    int[] intActiveOrder = new int[(m_nMaxOrders * 10)];
-                    int[] intActiveItem = new int[(m_nMaxOrders * 10)];
+                    int nItemCapacity = m_nMaxOrders * 10;
+                    int nTotalRawItems = 0;
+                    for (int a = 0; a < CVM.Orders.Capacity; a++)
+                    {
+                        if (CVM.Orders[a].RawItemCount > 0)
+                        {
+                            nTotalRawItems += CVM.Orders[a].RawItemCount;
+                        }
+                    }
+                    if (nTotalRawItems > nItemCapacity)
+                    {
+                        nItemCapacity = nTotalRawItems;
+                    }
+                    int[] intActiveOrder = new int[nItemCapacity];
+                    int[] intActiveItem = new int[nItemCapacity];
                     int intActiveCnt = -1;
 
-                    int[] intBumpedOrder = new int[(m_nMaxOrders * 10)];
-                    int[] intBumpedItem = new int[(m_nMaxOrders * 10)];
-                    System.DateTime[] dtRevBumped = new System.DateTime[(m_nMaxOrders * 10)];
-                    System.DateTime[] dtBumped = new System.DateTime[(m_nMaxOrders * 10)];
+                    int[] intBumpedOrder = new int[nItemCapacity];
+                    int[] intBumpedItem = new int[nItemCapacity];
+                    System.DateTime[] dtRevBumped = new System.DateTime[nItemCapacity];
+                    System.DateTime[] dtBumped = new System.DateTime[nItemCapacity];
                     int intBumpedCnt = -1;
 
-                    int[] intPrepOrder = new int[(m_nMaxOrders * 10)];
-                    int[] intPrepItem = new int[(m_nMaxOrders * 10)];
+                    int[] intPrepOrder = new int[nItemCapacity];
+                    int[] intPrepItem = new int[nItemCapacity];
                     int intPrepCnt = -1;
                     for (int a = 0; a < CVM.Orders.Capacity; a++)
                     {

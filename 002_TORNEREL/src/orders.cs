@@ -1564,20 +1564,33 @@ namespace TORNEREL
                 //' I N D E X  by  I T E M
                 //'-------------------------------------------------
                 case IndexBy.Item:
-                    // This assumes at most 10 items per order on average. Items beyond Capacity *
-                    // 10 in total throw IndexOutOfRange.
-                    int[] nActiveOrder = new int[m_nMaxOrders * 10];
-                    int[] nActiveItem = new int[m_nMaxOrders * 10];
+                    // Room for 10 items per order, or for every item the orders hold when they
+                    // hold more.
+                    int nItemCapacity = m_nMaxOrders * 10;
+                    int nTotalItems = 0;
+                    for (int i = 0; i < CVM.Orders.Capacity; i++)
+                    {
+                        if (CVM.Orders[i].ItemCount > 0)
+                        {
+                            nTotalItems += CVM.Orders[i].ItemCount;
+                        }
+                    }
+                    if (nTotalItems > nItemCapacity)
+                    {
+                        nItemCapacity = nTotalItems;
+                    }
+                    int[] nActiveOrder = new int[nItemCapacity];
+                    int[] nActiveItem = new int[nItemCapacity];
                     int nActiveCount = -1;
 
-                    int[] nFiredAtOrder = new int[m_nMaxOrders * 10];
-                    int[] nFiredAtItem = new int[m_nMaxOrders * 10];
-                    DateTime[] dtScheduledBumpTime = new DateTime[m_nMaxOrders * 10];
-                    DateTime[] dtFiredAt = new DateTime[m_nMaxOrders * 10];
+                    int[] nFiredAtOrder = new int[nItemCapacity];
+                    int[] nFiredAtItem = new int[nItemCapacity];
+                    DateTime[] dtScheduledBumpTime = new DateTime[nItemCapacity];
+                    DateTime[] dtFiredAt = new DateTime[nItemCapacity];
                     int nFiredCount = -1;
 
-                    int[] nBumpedOrder = new int[m_nMaxOrders * 10];
-                    int[] nBumpedItem = new int[m_nMaxOrders * 10];
+                    int[] nBumpedOrder = new int[nItemCapacity];
+                    int[] nBumpedItem = new int[nItemCapacity];
                     int nBumpedCount = -1;
 
                     nOnHold = new int[m_nMaxOrders];
