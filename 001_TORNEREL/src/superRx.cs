@@ -58,6 +58,7 @@ namespace TORNEREL
 
 		public void Start()
 		{
+			m_bInterrupt = false;
 			m_ListeningSocket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
 			m_WorkMutex = new Mutex(false);
 			IPEndPoint ep = new IPEndPoint(IPAddress.Any, m_nPort);
@@ -76,9 +77,10 @@ namespace TORNEREL
 		{
 			m_bInterrupt = true;
 			m_ListeningSocket.Close();
-			m_WorkMutex.WaitOne(500, false);
+			bool bOwned = m_WorkMutex.WaitOne(500, false);
 			m_ListeningSocket = null;
-			m_WorkMutex.ReleaseMutex();
+			if (bOwned)
+				m_WorkMutex.ReleaseMutex();
 		}
 
 		private void Reception()
@@ -147,7 +149,7 @@ namespace TORNEREL
 				{
 					SharedSubs.LogError("superRx - Receive Error - " + ex.ToString());
 				}
-			} while (nErrorCode != 10004);
+			} while (nErrorCode != 10004 && !m_bInterrupt);
 
 			m_WorkMutex.ReleaseMutex();
 			m_bThreadRunning = false;
