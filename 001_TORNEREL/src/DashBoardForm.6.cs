@@ -247,7 +247,7 @@ namespace TORNEREL
                     {
                         Point LabelPoint = new Point(0, 0);
                         // Series 0 to 3 go in the left key column and series 4 to 7 in the right
-                        // one. The rows step down by 15 pixels per series index.
+                        // one. The rows step down by 15 pixels per series within a column.
                         if (Series < 4)
                         {
                             LabelPoint.X = KeyRect.Left + 40;
@@ -256,13 +256,13 @@ namespace TORNEREL
                         else if (Series < 8)
                         {
                             LabelPoint.X = KeyRect.Left + 140;
-                            LabelPoint.Y = KeyRect.Top + 5 + Series * 15;
+                            LabelPoint.Y = KeyRect.Top + 5 + (Series - 4) * 15;
                         }
                         g.DrawString(DataNames[Series], tempScaleFont, tempTextBrush, LabelPoint.X, LabelPoint.Y);
                         tempLinePen.Width = 2;
                         // The key swatch is a short thick stroke in the series colour, drawn level
                         // with the middle of the label.
-                        g.DrawLine(tempLinePen, KeyRect.X + 5, LabelPoint.Y + 6, KeyRect.X + 35, LabelPoint.Y + 6);
+                        g.DrawLine(tempLinePen, LabelPoint.X - 35, LabelPoint.Y + 6, LabelPoint.X - 5, LabelPoint.Y + 6);
                     }
                 }
             }

@@ -266,12 +266,12 @@ namespace TORNEREL
                         else if( j < 8 )
                         {
                             LegendPoint.X = LegendRect.Left + 140;
-                            LegendPoint.Y = LegendRect.Top + 5 + j * 15;
+                            LegendPoint.Y = LegendRect.Top + 5 + ( j - 4 ) * 15;
                         }
                         g.DrawString( DataNames[j], FontStyle, FontBrush, LegendPoint.X, LegendPoint.Y );
                         // The legend swatch uses a 2-pixel line in the series colour.
                         LinePen.Width = 2;
-                        g.DrawLine( LinePen, LegendRect.X + 5, LegendPoint.Y + 6, LegendRect.X + 35, LegendPoint.Y + 6 );
+                        g.DrawLine( LinePen, LegendPoint.X - 35, LegendPoint.Y + 6, LegendPoint.X - 5, LegendPoint.Y + 6 );
                     }
                 }
             }
