@@ -49,10 +49,14 @@ namespace TORNEREL
 				if (base.Visible != value)
 				{
 					base.Visible = value;
-					if (VisibleChanged != null) {
-						VisibleChanged(this, System.EventArgs.Empty);
-					}
 				}
+			}
+		}
+		protected override void OnVisibleChanged(System.EventArgs e)
+		{
+			base.OnVisibleChanged(e);
+			if (VisibleChanged != null) {
+				VisibleChanged(this, e);
 			}
 		}
 	}
