@@ -70,22 +70,33 @@ namespace TORNEREL
                 DashBoardForm_SetPanelVisibleStatus();
                 ReDirPanel_SetLocalReDirFromReDirTable();
             }
+            else
+            {
+                m_bSeededSinceShown = false;
+            }
         }
+
+        // Set once the mode and volume copies are taken for the current showing of the form.
+        private bool m_bSeededSinceShown = false;
 
         private void DashBoardForm_Activated(object sender, EventArgs e)
         {
-            //Remember screen mode so it can be reset after dash form closes
-            m_DefaultModeOnEnteringPgmScreen = CVM.Options.DefaultScreenMode;
+            if (!m_bSeededSinceShown)
+            {
+                m_bSeededSinceShown = true;
+                //Remember screen mode so it can be reset after dash form closes
+                m_DefaultModeOnEnteringPgmScreen = CVM.Options.DefaultScreenMode;
 
-            // The volume panel works on this copy. It is what gets broadcast on close.
-            m_bTempLowVolume = CVM.Options.LowVolume;
-            if (m_bTempLowVolume)
-            {
-                ReDirPanel_ButtonVolume.Text = CVM.Options.Caption_DashReDir_VolumeLow;
-            }
-            else
-            {
-                ReDirPanel_ButtonVolume.Text = CVM.Options.Caption_DashReDir_VolumeHigh;
+                // The volume panel works on this copy. It is what gets broadcast on close.
+                m_bTempLowVolume = CVM.Options.LowVolume;
+                if (m_bTempLowVolume)
+                {
+                    ReDirPanel_ButtonVolume.Text = CVM.Options.Caption_DashReDir_VolumeLow;
+                }
+                else
+                {
+                    ReDirPanel_ButtonVolume.Text = CVM.Options.Caption_DashReDir_VolumeHigh;
+                }
             }
 
             // The mouse stays visible only when the options allow it or the option tab control is
