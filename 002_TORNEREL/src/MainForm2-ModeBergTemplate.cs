@@ -315,7 +315,7 @@ namespace TORNEREL
 
                 // The slot must also hold an order (OrderPos > -1). A click on an empty slot falls
                 // through to the bump-box branch.
-                if(nOrderClicked > -1 && CurrentIndex.Entry[nOrderClicked].OrderPos > -1)
+                if(nOrderClicked > -1 && CurrentIndex.Entry[nOrderClicked + m_nFirstIndexToDisplay].OrderPos > -1)
                 {
                     switch (func)
                     {
