@@ -266,7 +266,7 @@ namespace TORNEREL
 				order_indexes.AddRange(OrderList.ordersOnHold);
 
                 int[] order_indexes_arr = order_indexes.ToArray();
-				for (int order_list_counter = 0; order_list_counter < order_indexes_arr.Length; order_list_counter++) {
+				for (int order_list_counter = 0; order_list_counter < order_indexes_arr.Length && SummaryArray.count < SUMMARY_ARRAY_MAX_ITEMS; order_list_counter++) {
 					CurOrder = CVM.Orders[order_indexes_arr[order_list_counter]];
 					// Cancelled orders add nothing to this summary.
 					if (!(CurOrder.OrderStatus == ordStatus.Cancelled))
@@ -380,8 +380,8 @@ namespace TORNEREL
                                     SummaryArray.type[I] = itemType.Main;
 
                                     // Once the row limit is reached, this break ends only the item
-                                    // loop of the current order. The outer loop moves on to the
-                                    // next order.
+                                    // loop of the current order. The outer loop then stops before
+                                    // the next order.
                                     if (!(SummaryArray.count < SUMMARY_ARRAY_MAX_ITEMS))
                                     {
                                         break;
@@ -410,7 +410,7 @@ namespace TORNEREL
 				order_indexes.AddRange(OrderList.activeMatching);
 				order_indexes.AddRange(OrderList.ordersOnHold);
                 int[] order_indexes_arr = order_indexes.ToArray();
-				for (int order_index = 0; order_index < order_indexes_arr.Length; order_index++) {
+				for (int order_index = 0; order_index < order_indexes_arr.Length && SummaryArray.count < SUMMARY_ARRAY_MAX_ITEMS; order_index++) {
 					CurOrder = CVM.Orders[order_indexes_arr[order_index]];
 
 					if (CurOrder.RawItemCount > -1)
@@ -531,7 +531,7 @@ namespace TORNEREL
 				order_indexes.AddRange(OrderList.ordersOnHold);
 
                 int[] order_indexes_arr = order_indexes.ToArray();
-				for (int order_list_counter = 0; order_list_counter < order_indexes_arr.Length; order_list_counter++) {
+				for (int order_list_counter = 0; order_list_counter < order_indexes_arr.Length && SummaryArray.count < SUMMARY_ARRAY_MAX_ITEMS; order_list_counter++) {
 					CurOrder = CVM.Orders[order_indexes_arr[order_list_counter]];
 					if (CurOrder.RawItemCount > -1)
                     {
@@ -672,9 +672,9 @@ namespace TORNEREL
 								if (!CurOrder.Raw_Item_Bumped_By_Touch[rawitemindex])
                                 {
 									// An item whose alternate text equals the first 8 characters
-									// of its text is skipped. Substring throws if the text is
-									// shorter than 8 characters, and that case is not caught here.
-									if (!(CurOrder.RawItemTextAlt[rawitemindex] == CurOrder.RawItemText[rawitemindex].Substring(0, 8)))
+									// of its text is skipped. Text shorter than 8 characters is
+									// compared whole.
+									if (!(CurOrder.RawItemTextAlt[rawitemindex] == CurOrder.RawItemText[rawitemindex].Substring(0, Math.Min(8, CurOrder.RawItemText[rawitemindex].Length))))
                                     {
 										int iSignMath = 1;
                                         if (!(CurOrder.RawItemSign[rawitemindex] == itemSign.Positive)) iSignMath = -1;
