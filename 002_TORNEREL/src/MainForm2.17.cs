@@ -360,8 +360,9 @@ namespace TORNEREL
                         switch (CVM.Options.ParkFunction)
                         {
                             case ParkFunc.Recipe:
-                                // This reads the entry at m_nHighlightedIndex without first
+                                // This reads the entry at m_nHighlightedIndex only after
                                 // checking that index against -1.
+                                if (m_nHighlightedIndex < 0) break;
                                 indexEntryStruct index = CurrentIndex.Entry[m_nHighlightedIndex];
                                 // OrderPos -1 marks an entry with no order behind it, so no recipe
                                 // is requested.
@@ -410,6 +411,7 @@ namespace TORNEREL
                     case KeyFunction.RequestRecipe:
                         // Same lookup as the Park recipe case. It uses the highlighted entry's
                         // first item, and is skipped when the entry has no order.
+                        if (m_nHighlightedIndex < 0) break;
                         indexEntryStruct index2 = CurrentIndex.Entry[m_nHighlightedIndex];
                         if (index2.OrderPos > -1)
                         {
