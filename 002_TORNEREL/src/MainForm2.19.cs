@@ -199,11 +199,12 @@ namespace TORNEREL
 
                             iCurrY += LineHeight;
                             rectTaxAmount.Y = iCurrY;
-                            // An empty amount would make the Insert below fail. Seven zeros are
-                            // written back into the order, so the total shows as zero from now on.
-                            if (iO.OrderAmount == "")
+                            // An amount shorter than two characters would make the Insert below
+                            // fail. It is padded with zeros to seven digits and written back into
+                            // the order, so an empty amount shows as zero from now on.
+                            if (iO.OrderAmount.Length < 2)
                             {
-                                iO.OrderAmount = "0000000";
+                                iO.OrderAmount = iO.OrderAmount.PadLeft(7, '0');
                             }
                             // OrderAmount holds cents with an implied decimal point, so a point
                             // goes before the last two digits and then the sign and leading zeros
@@ -258,7 +259,8 @@ namespace TORNEREL
                                 Drawing.DrawText(mainform.m_Graphics, strTemp, fnt, CVM.Options.Color_FormOCS_Text, rectBottomBox, Drawing.TextAlignment.MiddleCenter);
                             }
                             Drawing.DrawText(mainform.m_Graphics, CVM.Options.Caption_FormOCS_Your + " " + CVM.Options.Caption_FormOCS_Total, fntBig, CVM.Options.Color_FormOCS_Text, rectTopBox, Drawing.TextAlignment.MiddleCenter);
-                            string tempValue = iO.OrderAmount.Insert(iO.OrderAmount.Length - 2, ".").TrimStart(new char[] { '+' }).TrimStart(new char[] { '-' }).TrimStart(new char[] { '0' });
+                            string finalAmount = iO.OrderAmount.PadLeft(2, '0');
+                            string tempValue = finalAmount.Insert(finalAmount.Length - 2, ".").TrimStart(new char[] { '+' }).TrimStart(new char[] { '-' }).TrimStart(new char[] { '0' });
                             Drawing.DrawText(mainform.m_Graphics, CVM.Options.Caption_DollarSymbol + " " + String.Format(tempValue, "####.00"), fntBig, CVM.Options.Color_FormOCS_Text, rectDiscountBox, Drawing.TextAlignment.MiddleCenter);
                             fnt.Dispose();
                             fntBig.Dispose();
@@ -478,7 +480,7 @@ namespace TORNEREL
                                 // same number.
                                 if (m_str_LastOrderNumber != CVM.Orders[pos].GetDisplayableOrderNumber)
                                 {
-                                    m_str_LastOrderNumber = CVM.Orders[pos].OrderNumber;
+                                    m_str_LastOrderNumber = CVM.Orders[pos].GetDisplayableOrderNumber;
                                     bool bTicketOrder = false;
                                     // A ticket order sets the counter from its first item's
                                     // quantity. Any other new order moves it up by one. A quantity
