@@ -249,9 +249,9 @@ namespace TORNEREL
                             // formatting; e.g. "4520" becomes "45.20" and "-4520" becomes
                             // "-45.20".
                             string sAmount = (Convert.ToDouble(CVM.Orders[nOrdPos].OrderAmount.Trim()) * 0.01).ToString("0.00");
-                            // The sign is added again whenever the raw text begins with "-",
-                            // whatever the scaled value already shows.
-                            if (CVM.Orders[nOrdPos].OrderAmount.StartsWith("-"))
+                            // The sign is added when the raw text begins with "-" and the
+                            // scaled value does not already show it.
+                            if (CVM.Orders[nOrdPos].OrderAmount.Trim().StartsWith("-") && !sAmount.StartsWith("-"))
                             {
                                 sAmount = "-" + sAmount;
                             }
