@@ -802,9 +802,12 @@ namespace TORNEREL
                             RecallIndex.Entry[RecallIndex.Count].StartItem = ((i * MyItemsPerPane) - headerCount);
                             if (RecallIndex.Entry[RecallIndex.Count].StartItem < 0) RecallIndex.Entry[RecallIndex.Count].StartItem = 0;
                             RecallIndex.Entry[RecallIndex.Count].EndItem = (((i + 1) * MyItemsPerPane) - headerCount - 1);
-                            // Unlike the active list, this range has no check that the end stays
-                            // at or after the start, so a header that fills a whole panel is not
-                            // corrected here.
+                            // As in the active list, the end is held at or after the start, so a
+                            // header that fills a whole panel keeps the range non-empty.
+                            if (RecallIndex.Entry[RecallIndex.Count].EndItem < RecallIndex.Entry[RecallIndex.Count].StartItem)
+                            {
+                                RecallIndex.Entry[RecallIndex.Count].EndItem = RecallIndex.Entry[RecallIndex.Count].StartItem;
+                            }
                             if (RecallIndex.Entry[RecallIndex.Count].EndItem > CVM.Orders[orderPos].ItemCount)
                                 RecallIndex.Entry[RecallIndex.Count].EndItem = CVM.Orders[orderPos].ItemCount;
 
