@@ -386,6 +386,13 @@ namespace TORNEREL
 					catch (Exception ex)
 					{
 						string strErrorMsg = ex.ToString();
+						Debug.WriteLine(strErrorMsg);
+						// Drop the unopened port so that the next call tries to open it again.
+						if (m_SerialPort != null)
+						{
+							m_SerialPort.DataReceived -= new dataReceived(this.m_SerialPort_DataReceived);
+							m_SerialPort = null;
+						}
 					}
 				}
 
