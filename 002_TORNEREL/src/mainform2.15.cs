@@ -291,6 +291,11 @@ namespace TORNEREL
                             for (i = 0; i < RecallCount; ++i)
                             {
                                 ++newIndex.Count;
+                                if (newIndex.Count > 199)
+                                {
+                                    newIndex.Count = 199;
+                                    break;
+                                }
                                 newIndex.Entry[newIndex.Count] = recallIndex.Entry[i];
                             }
                             // Uses <= because Count is the last position, not the number of
@@ -298,6 +303,11 @@ namespace TORNEREL
                             for (i = 0; i <= CurrentIndex.Count; ++i)
                             {
                                 ++newIndex.Count;
+                                if (newIndex.Count > 199)
+                                {
+                                    newIndex.Count = 199;
+                                    break;
+                                }
                                 newIndex.Entry[newIndex.Count] = CurrentIndex.Entry[i];
                             }
 
