@@ -87,6 +87,7 @@ namespace TORNEREL
 
 		public void Start()
 		{
+			m_bInterrupt = false;
 			m_ListeningSocket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
 			m_WorkMutex = new Mutex(false);
 			IPEndPoint aTCPEndPt = new IPEndPoint(IPAddress.Any, m_nPort);
@@ -417,7 +418,7 @@ namespace TORNEREL
 					}
 				}
 			}
-			while(ERR_WSAENOTSOCK != 10004);
+			while(ERR_WSAENOTSOCK != 10004 && !m_bInterrupt);
 
 			m_WorkMutex.ReleaseMutex();
 			m_bThreadRunning = false;
