@@ -994,20 +994,20 @@ namespace TORNEREL
                 {
                     if (value == true)
                     {
-                        for (int i = 0; i < ItemCount; i++)
+                        for (int i = 0; i <= ItemCount; i++)
                         {
                             ItemSelected[i] = true;
                         }
-                        for (int i = 0; i < RawItemCount; i++)
+                        for (int i = 0; i <= RawItemCount; i++)
                         {
                             Raw_Item_Selected[i] = true;
                         }
                     }
                     else
                     {
-                        for (int i = 0; i < ItemCount; i++)
+                        for (int i = 0; i <= ItemCount; i++)
                             ItemSelected[i] = false;
-                        for (int i = 0; i < RawItemCount; i++)
+                        for (int i = 0; i <= RawItemCount; i++)
                             Raw_Item_Selected[i] = false;
                     }
                 }
@@ -2233,7 +2233,7 @@ namespace TORNEREL
                 int retVal = 0;
 
                 // Only count items in the raw items
-                for (int i = 0; i < m_nRawItemCount; i++)
+                for (int i = 0; i <= m_nRawItemCount; i++)
                 {
                     switch (m_aRawItemType[i])
                     {
