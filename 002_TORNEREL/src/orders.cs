@@ -159,14 +159,15 @@ namespace TORNEREL
         public void RemoveHold( int nHoldOrdPos) 
         {
             // Frees a slot first. If the list is full, this can move the held order down one
-            // index, and then nHoldOrdPos no longer points to it.
+            // index, so the held order is kept by reference rather than by nHoldOrdPos.
+            order objHeldOrder = this[nHoldOrdPos];
             CheckFreeSpace();
             OrderCount += 1;
             int nNewOrdPos = OrderCount;
-            this[nNewOrdPos] = (order)this[nHoldOrdPos].Clone();
+            this[nNewOrdPos] = (order)objHeldOrder.Clone();
             this[nNewOrdPos].OrderOnHold = false;
-            this[nHoldOrdPos].OrderStatus = ordStatus.Invalid;
-            this[nHoldOrdPos].OrderOnHold = false;
+            objHeldOrder.OrderStatus = ordStatus.Invalid;
+            objHeldOrder.OrderOnHold = false;
             SerializeToDisk();
             CVM.CVMMainForm.CurrentMode.DrawScreen(CVM.CVMMainForm);
         }
@@ -463,7 +464,8 @@ namespace TORNEREL
 
                         if (nOrderCount > 0)
                         {
-                            FileStream fs = new FileStream(strRetainOrderFile, FileMode.Open);
+                            using (FileStream fs = new FileStream(strRetainOrderFile, FileMode.Open))
+                            {
 
                             BinaryReader br = new BinaryReader(fs);
                             bool bSuccess = false;
@@ -502,6 +504,7 @@ namespace TORNEREL
                             } // ' nOrdpos
                             br.Close();
                             fs.Close();
+                            }
                             // m_nOrderCount is the highest used index, not a count. Three slots
                             // read from disk give 2, and -1 means no orders.
                             m_nOrderCount = nOrderCount - 1; // ' for zero based array
