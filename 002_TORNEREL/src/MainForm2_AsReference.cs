@@ -286,7 +286,7 @@ namespace TORNEREL
 
             int numAdapters = myArray.Length / 640;
 
-            string strIPAddress = System.Text.Encoding.Default.GetString(myArray, 432, 15).TrimEnd(new char[] { '\0' });
+            string strIPAddress = myArray.Length == 0 ? "0.0.0.0" : System.Text.Encoding.Default.GetString(myArray, 432, 15).TrimEnd(new char[] { '\0' });
 
             if (strIPAddress == "0.0.0.0")
             {
