@@ -158,6 +158,31 @@ namespace TORNEREL.Tests
         }
 
         [Fact]
+        public void IncompleteOrderBumpedCountsAllItsItemsInStats()
+        {
+            CVM.Options.AllowBumpIncomplete = true;
+            try
+            {
+                Kitchen.Order(m_station, 59, "BURGER,FRIES", complete: false);
+                Kitchen.Key(m_station, '1');
+                Assert.Equal(ordStatus.Bumped, Kitchen.Status(m_station, 59));
+                Assert.Equal("2", m_station.Ui(() => StatOf("00059", "ItemCount")));
+            }
+            finally { CVM.Options.AllowBumpIncomplete = false; }
+        }
+
+        // A value the bump statistics hold for an order (the last bump of that number).
+        static string StatOf(string number, string tag)
+        {
+            string order = null, found = null;
+            using (var r = new BinaryReader(new MemoryStream(CVM.Stats.ToBytes()), Encoding.UTF8))
+                for (string t = r.ReadString(), value = r.ReadString(); t != "EndOfData"; t = r.ReadString(), value = r.ReadString())
+                    if (t == "OrderNumber") order = value;
+                    else if (t == tag && order == number) found = value;
+            return found;
+        }
+
+        [Fact]
         public void RecallShowsTheBumpedOrderWhichBumpsBackOnlyWithAllowUnBump()
         {
             Kitchen.Order(m_station, 44);

@@ -5,6 +5,7 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
+using System.Threading;
 using Xunit;
 
 namespace TORNEREL.Tests
@@ -188,6 +189,34 @@ namespace TORNEREL.Tests
         }
 
         [Fact]
+        public void PrintKeyPrintsAParkedOrder()
+        {
+            string printed = Path.Combine(Station.Folder, "printer-parked.out");
+            byte[] options = CVM.Options.ToBytes();
+            var printer = StandIn("stubs/printer/printer.py", "9106 " + printed);
+            try
+            {
+                PrintTo(printerInterfaces.Network, "127.0.0.1", 9106);
+                ShowInPanelOne(Order4711, "4711");
+                Key(KeyFunction.Park);                                          // ParkFunction Park: parks the order
+                Key(KeyFunction.Bump1);
+                Assert.Equal(ordStatus.Parked, m_station.Ui(() => CVM.Orders[CVM.CVMMainForm.CurrentMode.CurrentIndex.Entry[0].OrderPos].OrderStatus));
+
+                CVM.Options.ParkFunction = ParkFunc.PrintOrder;                 // the Print key
+                Key(KeyFunction.Park);
+                Key(KeyFunction.Bump1);
+                Station.WaitFor(() => Chits(printed) == 1, 10000);
+                Assert.Contains("  #04711\r\n", Read(printed));
+            }
+            finally
+            {
+                printer.Kill();
+                CVM.Options.FromBytes(options);
+                m_station.Ui(() => CVM.Orders.Clear());
+            }
+        }
+
+        [Fact]
         public void AccuviewBoardInformationIsReadAsTheStartReadsIt()
         {
             byte[] options = CVM.Options.ToBytes();
@@ -263,6 +292,28 @@ namespace TORNEREL.Tests
                 File.Delete(Station.AppFile("UtilData.dat"));
                 CVM.Stats.Clear();
             }
+        }
+
+        [Fact]
+        public void ACutUtilDataFileIsDroppedAndTheNextSaveStillWrites()
+        {
+            string file = Station.AppFile("UtilData.dat");
+            try
+            {
+                // A bump buffered for the utility, its record cut short (the power went mid-write).
+                Assert.True(SharedSubs.CVMUtility_SavePacketToDisk("OrderBumpedToCVMUtility", Encoding.ASCII.GetBytes("00042")));
+                File.WriteAllBytes(file, File.ReadAllBytes(file).Reverse().Skip(3).Reverse().ToArray());
+
+                Assert.False(SharedSubs.CVMUtility_ReadPacketsFromDisk());
+                Assert.False(File.Exists(file));
+
+                // The next bump is saved from another thread, as the UI thread saves it.
+                var save = new Thread(() => SharedSubs.CVMUtility_SavePacketToDisk("OrderBumpedToCVMUtility", Encoding.ASCII.GetBytes("00043"))) { IsBackground = true };
+                save.Start();
+                Assert.True(save.Join(5000), "the save still waits for the lock of the read");
+                Assert.True(File.Exists(file));
+            }
+            finally { File.Delete(file); }
         }
 
         static string Shell(string command)

@@ -93,6 +93,33 @@ namespace TORNEREL.Tests
         }
 
         [Fact]
+        public void SummaryOfMoreThan200ItemNamesFillsTheBox()
+        {
+            for (int n = 64; n < 68; n++)                                       // four orders of 70 items: 280 names
+                Kitchen.Order(m_station, n, string.Join(",", Enumerable.Range(0, 70).Select(i => "ITEM " + (n * 100 + i))));
+            SummaryFunction by = CVM.Options.SummaryBy;
+            CVM.Options.SummaryBy = SummaryFunction.ItemsOnly;
+            try
+            {
+                Rectangle[] bounds;
+                Draw(ScreenMode.FiveSummary, out bounds);
+                Assert.Equal(200, MainForm2.Sum_Subs.SummaryArray.count);      // rows 0 to 200, its limit
+            }
+            finally { CVM.Options.SummaryBy = by; }
+        }
+
+        [Fact]
+        public void ItemViewListsTheItemsOfOrdersHoldingMoreThan1000()
+        {
+            for (int n = 71; n < 78; n++)                                       // seven orders of 150 items: 1050
+                Kitchen.Order(m_station, n, string.Join(",", Enumerable.Repeat("BURGER", 150)));
+            Rectangle[] bounds;
+            Draw(ScreenMode.ItemView, out bounds);
+            Assert.Equal(1050, m_station.Ui(() => CVM.Orders.GetOrderPointerLists(IndexBy.Item, IndexSearchParameter.None).activeOrder.Length));
+            Assert.Equal(m_station.Ui(() => Kitchen.Pos(71)), m_station.Ui(() => Form.CurrentMode.CurrentIndex.Entry[0].OrderPos));
+        }
+
+        [Fact]
         public void ScreenSaverCommandBlanksTheScreenAndAKeyBringsTheOrdersBack()
         {
             Kitchen.Order(m_station, 63);
