@@ -628,7 +628,7 @@ namespace TORNEREL
                 }
                 for (int i = 0; i <= upperBounds; i++)
                 {
-                    bool FireMeFalcon = false;
+                    bool bPrintThisItem = false;
                     switch (CVM.Options.Prod_Function)
                     {
                         case enumProdFunction.Expo_1:
@@ -643,13 +643,13 @@ namespace TORNEREL
                             {
                                 if (CVM.Orders[OrderPosition].ItemCookStatus[i] == itemCookStatus.Bumped)
                                 {
-                                    FireMeFalcon = true;
+                                    bPrintThisItem = true;
                                 }
                                 else
                                 {
                                     if (CVM.Options.AllowBumpIncomplete)
                                     {
-                                        FireMeFalcon = true;
+                                        bPrintThisItem = true;
                                     }
                                 }
                             }
@@ -657,11 +657,11 @@ namespace TORNEREL
                         default:
                             if (CVM.Orders[OrderPosition].ItemSelected[i])
                             {
-                                FireMeFalcon = true;
+                                bPrintThisItem = true;
                             }
                             break;
                     }
-                    if (FireMeFalcon)
+                    if (bPrintThisItem)
                     {
                         ListOfAllItems.Add(i);
                     }
@@ -735,22 +735,22 @@ namespace TORNEREL
                         }
                         else
                         {
-                            bool BumpMeFalcon = false;
-                            bool FireMeFalcon = false;
+                            bool bBumpThisItem = false;
+                            bool bFireThisItem = false;
                             // The current cook state sets the default action: Fired bumps, and
                             // NotFired fires, or bumps when firing is off. An already bumped item
                             // acts again only on Expo screens.
                             switch (CVM.Orders[idx.OrderPos].RawItemCookStatus[idx.StartItem])
                             {
                                 case itemCookStatus.Fired:
-                                    BumpMeFalcon = true;
+                                    bBumpThisItem = true;
                                     break;
                                 case itemCookStatus.NotFired:
-                                    FireMeFalcon = true;
+                                    bFireThisItem = true;
                                     if (!CVM.Options.EnableFire)
                                     {
-                                        BumpMeFalcon = true;
-                                        FireMeFalcon = false;
+                                        bBumpThisItem = true;
+                                        bFireThisItem = false;
                                     }
                                     break;
                                 case itemCookStatus.Bumped:
@@ -762,8 +762,8 @@ namespace TORNEREL
                                         | CVM.Options.Prod_Function == enumProdFunction.Expo_2
                                         | CVM.Options.Prod_Function == enumProdFunction.Expo_3)
                                     {
-                                        FireMeFalcon = false;
-                                        BumpMeFalcon = true;
+                                        bFireThisItem = false;
+                                        bBumpThisItem = true;
                                     }
                                     break;
                             }
@@ -771,35 +771,35 @@ namespace TORNEREL
                             // cook state.
                             if (cmd == enumBumpCommandList.TouchBump)
                             {
-                                BumpMeFalcon = true;
-                                FireMeFalcon = false;
+                                bBumpThisItem = true;
+                                bFireThisItem = false;
                             }
                             if (cmd == enumBumpCommandList.TouchFire)
                             {
-                                BumpMeFalcon = false;
-                                FireMeFalcon = true;
+                                bBumpThisItem = false;
+                                bFireThisItem = true;
                             }
-                            if (FireMeFalcon)
+                            if (bFireThisItem)
                             {
                                 // Action is allowed only once the order is complete, finalized,
                                 // parked or cancelled; a started order needs AllowBumpIncomplete.
                                 switch (CVM.Orders[idx.OrderPos].OrderStatus)
                                 {
                                     case ordStatus.Started:
-                                        FireMeFalcon = false;
+                                        bFireThisItem = false;
                                         if (CVM.Options.AllowBumpIncomplete)
                                         {
-                                            FireMeFalcon = true;
+                                            bFireThisItem = true;
                                         }
                                         break;
                                     case ordStatus.Complete:
                                     case ordStatus.Finalized:
                                     case ordStatus.Parked:
                                     case ordStatus.Cancelled:
-                                        FireMeFalcon = true;
+                                        bFireThisItem = true;
                                         break;
                                     default:
-                                        FireMeFalcon = false;
+                                        bFireThisItem = false;
                                         break;
                                 }
                                 //02.12.00.0
@@ -811,37 +811,37 @@ namespace TORNEREL
                                     case enumProdFunction.MgrExpo_2:
                                     case enumProdFunction.Expo_3:
                                     case enumProdFunction.MgrExpo_3:
-                                        FireMeFalcon = false;
+                                        bFireThisItem = false;
                                         if ((int)CVM.Orders[idx.OrderPos].OrderCookStatus > 1)
                                         {
-                                            FireMeFalcon = true;
+                                            bFireThisItem = true;
                                         }
                                         if (CVM.Options.AllowBumpIncomplete)
                                         {
-                                            FireMeFalcon = true;
+                                            bFireThisItem = true;
                                         }
                                         break;
                                 }
                             }
-                            if (BumpMeFalcon)
+                            if (bBumpThisItem)
                             {
                                 switch (CVM.Orders[idx.OrderPos].OrderStatus)
                                 {
                                     case ordStatus.Started:
-                                        BumpMeFalcon = false;
+                                        bBumpThisItem = false;
                                         if (CVM.Options.AllowBumpIncomplete)
                                         {
-                                            BumpMeFalcon = true;
+                                            bBumpThisItem = true;
                                         }
                                         break;
                                     case ordStatus.Complete:
                                     case ordStatus.Finalized:
                                     case ordStatus.Parked:
                                     case ordStatus.Cancelled:
-                                        BumpMeFalcon = true;
+                                        bBumpThisItem = true;
                                         break;
                                     default:
-                                        BumpMeFalcon = false;
+                                        bBumpThisItem = false;
                                         break;
                                 }
                                 //02.12.00.0
@@ -853,27 +853,27 @@ namespace TORNEREL
                                     case enumProdFunction.MgrExpo_2:
                                     case enumProdFunction.Expo_3:
                                     case enumProdFunction.MgrExpo_3:
-                                        BumpMeFalcon = false;
+                                        bBumpThisItem = false;
                                         if (CVM.Orders[idx.OrderPos].RawItemCookStatus[idx.StartItem] == itemCookStatus.Bumped)
                                         {
-                                            BumpMeFalcon = true;
+                                            bBumpThisItem = true;
                                         }
                                         // Bypass bump, force fire minor issue at EXPO
                                         // Apply a setting play safe
                                         if (CVM.Options.AllowBumpIncomplete)
                                         {
-                                            BumpMeFalcon = true;
+                                            bBumpThisItem = true;
                                         }
                                         //02.12.00.0 - Allow Course Bumping by screen touch
                                         if (CVM.Orders[idx.OrderPos].RawItemType[idx.StartItem] == itemType.Course)
                                         {
                                             CVM.Orders[idx.OrderPos].Raw_Item_Bumped_By_Touch[idx.StartItem] = true;
-                                            BumpMeFalcon = true;
+                                            bBumpThisItem = true;
                                         }
                                         break;
                                 }
                             }
-                            if (BumpMeFalcon)
+                            if (bBumpThisItem)
                             {
                                 CVM.Orders[idx.OrderPos].RawItemCookStatus[idx.StartItem] = itemCookStatus.Bumped;
                                 CVM.Orders[idx.OrderPos].RawItemBumpTime[idx.StartItem] = dtBumpFireTime;
@@ -926,7 +926,7 @@ namespace TORNEREL
                                     CVM.Orders.SerializeToDisk();
                                 }
                             }
-                            if (FireMeFalcon)
+                            if (bFireThisItem)
                             {
                                 // A second fire on a Fired item undoes it: the item goes back to
                                 // NotFired and is deselected along with its trailing modifiers.
@@ -950,9 +950,9 @@ namespace TORNEREL
                                 else
                                 {
                                     //02.12.00.0 - Allows "undo" of an Bumped status
-                                    //NotFired: Item showing in this cook state will change to "Fired" state if FireMeFalcon = true
-                                    //Fired: Item showing in this state will change to "Bumped" state if BumpMeFalcon = true
-                                    //Bumped: Item stays that way IF BumpMeFalcon = true
+                                    //NotFired: Item showing in this cook state will change to "Fired" state if bFireThisItem = true
+                                    //Fired: Item showing in this state will change to "Bumped" state if bBumpThisItem = true
+                                    //Bumped: Item stays that way IF bBumpThisItem = true
                                     if (CVM.Orders[idx.OrderPos].RawItemCookStatus[idx.StartItem] == itemCookStatus.NotFired
                                         | CVM.Orders[idx.OrderPos].RawItemCookStatus[idx.StartItem] == itemCookStatus.Fired)
                                     {
