@@ -1318,12 +1318,12 @@ namespace TORNEREL
 						// when it is negative, or when the text is the "with" caption. Course
 						// lines never show one. ItemQty must parse as a number or
 						// Convert.ToDecimal throws.
-						bool bShowMofferQtyIfDifferentThanOne = CVM.Options.ShowModQtyOf1;
-						if (Convert.ToDecimal(CVM.Orders[position].ItemQty[currItem]) != 1) bShowMofferQtyIfDifferentThanOne = true;
-						if (CVM.Orders[position].ItemSign[currItem] != itemSign.Positive) bShowMofferQtyIfDifferentThanOne = true;
-						if (CVM.Orders[position].ItemText[currItem] == CVM.Options.Caption_With) bShowMofferQtyIfDifferentThanOne = true;
-						if (CVM.Orders[position].ItemType[currItem] == itemType.Course) bShowMofferQtyIfDifferentThanOne = false;
-						if (bShowMofferQtyIfDifferentThanOne)
+						bool bShowModifierQty = CVM.Options.ShowModQtyOf1;
+						if (Convert.ToDecimal(CVM.Orders[position].ItemQty[currItem]) != 1) bShowModifierQty = true;
+						if (CVM.Orders[position].ItemSign[currItem] != itemSign.Positive) bShowModifierQty = true;
+						if (CVM.Orders[position].ItemText[currItem] == CVM.Options.Caption_With) bShowModifierQty = true;
+						if (CVM.Orders[position].ItemType[currItem] == itemType.Course) bShowModifierQty = false;
+						if (bShowModifierQty)
 						{
 							string qtyString = CVM.Orders[position].ItemQty[currItem];
 							// Leading zeros are removed, so "002" shows as "2". A negative sign is
@@ -2115,12 +2115,12 @@ namespace TORNEREL
 						if (CVM.Orders[position].ItemType[currItem2] == itemType.Modifier ||
 								CVM.Orders[position].ItemType[currItem2] == itemType.Course)
 						{
-							bool bShowMofferQtyIfDifferentThanOne = CVM.Options.ShowModQtyOf1;
-							if (Convert.ToDecimal(CVM.Orders[position].ItemQty[currItem2]) != 1) bShowMofferQtyIfDifferentThanOne = true;
-							if (CVM.Orders[position].ItemSign[currItem2] != itemSign.Positive) bShowMofferQtyIfDifferentThanOne = true;
-							if (CVM.Orders[position].ItemText[currItem2] == CVM.Options.Caption_With) bShowMofferQtyIfDifferentThanOne = true;
-							if (CVM.Orders[position].ItemType[currItem2] == itemType.Course) bShowMofferQtyIfDifferentThanOne = false;
-							if (bShowMofferQtyIfDifferentThanOne)
+							bool bShowModifierQty = CVM.Options.ShowModQtyOf1;
+							if (Convert.ToDecimal(CVM.Orders[position].ItemQty[currItem2]) != 1) bShowModifierQty = true;
+							if (CVM.Orders[position].ItemSign[currItem2] != itemSign.Positive) bShowModifierQty = true;
+							if (CVM.Orders[position].ItemText[currItem2] == CVM.Options.Caption_With) bShowModifierQty = true;
+							if (CVM.Orders[position].ItemType[currItem2] == itemType.Course) bShowModifierQty = false;
+							if (bShowModifierQty)
 							{
 								string qtyString = CVM.Orders[position].ItemQty[currItem2];
 								tempString = qtyString.TrimStart(new char[] { '0' });
