@@ -118,10 +118,10 @@ namespace TORNEREL
 		{
 			m_WorkMutex.WaitOne();
 
-			int ERR_WSAENOTSOCK = 0;
+			int nSocketErrorCode = 0;
 			do
 			{
-				ERR_WSAENOTSOCK = 0;
+				nSocketErrorCode = 0;
 				Socket socket = null;
 				string strPacketType = "Unknown packet type";
 
@@ -402,8 +402,8 @@ namespace TORNEREL
 				}
 				catch(SocketException ex)
 				{
-					ERR_WSAENOTSOCK = ex.ErrorCode;
-					if(ERR_WSAENOTSOCK != 10004)
+					nSocketErrorCode = ex.ErrorCode;
+					if(nSocketErrorCode != 10004)
 					{
 						SharedSubs.LogError(strPacketType + " (md2005TCPCom) - Receive Socket Error# - " +  ex.ErrorCode.ToString() + " - " + ex.ToString());
 					}
@@ -418,7 +418,7 @@ namespace TORNEREL
 					}
 				}
 			}
-			while(ERR_WSAENOTSOCK != 10004 && !m_bInterrupt);
+			while(nSocketErrorCode != 10004 && !m_bInterrupt);
 
 			m_WorkMutex.ReleaseMutex();
 			m_bThreadRunning = false;
