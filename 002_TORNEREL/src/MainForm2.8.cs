@@ -932,7 +932,7 @@ namespace TORNEREL
 		{
 			var CurrentOrder = -1;
 			var OrderPos = new List<int>();
-			var ohh = new List<indexEntryStruct>();
+			var UniqueEntries = new List<indexEntryStruct>();
 			var MaxItems = -1;
 			if (!IsX1CrunchActive()) {
 				MaxItems = CurrentMode.NumberOfPanels;
@@ -951,16 +951,16 @@ namespace TORNEREL
 					// flip to Finalized and then straight back to Parked.
 					if (OrderPos.Contains(CurrentOrder) == false) {
 						OrderPos.Add(CurrentOrder);
-						ohh.Add(CurrentMode.CurrentIndex.Entry[i]);
+						UniqueEntries.Add(CurrentMode.CurrentIndex.Entry[i]);
 					}
 				}
 			}
 
 			bool dosomething = false;
 			var current_time = DateTime.Now;
-			for (int i = 0, loopTo1 = ohh.Count - 1; i <= loopTo1; i++) {
-				CurrentOrder = ohh[i].OrderPos;
-				switch (ohh[i].Type) {
+			for (int i = 0, loopTo1 = UniqueEntries.Count - 1; i <= loopTo1; i++) {
+				CurrentOrder = UniqueEntries[i].OrderPos;
+				switch (UniqueEntries[i].Type) {
 					case OrderType.Normal:
 					case OrderType.Preview:
 						if (CVM.Orders[CurrentOrder].OrderSelected) {
