@@ -956,7 +956,7 @@ namespace TORNEREL
 				}
 			}
 
-			bool dosomething = false;
+			bool bRedraw = false;
 			var current_time = DateTime.Now;
 			for (int i = 0, loopTo1 = UniqueEntries.Count - 1; i <= loopTo1; i++) {
 				CurrentOrder = UniqueEntries[i].OrderPos;
@@ -968,7 +968,7 @@ namespace TORNEREL
 								case ordStatus.Complete:
 								case ordStatus.Finalized:
 								case ordStatus.Parked:
-									dosomething = true;
+									bRedraw = true;
 									if (CVM.Orders[CurrentOrder].OrderStatus == ordStatus.Parked) {
 										CVM.Orders[CurrentOrder].OrderStatus = ordStatus.Finalized;
 									} else {
@@ -982,14 +982,14 @@ namespace TORNEREL
 					// Recall entries are always deselected and always force a redraw, whether or
 					// not they were selected.
 					case OrderType.Recall:
-						dosomething = true;
+						bRedraw = true;
 						CVM.Orders[CurrentOrder].OrderSelected = false;
 						break;
 				}
 			}
 
 			// The screen is redrawn only when a status changed or a Recall entry was met.
-			if (dosomething) {
+			if (bRedraw) {
 				CurrentMode.DrawScreen(this);
 			}
 		}
