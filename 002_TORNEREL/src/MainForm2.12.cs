@@ -361,11 +361,11 @@ namespace TORNEREL
                                     // retain the original status
                                     TempRawItem.RawItemCookStatus[rawitemindex] = z;
                                     // end workaround
-                                    Color Mcol = TempRawItem.RawItemColor[rawitemindex];
+                                    Color itemColor = TempRawItem.RawItemColor[rawitemindex];
 
-                                    Mcol = CVM.Options.TranslatePOSTextColor(Mcol);
+                                    itemColor = CVM.Options.TranslatePOSTextColor(itemColor);
 
-                                    SummaryArray.color[I] = Mcol;
+                                    SummaryArray.color[I] = itemColor;
                                     // For these custom flags, the POS color is replaced with the
                                     // plain summary text color. Otherwise the color of the last
                                     // item merged into the row is used.
@@ -491,11 +491,11 @@ namespace TORNEREL
 								// retain the original status
 								TempRawItem.RawItemCookStatus[rawitemindex] = z;
 								// end workaround
-								Color Mcol = TempRawItem.RawItemColor[rawitemindex];
+								Color itemColor = TempRawItem.RawItemColor[rawitemindex];
 
-								Mcol = CVM.Options.TranslatePOSTextColor(Mcol);
+								itemColor = CVM.Options.TranslatePOSTextColor(itemColor);
 								
-                                SummaryArray.color[I] = Mcol;
+                                SummaryArray.color[I] = itemColor;
                                 if (Custom.Custom_RalteLor | Custom.Custom_Grecque)
                                 {
                                     SummaryArray.color[I] = CVM.Options.Color_Form_SumBoxText;
