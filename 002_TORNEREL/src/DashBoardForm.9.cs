@@ -794,20 +794,20 @@ namespace TORNEREL
             Font FontToUse = new Font(CVM.Options.FontName, CVM.Options.FontSizeForItems, CVM.Options.FontStyle);
 
             SizeF SizeOfText;
-            int iDelty;
+            int iLineHeight;
 
             // Line spacing is the measured height of "Test" in the item font, truncated to an int.
             // For example, a height of 15.6 gives 15, placing rows at y 10, 25, 40 and so on.
             SizeOfText = e.Graphics.MeasureString("Test", FontToUse);
-            iDelty = (int)SizeOfText.Height;
-            // Sample rows start 10 px in from the top-left and step down by iDelty. Six rows use
-            // up to 10 + 6 * iDelty px of height.
+            iLineHeight = (int)SizeOfText.Height;
+            // Sample rows start 10 px in from the top-left and step down by iLineHeight. Six rows use
+            // up to 10 + 6 * iLineHeight px of height.
             Drawing.DrawText(e.Graphics, "1 Hamburger", FontToUse, Color.White, RectPainter.X + 10, RectPainter.Y + 10);
-            Drawing.DrawText(e.Graphics, "    Ketchup", FontToUse, Color.Red, RectPainter.X + 10, RectPainter.Y + 10 + iDelty);
-            Drawing.DrawText(e.Graphics, "    Relish", FontToUse, Color.Lime, RectPainter.X + 10, RectPainter.Y + 10 + (2 * iDelty));
-            Drawing.DrawText(e.Graphics, "    Mustard", FontToUse, Color.Yellow, RectPainter.X + 10, RectPainter.Y + 10 + (3 * iDelty));
-            Drawing.DrawText(e.Graphics, "1 Reg Fries", FontToUse, Color.White, RectPainter.X + 10, RectPainter.Y + 10 + (4 * iDelty));
-            Drawing.DrawText(e.Graphics, "1 Reg Coke", FontToUse, Color.White, RectPainter.X + 10, RectPainter.Y + 10 + (5 * iDelty));
+            Drawing.DrawText(e.Graphics, "    Ketchup", FontToUse, Color.Red, RectPainter.X + 10, RectPainter.Y + 10 + iLineHeight);
+            Drawing.DrawText(e.Graphics, "    Relish", FontToUse, Color.Lime, RectPainter.X + 10, RectPainter.Y + 10 + (2 * iLineHeight));
+            Drawing.DrawText(e.Graphics, "    Mustard", FontToUse, Color.Yellow, RectPainter.X + 10, RectPainter.Y + 10 + (3 * iLineHeight));
+            Drawing.DrawText(e.Graphics, "1 Reg Fries", FontToUse, Color.White, RectPainter.X + 10, RectPainter.Y + 10 + (4 * iLineHeight));
+            Drawing.DrawText(e.Graphics, "1 Reg Coke", FontToUse, Color.White, RectPainter.X + 10, RectPainter.Y + 10 + (5 * iLineHeight));
 
             //...and for the status box
             Rectangle StatusRect;
@@ -819,7 +819,7 @@ namespace TORNEREL
             FontToUse = new Font(CVM.Options.FontName, CVM.Options.FontSizeForStatusBox, CVM.Options.FontStyle);
 
             SizeOfText = e.Graphics.MeasureString("Test", FontToUse);
-            iDelty = (int)SizeOfText.Height;
+            iLineHeight = (int)SizeOfText.Height;
             // Box 50 px tall, 5 px in from each side, ending 5 px above RectPainter.Bottom. With
             // Bottom 199 it spans y 144..194. It is drawn before the height change below, so the
             // outline always stays 50 px.
