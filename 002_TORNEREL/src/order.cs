@@ -3815,28 +3815,28 @@ namespace TORNEREL
             {
                 order sourceOrder = GetCopyOfFormattedItems();
                 order newOrder = new order();
-                bool bNotatiCourse = true;
+                bool bNotACourse = true;
                 // Course lines are always dropped. Lines whose text contains the timing-course
                 // caption are dropped only when item timing is enabled.
                 for (int i = 0; i <= sourceOrder.ItemCount; i++)
                 {
-                    bNotatiCourse = true;
+                    bNotACourse = true;
                     switch (sourceOrder.ItemType[i])
                     {
                         case itemType.Course:
-                            bNotatiCourse = false;
+                            bNotACourse = false;
                             break;
                         default:
                             if (CVM.Options.UseItemTiming)
                             {
                                 if (sourceOrder.ItemText[i].Contains(CVM.Options.Caption_Utility_Timing_Course))
                                 {
-                                    bNotatiCourse = false;
+                                    bNotACourse = false;
                                 }
                             }
                             break;
                     }
-                    if (bNotatiCourse)
+                    if (bNotACourse)
                     {
                         newOrder.ItemCount++;
                         CopyFormattedItem(sourceOrder, i, newOrder, newOrder.ItemCount);
