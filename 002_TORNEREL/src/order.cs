@@ -5614,8 +5614,8 @@ namespace TORNEREL
             // Combine any Item with the same ITEM MAJORS POSID and then destroy the dups
             for (int i = indexAtWhichToStartSearching; i <= orderToBeSearched.ItemCount; i++)
             {
-                itemType Tmptype = orderToBeSearched.ItemType[i];
-                switch (Tmptype)
+                itemType lineType = orderToBeSearched.ItemType[i];
+                switch (lineType)
                 {
                     case itemType.Main:
                     case itemType.Combo:
@@ -5636,8 +5636,8 @@ namespace TORNEREL
                                 orderToBeSearched.ItemType[i] = itemType.Empty;
                                 for (int j = i + 1; j <= orderToBeSearched.ItemCount; j++)
                                 {
-                                    Tmptype = orderToBeSearched.ItemType[j];
-                                    switch (Tmptype)
+                                    lineType = orderToBeSearched.ItemType[j];
+                                    switch (lineType)
                                     {
                                         case itemType.Empty:
                                         case itemType.Main:
