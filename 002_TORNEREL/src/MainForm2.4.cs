@@ -798,16 +798,16 @@ namespace TORNEREL
                     }
                     for (int i = 0; i < sDestFunction.Length; i++)
                     {
-                        for (int ICVM = 1; ICVM < CVM.DetectCVMs.ConnectedDevices.Length; ICVM++)
+                        for (int nDevice = 1; nDevice < CVM.DetectCVMs.ConnectedDevices.Length; nDevice++)
                         {
-                            if (CVM.DetectCVMs.ConnectedDevices[ICVM].Connected == true)
+                            if (CVM.DetectCVMs.ConnectedDevices[nDevice].Connected == true)
                             {
-                                if (sDestFunction[i] == CVM.DetectCVMs.ConnectedDevices[ICVM].FuncAs)
+                                if (sDestFunction[i] == CVM.DetectCVMs.ConnectedDevices[nDevice].FuncAs)
                                 {
                                     // Any connected non-Expo device with a listed function makes
                                     // the item visible at a prep station; a null alt text throws
                                     // and falls through to true.
-                                    if (CVM.DetectCVMs.ConnectedDevices[ICVM].ProdExpo == false)                // avoid error if a FunctionsAs is selected but there is not a CVM for it
+                                    if (CVM.DetectCVMs.ConnectedDevices[nDevice].ProdExpo == false)                // avoid error if a FunctionsAs is selected but there is not a CVM for it
                                     {
                                         return false;                                   // not Expo Only - alt text requires pos screen item
                                     }
