@@ -1297,19 +1297,19 @@ namespace TORNEREL
 											}
 										}
 									}
-									int v_newcount = -1;
+									int nNewRawDataCount = -1;
 									for(int zz=0; zz<=CVM.Orders[idx].RawDataCount; zz++)
 									{
 										if(Encoding.Default.GetString(CVM.Orders[idx].RawData[zz], 0, 6) != "Remove")
 										{
-											v_newcount++;
-											if(zz != v_newcount)
+											nNewRawDataCount++;
+											if(zz != nNewRawDataCount)
 											{
-												Buffer.BlockCopy(CVM.Orders[idx].RawData[zz], 0, CVM.Orders[idx].RawData[v_newcount], 0, nPacketSize);
+												Buffer.BlockCopy(CVM.Orders[idx].RawData[zz], 0, CVM.Orders[idx].RawData[nNewRawDataCount], 0, nPacketSize);
 											}
 										}
 									}
-									CVM.Orders[idx].RawDataCount = v_newcount;
+									CVM.Orders[idx].RawDataCount = nNewRawDataCount;
 								}
 							}
 							break;
@@ -1347,20 +1347,20 @@ namespace TORNEREL
 											}
 										}
 									}
-									int v_newcount = -1;
+									int nNewRawDataCount = -1;
 									for(int zz=0; zz<=CVM.Orders[idx].RawDataCount; zz++)
 									{
 										if(Encoding.Default.GetString(CVM.Orders[idx].RawData[zz], 0, 6) != "Remove")
 										{
-											v_newcount++;
-											if(zz != v_newcount)
+											nNewRawDataCount++;
+											if(zz != nNewRawDataCount)
 											{
-												Buffer.BlockCopy(CVM.Orders[idx].RawData[zz], 0, CVM.Orders[idx].RawData[v_newcount], 0, nPacketSize);
+												Buffer.BlockCopy(CVM.Orders[idx].RawData[zz], 0, CVM.Orders[idx].RawData[nNewRawDataCount], 0, nPacketSize);
 											}
 										}
 									}
-									CVM.Orders[idx].RawDataCount = v_newcount;
-									if(v_newcount == -1)
+									CVM.Orders[idx].RawDataCount = nNewRawDataCount;
+									if(nNewRawDataCount == -1)
 									{
 										CVM.Orders[idx].OrderStatus = ordStatus.Cancelled;
 									}
@@ -1812,19 +1812,19 @@ namespace TORNEREL
 										}
 									}
 								}
-								int v_newcount = -1;
+								int nNewRawDataCount = -1;
 								for(int zz=0; zz<=CVM.Orders[idx].RawDataCount; zz++)
 								{
 									if(Encoding.Default.GetString(CVM.Orders[idx].RawData[zz], 0, 6) != "Remove")
 									{
-										v_newcount++;
-										if(zz != v_newcount)
+										nNewRawDataCount++;
+										if(zz != nNewRawDataCount)
 										{
-											Buffer.BlockCopy(CVM.Orders[idx].RawData[zz], 0, CVM.Orders[idx].RawData[v_newcount], 0, nPacketSize);
+											Buffer.BlockCopy(CVM.Orders[idx].RawData[zz], 0, CVM.Orders[idx].RawData[nNewRawDataCount], 0, nPacketSize);
 										}
 									}
 								}
-								CVM.Orders[idx].RawDataCount = v_newcount;
+								CVM.Orders[idx].RawDataCount = nNewRawDataCount;
 								break;
 
 							case "ClearOrder":
@@ -1850,20 +1850,20 @@ namespace TORNEREL
 										}
 									}
 								}
-								v_newcount = -1;
+								nNewRawDataCount = -1;
 								for(int zz=0; zz<=CVM.Orders[idx].RawDataCount; zz++)
 								{
 									if(Encoding.Default.GetString(CVM.Orders[idx].RawData[zz], 0, 6) != "Remove")
 									{
-										v_newcount++;
-										if(zz != v_newcount)
+										nNewRawDataCount++;
+										if(zz != nNewRawDataCount)
 										{
-											Buffer.BlockCopy(CVM.Orders[idx].RawData[zz], 0, CVM.Orders[idx].RawData[v_newcount], 0, nPacketSize);
+											Buffer.BlockCopy(CVM.Orders[idx].RawData[zz], 0, CVM.Orders[idx].RawData[nNewRawDataCount], 0, nPacketSize);
 										}
 									}
 								}
-								CVM.Orders[idx].RawDataCount = v_newcount;
-								if(v_newcount == -1)
+								CVM.Orders[idx].RawDataCount = nNewRawDataCount;
+								if(nNewRawDataCount == -1)
 								{
 									CVM.Orders[idx].OrderStatus = ordStatus.Cancelled;
 								}
@@ -3213,20 +3213,20 @@ namespace TORNEREL
 							}
 
 							//scrub away any marked lines
-							int v_newcount = -1;
+							int nNewRawDataCount = -1;
 							for(int zz=0; zz<=CVM.Orders[idx].RawDataCount; zz++)
 							{
 								MD2005Data TC2005 = new MD2005Data(CVM.Orders[idx].RawData[zz]);
 								if(TC2005.LongDesc != "RemoveThisLine      ")
 								{
-									v_newcount++;
-									if(zz != v_newcount)
+									nNewRawDataCount++;
+									if(zz != nNewRawDataCount)
 									{
-										CVM.Orders[idx].RawData[v_newcount] = CVM.Orders[idx].RawData[zz];
+										CVM.Orders[idx].RawData[nNewRawDataCount] = CVM.Orders[idx].RawData[zz];
 									}
 								}
 							}
-							CVM.Orders[idx].RawDataCount = v_newcount;
+							CVM.Orders[idx].RawDataCount = nNewRawDataCount;
 
 							if(BeepFlag)
 							{
