@@ -293,21 +293,21 @@ namespace TORNEREL
                 sb.Append(CVM.Options.NetworkPrinter_SingleWide_GetCharString);
                 for (int q = 0; q < SelectedItems.Count; q++)
                 {
-                    // xq is an index into the order's per-item arrays, not a position within
+                    // ItemPos is an index into the order's per-item arrays, not a position within
                     // SelectedItems.
-                    var xq = SelectedItems[q];
+                    var ItemPos = SelectedItems[q];
 
                     //Skip these, not right to show on printed chits.
                     if (RawOrFormatted == UseRawOrFormattedBuffer.Raw)
                     {
-                        if (CVM.Orders[OrdPos].RawItemType[xq] == itemType.Course)
+                        if (CVM.Orders[OrdPos].RawItemType[ItemPos] == itemType.Course)
                         {
                             continue;
                         }
                     }
                     else
                     {
-                        if (CVM.Orders[OrdPos].ItemType[xq] == itemType.Course)
+                        if (CVM.Orders[OrdPos].ItemType[ItemPos] == itemType.Course)
                         {
                             continue;
                         }
@@ -323,12 +323,12 @@ namespace TORNEREL
                         // number goes up.
                         if (RawOrFormatted == UseRawOrFormattedBuffer.Raw)
                         {
-                            CourseNum = CVM.Orders[OrdPos].RawItemCourseNumber[xq];
+                            CourseNum = CVM.Orders[OrdPos].RawItemCourseNumber[ItemPos];
                             PrintCourseNumberNow = true;
                         }
                         else
                         {
-                            CourseNum = CVM.Orders[OrdPos].ItemCourseNumber[xq];
+                            CourseNum = CVM.Orders[OrdPos].ItemCourseNumber[ItemPos];
                             if (CourseNum > LastCourseNum)
                             {
                                 PrintCourseNumberNow = true;
@@ -360,25 +360,25 @@ namespace TORNEREL
 
                     if (RawOrFormatted == UseRawOrFormattedBuffer.Formatted)
                     {
-                        R_ItemType = CVM.Orders[OrdPos].ItemType[xq];
+                        R_ItemType = CVM.Orders[OrdPos].ItemType[ItemPos];
                         // Quantities are zero-padded strings. For example, "002" becomes "2".
                         // "000" is special-cased because TrimStart would leave an empty string.
-                        if (CVM.Orders[OrdPos].ItemQty[xq] == "000") { R_ItemQty = "0"; } else { R_ItemQty = CVM.Orders[OrdPos].ItemQty[xq].TrimStart('0'); }
-                        R_ItemSign = CVM.Orders[OrdPos].ItemSign[xq];
-                        R_ItemText = CVM.Orders[OrdPos].ItemText[xq];
-                        R_ItemTextAlt = CVM.Orders[OrdPos].ItemTextAlt[xq];
-                        R_ItemIsBuildItem = CVM.Orders[OrdPos].IsBuildItem[xq];
+                        if (CVM.Orders[OrdPos].ItemQty[ItemPos] == "000") { R_ItemQty = "0"; } else { R_ItemQty = CVM.Orders[OrdPos].ItemQty[ItemPos].TrimStart('0'); }
+                        R_ItemSign = CVM.Orders[OrdPos].ItemSign[ItemPos];
+                        R_ItemText = CVM.Orders[OrdPos].ItemText[ItemPos];
+                        R_ItemTextAlt = CVM.Orders[OrdPos].ItemTextAlt[ItemPos];
+                        R_ItemIsBuildItem = CVM.Orders[OrdPos].IsBuildItem[ItemPos];
                     }
                     else
                     {
-                        R_ItemType = CVM.Orders[OrdPos].RawItemType[xq];
+                        R_ItemType = CVM.Orders[OrdPos].RawItemType[ItemPos];
                         // In raw mode "000" trims to an empty string, and the parse check below
                         // then turns it into "1".
-                        R_ItemQty = CVM.Orders[OrdPos].RawItemQty[xq].TrimStart('0');
-                        R_ItemSign = CVM.Orders[OrdPos].RawItemSign[xq];
-                        R_ItemText = CVM.Orders[OrdPos].RawItemText[xq];
-                        R_ItemTextAlt = CVM.Orders[OrdPos].RawItemTextAlt[xq];
-                        R_ItemIsBuildItem = CVM.Orders[OrdPos].RawItemIsBuildItem[xq];
+                        R_ItemQty = CVM.Orders[OrdPos].RawItemQty[ItemPos].TrimStart('0');
+                        R_ItemSign = CVM.Orders[OrdPos].RawItemSign[ItemPos];
+                        R_ItemText = CVM.Orders[OrdPos].RawItemText[ItemPos];
+                        R_ItemTextAlt = CVM.Orders[OrdPos].RawItemTextAlt[ItemPos];
+                        R_ItemIsBuildItem = CVM.Orders[OrdPos].RawItemIsBuildItem[ItemPos];
                     }
 
 
@@ -500,9 +500,9 @@ namespace TORNEREL
                         // across clients.
                         if (R_ItemType != itemType.Modifier & R_ItemType != itemType.Bump)
                         {
-                            if (CVM.Orders[OrdPos].ItemClientNumber[xq] > 0)
+                            if (CVM.Orders[OrdPos].ItemClientNumber[ItemPos] > 0)
                             {
-                                var Clients = CVM.Orders[OrdPos].GetClientsForConsolidatedFormattedItem(xq);
+                                var Clients = CVM.Orders[OrdPos].GetClientsForConsolidatedFormattedItem(ItemPos);
                                 R_ItemText = R_ItemText.Trim() + " (" + Clients + ")";
                                 R_ItemTextAlt = R_ItemTextAlt.Trim() + " (" + Clients + ")";
                             }
