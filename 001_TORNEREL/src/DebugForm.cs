@@ -385,7 +385,7 @@ namespace TORNEREL
 			{
 				nIndex--;
 			}
-			ShowStuff();
+			ShowCurrentOrder();
 		}
 
 		private void btnNext_Click(object sender, System.EventArgs e)
@@ -396,12 +396,12 @@ namespace TORNEREL
 			{
 				nIndex++;
 			}
-			ShowStuff();
+			ShowCurrentOrder();
 		}
 
 		private void btnTop_Click(object sender, System.EventArgs e)
 		{
-			// With no orders, OrderCount is -1, so nIndex goes back to -1 and ShowStuff shows an
+			// With no orders, OrderCount is -1, so nIndex goes back to -1 and ShowCurrentOrder shows an
 			// empty box.
 			if(CVM.Orders.OrderCount > -1)
 			{
@@ -411,7 +411,7 @@ namespace TORNEREL
 			{
 				nIndex = -1;
 			}
-			ShowStuff();
+			ShowCurrentOrder();
 		}
 
 		private void btnEnd_Click(object sender, System.EventArgs e)
@@ -419,7 +419,7 @@ namespace TORNEREL
 			// OrderCount is the zero-based index of the last order, so this selects the newest
 			// one. General info shows the order total as OrderCount + 1.
 			nIndex = CVM.Orders.OrderCount;
-			ShowStuff();
+			ShowCurrentOrder();
 		}
 
 		/// <summary>
@@ -427,7 +427,7 @@ namespace TORNEREL
 		/// own layout, and an unknown type leaves the box empty. An exception anywhere drops the
 		/// update silently, so the previous text stays on screen.
 		/// </summary>
-		private void ShowStuff()
+		private void ShowCurrentOrder()
 		{
 			try
 			{
