@@ -419,13 +419,13 @@ namespace TORNEREL
                     // Every raw item is forced to Bumped with the shared timestamp, and its touch
                     // and selection flags are cleared, so no item stays pending after a
                     // whole-order bump.
-                    int loopi = 0;
-                    for (; loopi < CVM.Orders[idx.OrderPos].RawItemCount; loopi++)
+                    int nRawItem = 0;
+                    for (; nRawItem < CVM.Orders[idx.OrderPos].RawItemCount; nRawItem++)
                     {
-                        CVM.Orders[idx.OrderPos].RawItemCookStatus[loopi] = itemCookStatus.Bumped;
-                        CVM.Orders[idx.OrderPos].RawItemBumpTime[loopi] = timeBumped;
-                        CVM.Orders[idx.OrderPos].Raw_Item_Bumped_By_Touch[loopi] = false;
-                        CVM.Orders[idx.OrderPos].Raw_Item_Selected[loopi] = false;
+                        CVM.Orders[idx.OrderPos].RawItemCookStatus[nRawItem] = itemCookStatus.Bumped;
+                        CVM.Orders[idx.OrderPos].RawItemBumpTime[nRawItem] = timeBumped;
+                        CVM.Orders[idx.OrderPos].Raw_Item_Bumped_By_Touch[nRawItem] = false;
+                        CVM.Orders[idx.OrderPos].Raw_Item_Selected[nRawItem] = false;
                     }
                     CVM.Orders[idx.OrderPos].Expo_LocalTimeOrderReady = timeBumped;
 
@@ -491,9 +491,9 @@ namespace TORNEREL
                             CVM.Orders[idx.OrderPos].OrderCookStatus = ordCookStatus.Ready;
                             break;
                     }
-                    for (int loopi = 0; loopi < CVM.Orders[idx.OrderPos].RawItemCount; loopi++)
+                    for (int nRawItem = 0; nRawItem < CVM.Orders[idx.OrderPos].RawItemCount; nRawItem++)
                     {
-                        CVM.Orders[idx.OrderPos].RawItemCookStatus[loopi] = iCS;
+                        CVM.Orders[idx.OrderPos].RawItemCookStatus[nRawItem] = iCS;
                     }
                     // The order is reformatted after its item statuses change, so the display
                     // matches the new statuses.
