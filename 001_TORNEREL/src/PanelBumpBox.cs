@@ -299,13 +299,13 @@ namespace TORNEREL
 		private void BB_Click(Object sender, System.EventArgs e)
 		{
 			char Button = '\r';
-			for (int butt = 1; butt < 17; butt++)
+			for (int nButtonIndex = 1; nButtonIndex < 17; nButtonIndex++)
 			{
 				// The break after the match stops the scan, so each click raises the event at most
 				// once.
-				if (sender.Equals(this.BB[butt]))
+				if (sender.Equals(this.BB[nButtonIndex]))
 				{
-					switch (butt)
+					switch (nButtonIndex)
 					{
 						case 1:
 							Button = '1';
