@@ -237,7 +237,7 @@ public partial class MainForm2 : System.Windows.Forms.Form
                                         // is never printed.
                                         for (int b = a + 1; b <= CVM.Orders[ordpos].RawItemCount; b++)
                                         {
-                                            bool doit = false;
+                                            bool bNextMainFound = false;
                                             switch (CVM.Orders[ordpos].RawItemType[b])
                                             {
                                                 case itemType.Combo:
@@ -254,10 +254,10 @@ public partial class MainForm2 : System.Windows.Forms.Form
                                                     // skips a++, so that main is processed next. Without
                                                     // the jump, the same lines would be scanned again.
                                                     a = b;
-                                                    doit = true;
+                                                    bNextMainFound = true;
                                                     break;
                                             }
-                                            if (doit) break;
+                                            if (bNextMainFound) break;
                                         }
                                         if (a == idx2.StartItem) a++;
                                         continue;
