@@ -476,7 +476,7 @@ namespace TORNEREL
         }
         private void button_DashBrowseForCalibrate_Click(object sender, System.EventArgs e)
         {
-            bool okay = false;
+            bool bFileChosen = false;
             string path = "";
             // On Windows CE the managed dialog is used. Elsewhere a native wrapper is filled in by
             // hand.
@@ -488,7 +488,7 @@ namespace TORNEREL
                 file.FilterIndex = 1;
                 if (file.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                 {
-                    okay = true;
+                    bFileChosen = true;
                     path = file.FileName;
                 }
             }
@@ -509,12 +509,12 @@ namespace TORNEREL
                 file.defExt = "";
                 if (API_FileDialog.APILibWrap.GetOpenFileName(file))
                 {
-                    okay = true;
+                    bFileChosen = true;
                     path = file.file;
                 }
             }
 
-            if (okay)
+            if (bFileChosen)
             {
                 // A path is stored only if the file exists. The options are written to disk right
                 // away here, unlike the other settings on this tab.
@@ -642,7 +642,7 @@ namespace TORNEREL
         }
         private void menuItem1_Click(object sender, System.EventArgs e)
         {
-            bool okay = false;
+            bool bFileChosen = false;
             string path = "";
 
             if (Environment.OSVersion.Platform == PlatformID.WinCE)
@@ -653,7 +653,7 @@ namespace TORNEREL
                 file.FilterIndex = 1;
                 if (file.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                 {
-                    okay = true;
+                    bFileChosen = true;
                     path = file.FileName;
                 }
             }
@@ -674,12 +674,12 @@ namespace TORNEREL
                 file.defExt = "";
                 if (API_FileDialog.APILibWrap.GetOpenFileName(file))
                 {
-                    okay = true;
+                    bFileChosen = true;
                     path = file.file;
                 }
             }
 
-            if (okay)
+            if (bFileChosen)
             {                
 
                 System.IO.FileInfo fi = new System.IO.FileInfo(path);
