@@ -117,7 +117,7 @@ namespace TORNEREL
 		
 		public void SetBBVisibility()
 		{
-			m_panelBB.SetVisiblityForShiftedButtons();
+			m_panelBB.SetVisibilityForShiftedButtons();
 		}
 
 	}

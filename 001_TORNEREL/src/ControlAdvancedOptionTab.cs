@@ -342,7 +342,7 @@ namespace TORNEREL
         private CheckBox checkBox_EnableFire;
         private CheckBox checkBox_EnableStrikeoutOnFire;
         private System.ComponentModel.IContainer components = null;
-        #region initilization
+        #region initialization
 
         /// <summary>
         /// Builds the advanced-options panel: sizes it to the designer tab control, swaps the
@@ -470,6 +470,6 @@ namespace TORNEREL
             // Runs last, after all ten boxes exist and are on tabPage7, so it can fill every slot.
             UpdateScreenSaverThumbnailImages(false);
         }
-        #endregion initilization
+        #endregion initialization
     }
 }

@@ -12,16 +12,16 @@ public static class IPAddressExtensions
     {
         // Works for either address family as long as the address and the mask have the same byte
         // length.
-        byte[] ipAdressBytes = address.GetAddressBytes();
+        byte[] ipAddressBytes = address.GetAddressBytes();
         byte[] subnetMaskBytes = subnetMask.GetAddressBytes();
 
-        if (ipAdressBytes.Length != subnetMaskBytes.Length)
+        if (ipAddressBytes.Length != subnetMaskBytes.Length)
             throw new ArgumentException("Lengths of IP address (" + address.ToString() + "and subney mask (" + subnetMask.ToString() + ") do not match.");
 
-        byte[] broadcastAddress = new byte[ipAdressBytes.Length];
+        byte[] broadcastAddress = new byte[ipAddressBytes.Length];
         for (int i = 0; i < broadcastAddress.Length; i++)
         {
-            broadcastAddress[i] = (byte)(ipAdressBytes[i] | (subnetMaskBytes[i] ^ 255));
+            broadcastAddress[i] = (byte)(ipAddressBytes[i] | (subnetMaskBytes[i] ^ 255));
         }
         return new IPAddress(broadcastAddress);
     }
@@ -31,16 +31,16 @@ public static class IPAddressExtensions
     /// </summary>
     public static IPAddress GetNetworkAddress(this IPAddress address, IPAddress subnetMask)
     {
-        byte[] ipAdressBytes = address.GetAddressBytes();
+        byte[] ipAddressBytes = address.GetAddressBytes();
         byte[] subnetMaskBytes = subnetMask.GetAddressBytes();
 
-        if (ipAdressBytes.Length != subnetMaskBytes.Length)
+        if (ipAddressBytes.Length != subnetMaskBytes.Length)
             throw new ArgumentException("Lengths of IP address (" + address.ToString() + "and subney mask (" + subnetMask.ToString() + ") do not match.");
 
-        byte[] broadcastAddress = new byte[ipAdressBytes.Length];
+        byte[] broadcastAddress = new byte[ipAddressBytes.Length];
         for (int i = 0; i < broadcastAddress.Length; i++)
         {
-            broadcastAddress[i] = (byte)(ipAdressBytes[i] & (subnetMaskBytes[i]));
+            broadcastAddress[i] = (byte)(ipAddressBytes[i] & (subnetMaskBytes[i]));
         }
         return new IPAddress(broadcastAddress);
     }

@@ -871,7 +871,7 @@ namespace TORNEREL
         /// <summary>
         /// Throws FormatException if the digits are blank, like the other numeric parts.
         /// </summary>
-        public Int32 Cusotmer_Delivery_Date_Year
+        public Int32 Customer_Delivery_Date_Year
         {
             get
             {

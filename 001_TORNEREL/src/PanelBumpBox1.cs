@@ -898,7 +898,7 @@ namespace TORNEREL
 
                         // Slots 1-10 and 11-20 occupy the same ten cells on the top row. Only one
                         // set is shown at a time, chosen by the shift state in
-                        // SetVisiblityForShiftedButtons.
+                        // SetVisibilityForShiftedButtons.
                         for (i = 1; i <= 10; i++)
                         {
                             BB[i].Left = ((i - 1) * 60) + 10; BB[i].Top = 10;
@@ -922,7 +922,7 @@ namespace TORNEREL
 
                         // This must run after the blanket Visible = true above, or both slot sets
                         // would show at once.
-                        SetVisiblityForShiftedButtons();
+                        SetVisibilityForShiftedButtons();
 
                         break;
                 }
@@ -966,7 +966,7 @@ namespace TORNEREL
         /// state. Call it after that state changes. For any other keypad type or overlay it does
         /// nothing, so the shift state does not affect those layouts.
         /// </summary>
-        public void SetVisiblityForShiftedButtons()
+        public void SetVisibilityForShiftedButtons()
         {
             if (CVM.Options.BBType == BB_Type.KRS_10x2)
             {

@@ -33,7 +33,7 @@ namespace TORNEREL
 
 			// The left label is measured with a worst-case two-digit sample, so the ">>>" arrow
 			// and the target sit at the same x position on every button.
-			int lnMomitorLabelLength = (int)e.Graphics.MeasureString("99 - " + CVM.Options.Caption_DashReDir_MonitorText +  " 99 ", MonNameFont).Width;
+			int lnMonitorLabelLength = (int)e.Graphics.MeasureString("99 - " + CVM.Options.Caption_DashReDir_MonitorText +  " 99 ", MonNameFont).Width;
 			int lnGoesToLabelLength = (int)e.Graphics.MeasureString("  >>>  ", MonNameFont).Width;
 
 			int lnCurMonitorNum = 0;
@@ -225,7 +225,7 @@ namespace TORNEREL
 			else
 			{
 				Drawing.DrawText(e.Graphics, lsTempMonitorLabel, ElementFont, c_DashButtonText, 5, 5);
-				Drawing.DrawText(e.Graphics, ">>>", ElementFont, c_DashButtonText, 20 + lnMomitorLabelLength, 5);
+				Drawing.DrawText(e.Graphics, ">>>", ElementFont, c_DashButtonText, 20 + lnMonitorLabelLength, 5);
 				lsTempMonitorLabel = "Monitor " + LocalReDirArray[lnLoop];
 				// A target of 0 means the orders are parked, so the caption for none is shown. The
 				// device name still wins over it when slot 0 has one.
@@ -241,7 +241,7 @@ namespace TORNEREL
 					lsTempMonitorLabel = CVM.DetectCVMs.ConnectedDevices[LocalReDirArray[lnLoop]].MonitorName;
 				}
 				#pragma warning restore 0618
-				Drawing.DrawText(e.Graphics, lsTempMonitorLabel, ElementFont, c_DashButtonText, 20 + lnMomitorLabelLength + lnGoesToLabelLength, 5);
+				Drawing.DrawText(e.Graphics, lsTempMonitorLabel, ElementFont, c_DashButtonText, 20 + lnMonitorLabelLength + lnGoesToLabelLength, 5);
 			}
 
 

@@ -725,9 +725,9 @@ namespace TORNEREL
                                 case ordStatus.Finalized:
                                 case ordStatus.Parked:
                                     string sItem = CVM.Orders[idx.OrderPos].RawItemText[idx.StartItem].Trim();
-                                    string sReceipeID = CVM.Orders[idx.OrderPos].Raw_Item_RecipeID[idx.StartItem].Trim();
+                                    string sRecipeID = CVM.Orders[idx.OrderPos].Raw_Item_RecipeID[idx.StartItem].Trim();
                                     string sTerminal = CVM.Orders[idx.OrderPos].RawDataType;
-                                    Function_RequestRecipe(sItem, sReceipeID, sTerminal);
+                                    Function_RequestRecipe(sItem, sRecipeID, sTerminal);
                                     CurrentMode.RecipeSelected = false;
                                     CurrentMode.DrawScreen(this);
                                     break;

@@ -482,13 +482,13 @@ namespace TORNEREL
                     bool bPrintChit = true;
                     if (CVM.Options.ConditionalPrinting)
                     {
-                        string codition = CVM.Options.ConditionalPrintingText;
+                        string condition = CVM.Options.ConditionalPrintingText;
 
                         // With conditional printing on, the chit prints only if the condition text
                         // contains the revenue, mode or server name; the non-short-circuit &
                         // evaluates all three. An empty trimmed name is contained in any text, so
                         // it always passes.
-                        if (!codition.Contains(CVM.Orders[ordpos].RevenueName.Trim()) & !codition.Contains(CVM.Orders[ordpos].ModeName.Trim()) & !codition.Contains(CVM.Orders[ordpos].ServerName.Trim()))
+                        if (!condition.Contains(CVM.Orders[ordpos].RevenueName.Trim()) & !condition.Contains(CVM.Orders[ordpos].ModeName.Trim()) & !condition.Contains(CVM.Orders[ordpos].ServerName.Trim()))
                         {
                             bPrintChit = false;
                         }
@@ -701,9 +701,9 @@ namespace TORNEREL
                             bool bPrintChit = true;
                             if (CVM.Options.ConditionalPrinting)
                             {
-                                string codition = CVM.Options.ConditionalPrintingText;
+                                string condition = CVM.Options.ConditionalPrintingText;
 
-                                if (!codition.Contains(CVM.Orders[ordpos].RevenueName.Trim()) & !codition.Contains(CVM.Orders[ordpos].ModeName.Trim()) & !codition.Contains(CVM.Orders[ordpos].ServerName.Trim()))
+                                if (!condition.Contains(CVM.Orders[ordpos].RevenueName.Trim()) & !condition.Contains(CVM.Orders[ordpos].ModeName.Trim()) & !condition.Contains(CVM.Orders[ordpos].ServerName.Trim()))
                                 {
                                     bPrintChit = false;
                                 }

@@ -116,24 +116,24 @@ namespace TORNEREL
                     int index = this.NumberOfPanels - 1;
 
                     // Get the max recall index
-                    IndexContainer BumpedAndMatchedSearh = new IndexContainer();
+                    IndexContainer BumpedAndMatchedSearch = new IndexContainer();
                     {
-                        BumpedAndMatchedSearh.Count = listpointers.bumpedMatching.Length - 1;
+                        BumpedAndMatchedSearch.Count = listpointers.bumpedMatching.Length - 1;
 
                         for (int idx = 0; idx < listpointers.bumpedMatching.Length; ++idx)
                         {
-                            BumpedAndMatchedSearh.Entry[idx].OrderPos = listpointers.bumpedMatching[idx];
+                            BumpedAndMatchedSearch.Entry[idx].OrderPos = listpointers.bumpedMatching[idx];
                         }
                     }
 
                     // A Count of -1 means no bumped orders match. In that case RecallCount is
                     // reset and no slot is replaced.
-                    if (BumpedAndMatchedSearh.Count > -1)
+                    if (BumpedAndMatchedSearch.Count > -1)
                     {
                         // Make sure recall point does not exceed recall count 
-                        if (this.RecallCount > (BumpedAndMatchedSearh.Count + 1))
+                        if (this.RecallCount > (BumpedAndMatchedSearch.Count + 1))
                         {
-                            this.RecallCount = BumpedAndMatchedSearh.Count + 1;
+                            this.RecallCount = BumpedAndMatchedSearch.Count + 1;
                         }
                         switch (CVM.Options.PreviewRecallFunction)
                         {
@@ -152,7 +152,7 @@ namespace TORNEREL
                                             break;
                                         }
 
-                                        CurrentIndex.Entry[y] = BumpedAndMatchedSearh.Entry[recall_index];
+                                        CurrentIndex.Entry[y] = BumpedAndMatchedSearch.Entry[recall_index];
                                         CurrentIndex.Entry[y].Type = OrderType.Recall;
                                         --recall_index;
                                     }
@@ -163,7 +163,7 @@ namespace TORNEREL
                             default:
                                 // Only the last slot is replaced, and it shows the bumped entry at
                                 // RecallCount - 1.
-                                CurrentIndex.Entry[index] = BumpedAndMatchedSearh.Entry[this.RecallCount - 1];
+                                CurrentIndex.Entry[index] = BumpedAndMatchedSearch.Entry[this.RecallCount - 1];
                                 CurrentIndex.Entry[index].Type = OrderType.Recall;
                                 break;
                         }
