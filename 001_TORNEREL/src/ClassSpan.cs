@@ -78,7 +78,7 @@ namespace TORNEREL
                     if (m_bPrevSpanState)
                     {
                         Byte[] BytesData = CVM.Orders.ReadBytes_OrdersDat();
-                        superTx.Transmit(CVM.DetectCVMs.ConnectedDevices[m_nPrevSpanIndex].IP, 11058, "NewOrdersDatForSpan", BytesData);
+                        superTx.Transmit(CVM.DetectCVMs.ConnectedDevices[m_nPrevSpanIndex].IP, CONSTANT.PORT_CVMDEVICE, "NewOrdersDatForSpan", BytesData);
                     }
                     else
                     {
@@ -90,7 +90,7 @@ namespace TORNEREL
                         }
                         this.ExcludeList.Clear();
                         this.IncomingExcludeList.Clear();
-                        superTx.Transmit(CVM.Options.NetworkIP, 11058, "RefreshSpan", null);
+                        superTx.Transmit(CVM.Options.NetworkIP, CONSTANT.PORT_CVMDEVICE, "RefreshSpan", null);
                     }
                 }
 
@@ -102,8 +102,8 @@ namespace TORNEREL
                     if (m_bNextSpanState)
                     {
                         Byte[] BytesData = CVM.Orders.ReadBytes_OrdersDat();
-                        superTx.Transmit(CVM.DetectCVMs.ConnectedDevices[m_nNextSpanIndex].IP, 11058, "NewOrdersDatForSpan", BytesData);
-                        superTx.Transmit(CVM.Options.NetworkIP, 11058, "RefreshSpan", null);
+                        superTx.Transmit(CVM.DetectCVMs.ConnectedDevices[m_nNextSpanIndex].IP, CONSTANT.PORT_CVMDEVICE, "NewOrdersDatForSpan", BytesData);
+                        superTx.Transmit(CVM.Options.NetworkIP, CONSTANT.PORT_CVMDEVICE, "RefreshSpan", null);
                     }
                     else
                     {
@@ -119,12 +119,12 @@ namespace TORNEREL
                 // every tick.
                 if (CVM.DetectCVMs.ConnectedDevices[m_nPrevSpanIndex].Connected)
                 {
-                    superTx.Transmit(CVM.DetectCVMs.ConnectedDevices[m_nPrevSpanIndex].IP, 11058, "SpanDetect", new byte[1] { 134 });
+                    superTx.Transmit(CVM.DetectCVMs.ConnectedDevices[m_nPrevSpanIndex].IP, CONSTANT.PORT_CVMDEVICE, "SpanDetect", new byte[1] { 134 });
                 }
 
                 if (CVM.DetectCVMs.ConnectedDevices[m_nNextSpanIndex].Connected)
                 {
-                    superTx.Transmit(CVM.DetectCVMs.ConnectedDevices[m_nNextSpanIndex].IP, 11058, "SpanDetect", new byte[1] { 134 });
+                    superTx.Transmit(CVM.DetectCVMs.ConnectedDevices[m_nNextSpanIndex].IP, CONSTANT.PORT_CVMDEVICE, "SpanDetect", new byte[1] { 134 });
                 }
 
                 CVM.DetectCVMs.SendHello();
@@ -239,7 +239,7 @@ namespace TORNEREL
                     for (x = 0; x <= m_ExcludeList.Count; ++x) { SerializeEntry(sr, m_ExcludeList.Entry[x]); }
 
                   // Never sent to this screen's own address.
-                  if (strNextSpanIP != CVM.Options.NetworkIP)  { superTx.Transmit(strNextSpanIP, 11058, "SpanExcludeList", ExcludeStream.ToArray()); }
+                  if (strNextSpanIP != CVM.Options.NetworkIP)  { superTx.Transmit(strNextSpanIP, CONSTANT.PORT_CVMDEVICE, "SpanExcludeList", ExcludeStream.ToArray()); }
 
                     sr.Close();
                     ExcludeStream.Close();

@@ -438,13 +438,13 @@ namespace TORNEREL
                                         {
                                             if (CVM.DetectCVMs.ConnectedDevices[k].Connected)
                                             {
-                                                superTx.Transmit(CVM.DetectCVMs.ConnectedDevices[k].IP, 11058, strMDFormat, databytes);
+                                                superTx.Transmit(CVM.DetectCVMs.ConnectedDevices[k].IP, CONSTANT.PORT_CVMDEVICE, strMDFormat, databytes);
 
                                                 if (chkFuncNum == "01")
                                                 {
                                                     if (CVM.DetectCVMs.ConnectedDevices[2].Connected)
                                                     {
-                                                        superTx.Transmit(CVM.DetectCVMs.ConnectedDevices[2].IP, 11058, strMDFormat, databytes);
+                                                        superTx.Transmit(CVM.DetectCVMs.ConnectedDevices[2].IP, CONSTANT.PORT_CVMDEVICE, strMDFormat, databytes);
                                                     }
                                                 }
 
@@ -452,7 +452,7 @@ namespace TORNEREL
                                                 {
                                                     if (CVM.DetectCVMs.ConnectedDevices[1].Connected)
                                                     {
-                                                        superTx.Transmit(CVM.DetectCVMs.ConnectedDevices[1].IP, 11058, strMDFormat, databytes);
+                                                        superTx.Transmit(CVM.DetectCVMs.ConnectedDevices[1].IP, CONSTANT.PORT_CVMDEVICE, strMDFormat, databytes);
                                                     }
                                                 }
                                             }
@@ -718,7 +718,7 @@ namespace TORNEREL
                     {
                         if (strFunc == CVM.DetectCVMs.ConnectedDevices[j].FuncAs)
                         {
-                            superTx.Transmit(CVM.DetectCVMs.ConnectedDevices[j].IP, 11058, strMDFormat, bytesFullPacket);
+                            superTx.Transmit(CVM.DetectCVMs.ConnectedDevices[j].IP, CONSTANT.PORT_CVMDEVICE, strMDFormat, bytesFullPacket);
                         }
                     }
                 }
@@ -808,7 +808,7 @@ namespace TORNEREL
             {
                 if (strFunc == CVM.DetectCVMs.ConnectedDevices[j].FuncAs)
                 {
-                    superTx.Transmit(CVM.DetectCVMs.ConnectedDevices[j].IP, 11058, strMDFormat, abytBuffer);
+                    superTx.Transmit(CVM.DetectCVMs.ConnectedDevices[j].IP, CONSTANT.PORT_CVMDEVICE, strMDFormat, abytBuffer);
                 }
             }
         }

@@ -879,7 +879,7 @@ public partial class MainForm2 : System.Windows.Forms.Form
                     // The relay path always goes to port 11058 on the configured IP. The COM port
                     // number is carried in the target name, so the relay can run the ready-check
                     // before printing.
-                    superTx.Transmit(CVM.Options.NetworkPrinter_IP, 11058, "SerialPrinterCOM" + CVM.Options.NetworkPrinter_Port.ToString(), System.Text.Encoding.Default.GetBytes(strPvt.ToString()));
+                    superTx.Transmit(CVM.Options.NetworkPrinter_IP, CONSTANT.PORT_CVMDEVICE, "SerialPrinterCOM" + CVM.Options.NetworkPrinter_Port.ToString(), System.Text.Encoding.Default.GetBytes(strPvt.ToString()));
                 }
             }
         }

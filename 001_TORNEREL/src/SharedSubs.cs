@@ -783,7 +783,7 @@ namespace TORNEREL
                     {
                         if (CVM.DetectCVMs.ConnectedDevices[nIndex].Connected)
                         {
-                            Transmit(CVM.DetectCVMs.ConnectedDevices[nIndex].IP, 11058, "SharpUP700", bytBuffer);
+                            Transmit(CVM.DetectCVMs.ConnectedDevices[nIndex].IP, CONSTANT.PORT_CVMDEVICE, "SharpUP700", bytBuffer);
                         }
                     }
                 }
@@ -953,7 +953,7 @@ namespace TORNEREL
                                                 // host on port 11058 with the type
                                                 // "SerialPrinterCOM" followed by the backup port
                                                 // number, for example "SerialPrinterCOM3".
-                                                superTx.Transmit(CVM.Options.NetworkPrinter_BackupIP, 11058, "SerialPrinterCOM" + CVM.Options.NetworkPrinter_BackupPort, tmp_bytData);
+                                                superTx.Transmit(CVM.Options.NetworkPrinter_BackupIP, CONSTANT.PORT_CVMDEVICE, "SerialPrinterCOM" + CVM.Options.NetworkPrinter_BackupPort, tmp_bytData);
                                             }
                                         }
                                     }
@@ -996,7 +996,7 @@ namespace TORNEREL
 
                 // Packets addressed to this station's own IP on port 11058 go straight into the
                 // receive queue, and the receive event fires without using TCP.
-                if ((strIpAddress == CVM.Options.NetworkIP) & (nPort == 11058))  //If this is destined for us, insert it into our own NetworkInQueue and fire 
+                if ((strIpAddress == CVM.Options.NetworkIP) & (nPort == CONSTANT.PORT_CVMDEVICE))  //If this is destined for us, insert it into our own NetworkInQueue and fire 
                                                                                       //the RxEvent to keep from hitting TCP/IP layer...
                 {
                     lock (superRx.NetworkInQueue.SyncRoot)

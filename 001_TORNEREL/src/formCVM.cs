@@ -80,7 +80,7 @@ namespace TORNEREL
 				bBytes = System.Text.Encoding.Default.GetBytes(strCmd);
 
 				tcpClnt = new System.Net.Sockets.TcpClient ( System.Net.Sockets.AddressFamily.InterNetwork ) ;
-				ep = new System.Net.IPEndPoint(System.Net.IPAddress.Parse("127.0.0.1"),11058);
+				ep = new System.Net.IPEndPoint(System.Net.IPAddress.Parse("127.0.0.1"),CONSTANT.PORT_CVMDEVICE);
 				tcpClnt.Client.Connect (ep);
 				nw = tcpClnt.GetStream();
 				nw.Write(bBytes,0,bBytes.Length);

@@ -265,7 +265,7 @@ public class redirTable
             {
                 if (CVM.DetectCVMs.ConnectedDevices[x].IP != strMyIP)
                 {
-                    superTx.Transmit(CVM.DetectCVMs.ConnectedDevices[x].IP, 11058, CONSTANT.PACKET_TYPE_REDIR_REQUEST, null);
+                    superTx.Transmit(CVM.DetectCVMs.ConnectedDevices[x].IP, CONSTANT.PORT_CVMDEVICE, CONSTANT.PACKET_TYPE_REDIR_REQUEST, null);
                 }
             }
         }
@@ -289,7 +289,7 @@ public class redirTable
         {
             if (CVM.DetectCVMs.ConnectedDevices[x].Connected == true)
             {
-                superTx.Transmit(CVM.DetectCVMs.ConnectedDevices[x].IP, 11058, CONSTANT.PACKET_TYPE_REDIR_UPDATE, Serialize(redirtable));
+                superTx.Transmit(CVM.DetectCVMs.ConnectedDevices[x].IP, CONSTANT.PORT_CVMDEVICE, CONSTANT.PACKET_TYPE_REDIR_UPDATE, Serialize(redirtable));
             }
         }
         if (CVM.DetectCVMs.MainUtility.Connected == true)

@@ -26,7 +26,7 @@ namespace TORNEREL
 		public superRx()
 		{
 			m_bInterrupt = false;
-			m_nPort = 11058;
+			m_nPort = CONSTANT.PORT_CVMDEVICE;
 			m_nBufferSize = 8064;
 			m_bThreadRunning = false;
 		}

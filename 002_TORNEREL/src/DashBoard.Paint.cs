@@ -732,7 +732,7 @@ namespace TORNEREL
 						// by the enum name, for example "SwitchToFourSplit".
 						ModePanel_Redraw(oldmode);
 						ModePanel_Redraw(ModePanel_Selected);
-						superTx.Transmit(CVM.Options.NetworkIP, 11058, "CVMCommand", System.Text.Encoding.Default.GetBytes("SwitchTo" + ModePanel_Selected.ToString()));
+						superTx.Transmit(CVM.Options.NetworkIP, CONSTANT.PORT_CVMDEVICE, "CVMCommand", System.Text.Encoding.Default.GetBytes("SwitchTo" + ModePanel_Selected.ToString()));
 					}
 					break;
 				case KeyFunction.Recall:
@@ -753,7 +753,7 @@ namespace TORNEREL
 						ModePanel_Redraw(oldmode);
 						ModePanel_Redraw(ModePanel_Selected);
 
-						superTx.Transmit(CVM.Options.NetworkIP, 11058, "CVMCommand", System.Text.Encoding.Default.GetBytes("SwitchTo" + ModePanel_Selected.ToString()));
+						superTx.Transmit(CVM.Options.NetworkIP, CONSTANT.PORT_CVMDEVICE, "CVMCommand", System.Text.Encoding.Default.GetBytes("SwitchTo" + ModePanel_Selected.ToString()));
 					}
 					break;
 				case KeyFunction.Up:
@@ -1054,7 +1054,7 @@ namespace TORNEREL
 				ModePanel_Selected = ScreenMode.ThreeByOne;
 				ModePanel_Redraw(ModePanel_Selected);
 
-				superTx.Transmit(CVM.Options.NetworkIP, 11058, "CVMCommand", System.Text.Encoding.Default.GetBytes("SwitchTo" + ModePanel_Selected.ToString()));
+				superTx.Transmit(CVM.Options.NetworkIP, CONSTANT.PORT_CVMDEVICE, "CVMCommand", System.Text.Encoding.Default.GetBytes("SwitchTo" + ModePanel_Selected.ToString()));
 			}
 		}
 

@@ -500,7 +500,7 @@ namespace TORNEREL
                 {
                     // On the USB interface, the port setting is used as a COM port number in the
                     // target name. The transmission itself always uses port 11058.
-                    superTx.Transmit( CVM.Options.NetworkPrinter_IP, 11058, "SerialPrinterCOM" + CVM.Options.NetworkPrinter_Port.ToString(), Encoding.Default.GetBytes( strToPrint ) );
+                    superTx.Transmit( CVM.Options.NetworkPrinter_IP, CONSTANT.PORT_CVMDEVICE, "SerialPrinterCOM" + CVM.Options.NetworkPrinter_Port.ToString(), Encoding.Default.GetBytes( strToPrint ) );
                 }
             }
         }

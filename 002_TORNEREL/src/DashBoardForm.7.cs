@@ -91,7 +91,7 @@ namespace TORNEREL
                 // "SwitchToFourByOne". Renaming a ScreenMode member changes what the client
                 // receives. Encoding.Default is the machine's ANSI code page. The command is
                 // resent even when this mode was already selected.
-                superTx.Transmit(Options.NetworkIP, 11058, "CVMCommand", Encoding.Default.GetBytes("SwitchTo" + this.ModePanel_Selected.ToString()));
+                superTx.Transmit(Options.NetworkIP, CONSTANT.PORT_CVMDEVICE, "CVMCommand", Encoding.Default.GetBytes("SwitchTo" + this.ModePanel_Selected.ToString()));
             }
         }
 
@@ -168,7 +168,7 @@ namespace TORNEREL
                 ModePanel_Redraw(this.ModePanel_Selected);
                 this.ModePanel_Selected = ScreenMode.FiveByOne;
                 ModePanel_Redraw(this.ModePanel_Selected);
-                superTx.Transmit(Options.NetworkIP, 11058, "CVMCommand", Encoding.Default.GetBytes("SwitchTo" + this.ModePanel_Selected.ToString()));
+                superTx.Transmit(Options.NetworkIP, CONSTANT.PORT_CVMDEVICE, "CVMCommand", Encoding.Default.GetBytes("SwitchTo" + this.ModePanel_Selected.ToString()));
             }
         }
 
@@ -245,7 +245,7 @@ namespace TORNEREL
                 ModePanel_Redraw(this.ModePanel_Selected);
                 this.ModePanel_Selected = ScreenMode.SixByOne;
                 ModePanel_Redraw(this.ModePanel_Selected);
-                superTx.Transmit(Options.NetworkIP, 11058, "CVMCommand", Encoding.Default.GetBytes("SwitchTo" + this.ModePanel_Selected.ToString()));
+                superTx.Transmit(Options.NetworkIP, CONSTANT.PORT_CVMDEVICE, "CVMCommand", Encoding.Default.GetBytes("SwitchTo" + this.ModePanel_Selected.ToString()));
             }
         }
 
@@ -321,7 +321,7 @@ namespace TORNEREL
                 ModePanel_Redraw(this.ModePanel_Selected);
                 this.ModePanel_Selected = ScreenMode.SevenByOne;
                 ModePanel_Redraw(this.ModePanel_Selected);
-                superTx.Transmit(Options.NetworkIP, 11058, "CVMCommand", Encoding.Default.GetBytes("SwitchTo" + this.ModePanel_Selected.ToString()));
+                superTx.Transmit(Options.NetworkIP, CONSTANT.PORT_CVMDEVICE, "CVMCommand", Encoding.Default.GetBytes("SwitchTo" + this.ModePanel_Selected.ToString()));
             }
         }
 
@@ -400,7 +400,7 @@ namespace TORNEREL
                 ModePanel_Redraw(this.ModePanel_Selected);
                 this.ModePanel_Selected = ScreenMode.EightByOne;
                 ModePanel_Redraw(this.ModePanel_Selected);
-                superTx.Transmit(Options.NetworkIP, 11058, "CVMCommand", Encoding.Default.GetBytes("SwitchTo" + this.ModePanel_Selected.ToString()));
+                superTx.Transmit(Options.NetworkIP, CONSTANT.PORT_CVMDEVICE, "CVMCommand", Encoding.Default.GetBytes("SwitchTo" + this.ModePanel_Selected.ToString()));
             }
         }
 
@@ -479,7 +479,7 @@ namespace TORNEREL
                 ModePanel_Redraw(this.ModePanel_Selected);
                 this.ModePanel_Selected = ScreenMode.NineByOne;
                 ModePanel_Redraw(this.ModePanel_Selected);
-                superTx.Transmit(Options.NetworkIP, 11058, "CVMCommand", Encoding.Default.GetBytes("SwitchTo" + this.ModePanel_Selected.ToString()));
+                superTx.Transmit(Options.NetworkIP, CONSTANT.PORT_CVMDEVICE, "CVMCommand", Encoding.Default.GetBytes("SwitchTo" + this.ModePanel_Selected.ToString()));
             }
         }
 
@@ -559,7 +559,7 @@ namespace TORNEREL
                 ModePanel_Redraw(this.ModePanel_Selected);
                 this.ModePanel_Selected = ScreenMode.TenByOne;
                 ModePanel_Redraw(this.ModePanel_Selected);
-                superTx.Transmit(Options.NetworkIP, 11058, "CVMCommand", Encoding.Default.GetBytes("SwitchTo" + this.ModePanel_Selected.ToString()));
+                superTx.Transmit(Options.NetworkIP, CONSTANT.PORT_CVMDEVICE, "CVMCommand", Encoding.Default.GetBytes("SwitchTo" + this.ModePanel_Selected.ToString()));
             }
         }
 
@@ -640,7 +640,7 @@ namespace TORNEREL
                 ModePanel_Redraw(this.ModePanel_Selected);
                 this.ModePanel_Selected = ScreenMode.ThreeByTwo;
                 ModePanel_Redraw(this.ModePanel_Selected);
-                superTx.Transmit(Options.NetworkIP, 11058, "CVMCommand", Encoding.Default.GetBytes("SwitchTo" + this.ModePanel_Selected.ToString()));
+                superTx.Transmit(Options.NetworkIP, CONSTANT.PORT_CVMDEVICE, "CVMCommand", Encoding.Default.GetBytes("SwitchTo" + this.ModePanel_Selected.ToString()));
             }
         }
 
@@ -711,7 +711,7 @@ namespace TORNEREL
                 ModePanel_Redraw(this.ModePanel_Selected);
                 this.ModePanel_Selected = ScreenMode.FourByTwo;
                 ModePanel_Redraw(this.ModePanel_Selected);
-                superTx.Transmit(Options.NetworkIP, 11058, "CVMCommand", Encoding.Default.GetBytes("SwitchTo" + this.ModePanel_Selected.ToString()));
+                superTx.Transmit(Options.NetworkIP, CONSTANT.PORT_CVMDEVICE, "CVMCommand", Encoding.Default.GetBytes("SwitchTo" + this.ModePanel_Selected.ToString()));
             }
         }
 
@@ -783,7 +783,7 @@ namespace TORNEREL
                 ModePanel_Redraw(this.ModePanel_Selected);
                 this.ModePanel_Selected = ScreenMode.FiveByTwo;
                 ModePanel_Redraw(this.ModePanel_Selected);
-                superTx.Transmit(Options.NetworkIP, 11058, "CVMCommand", Encoding.Default.GetBytes("SwitchTo" + this.ModePanel_Selected.ToString()));
+                superTx.Transmit(Options.NetworkIP, CONSTANT.PORT_CVMDEVICE, "CVMCommand", Encoding.Default.GetBytes("SwitchTo" + this.ModePanel_Selected.ToString()));
             }
         }
 
@@ -854,7 +854,7 @@ namespace TORNEREL
                 ModePanel_Redraw(this.ModePanel_Selected);
                 this.ModePanel_Selected = ScreenMode.SixByTwo;
                 ModePanel_Redraw(this.ModePanel_Selected);
-                superTx.Transmit(Options.NetworkIP, 11058, "CVMCommand", Encoding.Default.GetBytes("SwitchTo" + this.ModePanel_Selected.ToString()));
+                superTx.Transmit(Options.NetworkIP, CONSTANT.PORT_CVMDEVICE, "CVMCommand", Encoding.Default.GetBytes("SwitchTo" + this.ModePanel_Selected.ToString()));
             }
         }
 
@@ -926,7 +926,7 @@ namespace TORNEREL
                 ModePanel_Redraw(this.ModePanel_Selected);
                 this.ModePanel_Selected = ScreenMode.SevenByTwo;
                 ModePanel_Redraw(this.ModePanel_Selected);
-                superTx.Transmit(Options.NetworkIP, 11058, "CVMCommand", Encoding.Default.GetBytes("SwitchTo" + this.ModePanel_Selected.ToString()));
+                superTx.Transmit(Options.NetworkIP, CONSTANT.PORT_CVMDEVICE, "CVMCommand", Encoding.Default.GetBytes("SwitchTo" + this.ModePanel_Selected.ToString()));
             }
         }
 
@@ -1000,7 +1000,7 @@ namespace TORNEREL
                 ModePanel_Redraw(this.ModePanel_Selected);
                 this.ModePanel_Selected = ScreenMode.EightByTwo;
                 ModePanel_Redraw(this.ModePanel_Selected);
-                superTx.Transmit(Options.NetworkIP, 11058, "CVMCommand", Encoding.Default.GetBytes("SwitchTo" + this.ModePanel_Selected.ToString()));
+                superTx.Transmit(Options.NetworkIP, CONSTANT.PORT_CVMDEVICE, "CVMCommand", Encoding.Default.GetBytes("SwitchTo" + this.ModePanel_Selected.ToString()));
             }
         }
     }

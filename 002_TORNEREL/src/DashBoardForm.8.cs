@@ -99,7 +99,7 @@ namespace TORNEREL
                 byte[] Message = System.Text.Encoding.Default.GetBytes(("SwitchTo" + this.ModePanel_Selected.ToString()));
                 // Every handler in this panel uses the same port 11058 and the same "CVMCommand"
                 // tag.
-                superTx.Transmit(CVM.Options.NetworkIP, 11058, "CVMCommand", Message);
+                superTx.Transmit(CVM.Options.NetworkIP, CONSTANT.PORT_CVMDEVICE, "CVMCommand", Message);
             }
 
         }
@@ -171,7 +171,7 @@ namespace TORNEREL
                 ModePanel_Redraw(ModePanel_Selected);
 
                 byte[] Message = System.Text.Encoding.Default.GetBytes(("SwitchTo" + this.ModePanel_Selected.ToString()));
-                superTx.Transmit(CVM.Options.NetworkIP, 11058, "CVMCommand", Message);
+                superTx.Transmit(CVM.Options.NetworkIP, CONSTANT.PORT_CVMDEVICE, "CVMCommand", Message);
             }
 
         }
@@ -243,7 +243,7 @@ namespace TORNEREL
                 ModePanel_Redraw(ModePanel_Selected);
 
                 byte[] Message = System.Text.Encoding.Default.GetBytes(("SwitchTo" + this.ModePanel_Selected.ToString()));
-                superTx.Transmit(CVM.Options.NetworkIP, 11058, "CVMCommand", Message);
+                superTx.Transmit(CVM.Options.NetworkIP, CONSTANT.PORT_CVMDEVICE, "CVMCommand", Message);
             }
 
         }
@@ -313,7 +313,7 @@ namespace TORNEREL
                 ModePanel_Redraw(ModePanel_Selected);
 
                 byte[] Message = System.Text.Encoding.Default.GetBytes(("SwitchTo" + this.ModePanel_Selected.ToString()));
-                superTx.Transmit(CVM.Options.NetworkIP, 11058, "CVMCommand", Message);
+                superTx.Transmit(CVM.Options.NetworkIP, CONSTANT.PORT_CVMDEVICE, "CVMCommand", Message);
             }
 
         }
@@ -377,7 +377,7 @@ namespace TORNEREL
                 ModePanel_Redraw(ModePanel_Selected);
 
                 byte[] Message = System.Text.Encoding.Default.GetBytes(("SwitchTo" + this.ModePanel_Selected.ToString()));
-                superTx.Transmit(CVM.Options.NetworkIP, 11058, "CVMCommand", Message);
+                superTx.Transmit(CVM.Options.NetworkIP, CONSTANT.PORT_CVMDEVICE, "CVMCommand", Message);
             }
 
         }
@@ -442,7 +442,7 @@ namespace TORNEREL
                 ModePanel_Redraw(ModePanel_Selected);
 
                 byte[] Message = System.Text.Encoding.Default.GetBytes(("SwitchTo" + this.ModePanel_Selected.ToString()));
-                superTx.Transmit(CVM.Options.NetworkIP, 11058, "CVMCommand", Message);
+                superTx.Transmit(CVM.Options.NetworkIP, CONSTANT.PORT_CVMDEVICE, "CVMCommand", Message);
             }
 
         }
@@ -508,7 +508,7 @@ namespace TORNEREL
                 ModePanel_Redraw(ModePanel_Selected);
 
                 byte[] Message = System.Text.Encoding.Default.GetBytes(("SwitchTo" + this.ModePanel_Selected.ToString()));
-                superTx.Transmit(CVM.Options.NetworkIP, 11058, "CVMCommand", Message);
+                superTx.Transmit(CVM.Options.NetworkIP, CONSTANT.PORT_CVMDEVICE, "CVMCommand", Message);
             }
 
         }
@@ -575,7 +575,7 @@ namespace TORNEREL
                 ModePanel_Redraw(ModePanel_Selected);
 
                 byte[] Message = System.Text.Encoding.Default.GetBytes(("SwitchTo" + this.ModePanel_Selected.ToString()));
-                superTx.Transmit(CVM.Options.NetworkIP, 11058, "CVMCommand", Message);
+                superTx.Transmit(CVM.Options.NetworkIP, CONSTANT.PORT_CVMDEVICE, "CVMCommand", Message);
             }
 
         }
@@ -644,7 +644,7 @@ namespace TORNEREL
                 ModePanel_Redraw(ModePanel_Selected);
 
                 byte[] Message = System.Text.Encoding.Default.GetBytes(("SwitchTo" + this.ModePanel_Selected.ToString()));
-                superTx.Transmit(CVM.Options.NetworkIP, 11058, "CVMCommand", Message);
+                superTx.Transmit(CVM.Options.NetworkIP, CONSTANT.PORT_CVMDEVICE, "CVMCommand", Message);
             }
 
         }
@@ -714,7 +714,7 @@ namespace TORNEREL
                 ModePanel_Redraw(ModePanel_Selected);
 
                 byte[] Message = System.Text.Encoding.Default.GetBytes(("SwitchTo" + this.ModePanel_Selected.ToString()));
-                superTx.Transmit(CVM.Options.NetworkIP, 11058, "CVMCommand", Message);
+                superTx.Transmit(CVM.Options.NetworkIP, CONSTANT.PORT_CVMDEVICE, "CVMCommand", Message);
             }
 
         }
@@ -785,7 +785,7 @@ namespace TORNEREL
                 ModePanel_Redraw(ModePanel_Selected);
 
                 byte[] Message = System.Text.Encoding.Default.GetBytes(("SwitchTo" + this.ModePanel_Selected.ToString()));
-                superTx.Transmit(CVM.Options.NetworkIP, 11058, "CVMCommand", Message);
+                superTx.Transmit(CVM.Options.NetworkIP, CONSTANT.PORT_CVMDEVICE, "CVMCommand", Message);
             }
 
         }
@@ -855,7 +855,7 @@ namespace TORNEREL
                 ModePanel_Redraw(ModePanel_Selected);
 
                 byte[] Message = System.Text.Encoding.Default.GetBytes(("SwitchTo" + this.ModePanel_Selected.ToString()));
-                superTx.Transmit(CVM.Options.NetworkIP, 11058, "CVMCommand", Message);
+                superTx.Transmit(CVM.Options.NetworkIP, CONSTANT.PORT_CVMDEVICE, "CVMCommand", Message);
             }
 
         }

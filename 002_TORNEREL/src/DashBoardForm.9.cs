@@ -95,7 +95,7 @@ namespace TORNEREL
                 // The command text is "SwitchTo" plus the enum name, e.g. ScreenMode.FiveSummary
                 // gives "SwitchToFiveSummary". Encoding.Default is the machine's ANSI code page,
                 // so both ends must read it the same way.
-                superTx.Transmit(CVM.Options.NetworkIP, 11058, "CVMCommand", Encoding.Default.GetBytes("SwitchTo" + ModePanel_Selected));
+                superTx.Transmit(CVM.Options.NetworkIP, CONSTANT.PORT_CVMDEVICE, "CVMCommand", Encoding.Default.GetBytes("SwitchTo" + ModePanel_Selected));
             }
         }
         /// <summary>
@@ -170,7 +170,7 @@ namespace TORNEREL
                 ModePanel_Redraw(ModePanel_Selected);
                 ModePanel_Selected = ScreenMode.SixSummary;
                 ModePanel_Redraw(ModePanel_Selected);
-                superTx.Transmit(CVM.Options.NetworkIP, 11058, "CVMCommand", Encoding.Default.GetBytes("SwitchTo" + ModePanel_Selected));
+                superTx.Transmit(CVM.Options.NetworkIP, CONSTANT.PORT_CVMDEVICE, "CVMCommand", Encoding.Default.GetBytes("SwitchTo" + ModePanel_Selected));
             }
         }
         private void ModePanel_Button_6Sum_DoubleClick(object sender, EventArgs e)
@@ -244,7 +244,7 @@ namespace TORNEREL
                 ModePanel_Redraw(ModePanel_Selected);
                 ModePanel_Selected = ScreenMode.SevenSummary;
                 ModePanel_Redraw(ModePanel_Selected);
-                superTx.Transmit(CVM.Options.NetworkIP, 11058, "CVMCommand", Encoding.Default.GetBytes("SwitchTo" + ModePanel_Selected));
+                superTx.Transmit(CVM.Options.NetworkIP, CONSTANT.PORT_CVMDEVICE, "CVMCommand", Encoding.Default.GetBytes("SwitchTo" + ModePanel_Selected));
             }
         }
         private void ModePanel_Button_7Sum_DoubleClick(object sender, EventArgs e)
@@ -318,7 +318,7 @@ namespace TORNEREL
                 ModePanel_Redraw(ModePanel_Selected);
                 ModePanel_Selected = ScreenMode.EightSummary;
                 ModePanel_Redraw(ModePanel_Selected);
-                superTx.Transmit(CVM.Options.NetworkIP, 11058, "CVMCommand", Encoding.Default.GetBytes("SwitchTo" + ModePanel_Selected));
+                superTx.Transmit(CVM.Options.NetworkIP, CONSTANT.PORT_CVMDEVICE, "CVMCommand", Encoding.Default.GetBytes("SwitchTo" + ModePanel_Selected));
             }
         }
         private void ModePanel_Button_8Sum_DoubleClick(object sender, EventArgs e)
@@ -394,7 +394,7 @@ namespace TORNEREL
                 ModePanel_Redraw(ModePanel_Selected);
                 ModePanel_Selected = ScreenMode.NineSummary;
                 ModePanel_Redraw(ModePanel_Selected);
-                superTx.Transmit(CVM.Options.NetworkIP, 11058, "CVMCommand", Encoding.Default.GetBytes("SwitchTo" + ModePanel_Selected));
+                superTx.Transmit(CVM.Options.NetworkIP, CONSTANT.PORT_CVMDEVICE, "CVMCommand", Encoding.Default.GetBytes("SwitchTo" + ModePanel_Selected));
             }
         }
         private void ModePanel_Button_9Sum_DoubleClick(object sender, EventArgs e)
@@ -471,7 +471,7 @@ namespace TORNEREL
                 ModePanel_Redraw(ModePanel_Selected);
                 ModePanel_Selected = ScreenMode.TenSummary;
                 ModePanel_Redraw(ModePanel_Selected);
-                superTx.Transmit(CVM.Options.NetworkIP, 11058, "CVMCommand", Encoding.Default.GetBytes("SwitchTo" + ModePanel_Selected));
+                superTx.Transmit(CVM.Options.NetworkIP, CONSTANT.PORT_CVMDEVICE, "CVMCommand", Encoding.Default.GetBytes("SwitchTo" + ModePanel_Selected));
             }
         }
         private void ModePanel_Button_10Sum_DoubleClick(object sender, EventArgs e)
@@ -556,7 +556,7 @@ namespace TORNEREL
                 ModePanel_Redraw(ModePanel_Selected);
 
                 //CVM synchronisation for Notification
-                superTx.Transmit(CVM.Options.NetworkIP, 11058, "CVMCommand", Encoding.Default.GetBytes("SwitchTo" + ModePanel_Selected));
+                superTx.Transmit(CVM.Options.NetworkIP, CONSTANT.PORT_CVMDEVICE, "CVMCommand", Encoding.Default.GetBytes("SwitchTo" + ModePanel_Selected));
             }
         }
         private void ModePanel_Button_Notification_DoubleClick(object sender, EventArgs e)
@@ -611,7 +611,7 @@ namespace TORNEREL
                 ModePanel_Redraw(ModePanel_Selected);
                 ModePanel_Selected = ScreenMode.ItemView;
                 ModePanel_Redraw(ModePanel_Selected);
-                superTx.Transmit(CVM.Options.NetworkIP, 11058, "CVMCommand", Encoding.Default.GetBytes("SwitchTo" + ModePanel_Selected));
+                superTx.Transmit(CVM.Options.NetworkIP, CONSTANT.PORT_CVMDEVICE, "CVMCommand", Encoding.Default.GetBytes("SwitchTo" + ModePanel_Selected));
             }
         }
         private void ModePanel_Button_Production_DoubleClick(object sender, EventArgs e)
@@ -667,7 +667,7 @@ namespace TORNEREL
                 ModePanel_Redraw(ModePanel_Selected);
                 ModePanel_Selected = ScreenMode.OCS;
                 ModePanel_Redraw(ModePanel_Selected);
-                superTx.Transmit(CVM.Options.NetworkIP, 11058, "CVMCommand", Encoding.Default.GetBytes("SwitchTo" + ModePanel_Selected));
+                superTx.Transmit(CVM.Options.NetworkIP, CONSTANT.PORT_CVMDEVICE, "CVMCommand", Encoding.Default.GetBytes("SwitchTo" + ModePanel_Selected));
             }
         }
         private void ModePanel_Button_OCS_DoubleClick(object sender, EventArgs e)

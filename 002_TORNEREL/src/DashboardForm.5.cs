@@ -213,7 +213,7 @@ namespace TORNEREL
             {
                 if (CVM.DetectCVMs.ConnectedDevices[i].Connected)
                 {
-                    superTx.Transmit(CVM.DetectCVMs.ConnectedDevices[i].IP, 11058, "CVMCommand", bBuffer);
+                    superTx.Transmit(CVM.DetectCVMs.ConnectedDevices[i].IP, CONSTANT.PORT_CVMDEVICE, "CVMCommand", bBuffer);
                 }
             }
         }

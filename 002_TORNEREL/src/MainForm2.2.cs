@@ -83,7 +83,7 @@ namespace TORNEREL
                                 if (CVM.DetectCVMs.ConnectedDevices[i].Connected)
                                 {
                                     //With Header TELBEVEX402
-                                    superTx.Transmit(CVM.DetectCVMs.ConnectedDevices[i].IP, 11058, "TELBEVEX402", b);
+                                    superTx.Transmit(CVM.DetectCVMs.ConnectedDevices[i].IP, CONSTANT.PORT_CVMDEVICE, "TELBEVEX402", b);
                                 }
                             }
                         }

@@ -231,7 +231,7 @@ namespace TORNEREL
                                         {
                                             byte[] data01 = new byte[p.Length - 64];
                                             Buffer.BlockCopy(p, 64, data01, 0, p.Length - 64);
-                                            superTx.Transmit(CVM.Options.NetworkPrinter_BackupIP, 11058, "SerialPrinterCOM" + CVM.Options.NetworkPrinter_BackupPort, data01);
+                                            superTx.Transmit(CVM.Options.NetworkPrinter_BackupIP, CONSTANT.PORT_CVMDEVICE, "SerialPrinterCOM" + CVM.Options.NetworkPrinter_BackupPort, data01);
                                         }
                                     }
                                 }
@@ -977,7 +977,7 @@ namespace TORNEREL
                         }
                     case "ReDirRequest":
                         {
-                            superTx.Transmit(ip, 11058, "ReDirUpdateExtended", CVM.ReDirTable.Serialize(CVM.ReDirTable.CurrentReDir));
+                            superTx.Transmit(ip, CONSTANT.PORT_CVMDEVICE, "ReDirUpdateExtended", CVM.ReDirTable.Serialize(CVM.ReDirTable.CurrentReDir));
                             break;
                         }
                     case "ReDirUpdate":                 // what redirTable.SendReDir sends

@@ -426,7 +426,7 @@ namespace TORNEREL
                         }
                         // The request bytes are echoed unchanged to say "not found", so the
                         // requester can tell a miss from a reply with items.
-                        superTx.Transmit(strRequestingIP, 11058, "Timing_ItemDiscovery", dataBytes);                                   // item wasn't on screen, so return same bytes
+                        superTx.Transmit(strRequestingIP, CONSTANT.PORT_CVMDEVICE, "Timing_ItemDiscovery", dataBytes);                                   // item wasn't on screen, so return same bytes
                 }
             }
         }
@@ -476,7 +476,7 @@ namespace TORNEREL
                             boolTF_PrepIsRemote = true;
 
                             // Transmit
-                            superTx.Transmit(CVM.DetectCVMs.ConnectedDevices[i].IP, 11058, "Timing_ItemDiscoveryRequest", SendBytes);
+                            superTx.Transmit(CVM.DetectCVMs.ConnectedDevices[i].IP, CONSTANT.PORT_CVMDEVICE, "Timing_ItemDiscoveryRequest", SendBytes);
 			            }
                     }
                 }
@@ -594,7 +594,7 @@ namespace TORNEREL
 
                                     if (boolTF_SendIt == true)
                                     {
-                                        superTx.Transmit(CVM.DetectCVMs.ConnectedDevices[i].IP, 11058, packetType, SendBytes);
+                                        superTx.Transmit(CVM.DetectCVMs.ConnectedDevices[i].IP, CONSTANT.PORT_CVMDEVICE, packetType, SendBytes);
                                     }
                                     break;
                             }
@@ -683,7 +683,7 @@ namespace TORNEREL
                     {
                         if (CVM.DetectCVMs.ConnectedDevices[i].Connected == true)
                         {
-                            superTx.Transmit(CVM.DetectCVMs.ConnectedDevices[i].IP, 11058, packetType, SendBytes);
+                            superTx.Transmit(CVM.DetectCVMs.ConnectedDevices[i].IP, CONSTANT.PORT_CVMDEVICE, packetType, SendBytes);
                         }
                     }
                 }
@@ -726,7 +726,7 @@ namespace TORNEREL
                         if (CVM.DetectCVMs.ConnectedDevices[i].Connected == true)
                         {
                             // Transmit
-                            superTx.Transmit(CVM.DetectCVMs.ConnectedDevices[i].IP, 11058, strPacketType, SendBytes);
+                            superTx.Transmit(CVM.DetectCVMs.ConnectedDevices[i].IP, CONSTANT.PORT_CVMDEVICE, strPacketType, SendBytes);
                         }
                     }
                 }
@@ -900,7 +900,7 @@ namespace TORNEREL
                             // two characters to avoid hitting a neighbouring entry.
                             if (Funcs.IndexOf(CVM.DetectCVMs.ConnectedDevices[i].FuncAs) != -1)
                             {
-                                superTx.Transmit(CVM.DetectCVMs.ConnectedDevices[i].IP, 11058, strPacketType, SendBytes);
+                                superTx.Transmit(CVM.DetectCVMs.ConnectedDevices[i].IP, CONSTANT.PORT_CVMDEVICE, strPacketType, SendBytes);
                             }
                         }
                     }
@@ -954,7 +954,7 @@ namespace TORNEREL
                         {
                             if (Funcs.IndexOf(CVM.DetectCVMs.ConnectedDevices[i].FuncAs) != -1)
                             {
-                                superTx.Transmit(CVM.DetectCVMs.ConnectedDevices[i].IP, 11058, packetType, SendBytes);
+                                superTx.Transmit(CVM.DetectCVMs.ConnectedDevices[i].IP, CONSTANT.PORT_CVMDEVICE, packetType, SendBytes);
                             }
                         }
                     }
@@ -993,7 +993,7 @@ namespace TORNEREL
                         {
                             if (Funcs.IndexOf(CVM.DetectCVMs.ConnectedDevices[i].FuncAs) != -1)
                             {
-                                superTx.Transmit(CVM.DetectCVMs.ConnectedDevices[i].IP, 11058, "GlobalScreenMode", System.Text.Encoding.Default.GetBytes(strSwitchToThisScreenMode));
+                                superTx.Transmit(CVM.DetectCVMs.ConnectedDevices[i].IP, CONSTANT.PORT_CVMDEVICE, "GlobalScreenMode", System.Text.Encoding.Default.GetBytes(strSwitchToThisScreenMode));
                             }
                         }
                     }
@@ -1039,7 +1039,7 @@ namespace TORNEREL
                         {
                             if (CVM.DetectCVMs.ConnectedDevices[i].IP != MyIP)
                             {
-                                superTx.Transmit(CVM.DetectCVMs.ConnectedDevices[i].IP, 11058, "SpanEvent", SendBytes);
+                                superTx.Transmit(CVM.DetectCVMs.ConnectedDevices[i].IP, CONSTANT.PORT_CVMDEVICE, "SpanEvent", SendBytes);
 
                                 // Get Span A IP
                                 if (CVM.DetectCVMs.ConnectedDevices[i].SpanLetter == 1)
@@ -1054,7 +1054,7 @@ namespace TORNEREL
                 // Span B/C calls Span A to refresh its screen showing 'Sent to kitchen/expo' or 'Bumped'
                 if (CVM.Options.SpanLetter > 1 && strSpanAIP != "")
                 {
-                    superTx.Transmit(strSpanAIP, 11058, "CVMCommand", System.Text.Encoding.Default.GetBytes("RefreshMainForm"));
+                    superTx.Transmit(strSpanAIP, CONSTANT.PORT_CVMDEVICE, "CVMCommand", System.Text.Encoding.Default.GetBytes("RefreshMainForm"));
                 }
             }
         }
@@ -1071,7 +1071,7 @@ namespace TORNEREL
                     {
                         if (CVM.DetectCVMs.ConnectedDevices[i].Connected == true)
                         {
-                            superTx.Transmit(CVM.DetectCVMs.ConnectedDevices[i].IP, 11058, "RequestLoadData", System.Text.Encoding.Default.GetBytes("RequestLoadData"));
+                            superTx.Transmit(CVM.DetectCVMs.ConnectedDevices[i].IP, CONSTANT.PORT_CVMDEVICE, "RequestLoadData", System.Text.Encoding.Default.GetBytes("RequestLoadData"));
                             // Only the first connected partner is asked, so duplicate load replies
                             // are avoided.
                             break;

@@ -44,7 +44,7 @@ namespace TORNEREL
                     {
                         if (CVM.DetectCVMs.ConnectedDevices[x].Connected)
                         {
-                            superTx.Transmit(CVM.DetectCVMs.ConnectedDevices[x].IP, 11058, "LoadData", Encoding.Default.GetBytes(outBuf));
+                            superTx.Transmit(CVM.DetectCVMs.ConnectedDevices[x].IP, CONSTANT.PORT_CVMDEVICE, "LoadData", Encoding.Default.GetBytes(outBuf));
                             // The data goes only to the first connected device whose FuncAs
                             // matches LoadBalance.
                             break;

@@ -656,7 +656,7 @@ namespace TORNEREL
                 {
                     // USB and serial jobs go to port 11058 at the configured IP. The COM number
                     // travels in the target name, for example "SerialPrinterCOM3".
-                    superTx.Transmit(CVM.Options.NetworkPrinter_IP, 11058, "SerialPrinterCOM" + CVM.Options.NetworkPrinter_Port.ToString(), System.Text.Encoding.Default.GetBytes(sb.ToString()));
+                    superTx.Transmit(CVM.Options.NetworkPrinter_IP, CONSTANT.PORT_CVMDEVICE, "SerialPrinterCOM" + CVM.Options.NetworkPrinter_Port.ToString(), System.Text.Encoding.Default.GetBytes(sb.ToString()));
                 }
 
             }//if isvalid

@@ -284,7 +284,7 @@ namespace TORNEREL
 																{
 																	if(FA == CVM.DetectCVMs.ConnectedDevices[xx].FuncAs)
 																	{
-																		superTx.Transmit(CVM.DetectCVMs.ConnectedDevices[xx].IP, 11058, strPacketType, received);
+																		superTx.Transmit(CVM.DetectCVMs.ConnectedDevices[xx].IP, CONSTANT.PORT_CVMDEVICE, strPacketType, received);
 																	}
 																}
 															}
@@ -310,7 +310,7 @@ namespace TORNEREL
 																	{
 																		if(CVM.DetectCVMs.ConnectedDevices[xx].Connected)
 																		{
-																			superTx.Transmit(CVM.DetectCVMs.ConnectedDevices[xx].IP, 11058, strPacketType, received);
+																			superTx.Transmit(CVM.DetectCVMs.ConnectedDevices[xx].IP, CONSTANT.PORT_CVMDEVICE, strPacketType, received);
 																		}
 																	}
 																}
@@ -337,7 +337,7 @@ namespace TORNEREL
 														{
 															if(FunctionAs == CVM.DetectCVMs.ConnectedDevices[xx].FuncAs)
 															{
-																superTx.Transmit(CVM.DetectCVMs.ConnectedDevices[xx].IP, 11058, strPacketType, received);
+																superTx.Transmit(CVM.DetectCVMs.ConnectedDevices[xx].IP, CONSTANT.PORT_CVMDEVICE, strPacketType, received);
 															}
 														}
 													}
@@ -384,7 +384,7 @@ namespace TORNEREL
 												{
 													if(CVM.DetectCVMs.ConnectedDevices[xx].Connected)
 													{
-														superTx.Transmit(CVM.DetectCVMs.ConnectedDevices[xx].IP, 11058, strPacketType, received);
+														superTx.Transmit(CVM.DetectCVMs.ConnectedDevices[xx].IP, CONSTANT.PORT_CVMDEVICE, strPacketType, received);
 													}
 												}
 												break;
@@ -878,7 +878,7 @@ namespace TORNEREL
 								{
 									if(CVM.DetectCVMs.ConnectedDevices[xx].Connected)
 									{
-										superTx.Transmit(CVM.DetectCVMs.ConnectedDevices[xx].IP, 11058, strPacketType, databytes);
+										superTx.Transmit(CVM.DetectCVMs.ConnectedDevices[xx].IP, CONSTANT.PORT_CVMDEVICE, strPacketType, databytes);
 										break;
 									}
 								}
@@ -1090,7 +1090,7 @@ namespace TORNEREL
 									{
 										if(CVM.DetectCVMs.ConnectedDevices[xx].Connected)
 										{
-											superTx.Transmit(CVM.DetectCVMs.ConnectedDevices[xx].IP, 11058, strPacketType, FC2005.Bytes);
+											superTx.Transmit(CVM.DetectCVMs.ConnectedDevices[xx].IP, CONSTANT.PORT_CVMDEVICE, strPacketType, FC2005.Bytes);
 										}
 									}
 								}
@@ -3035,7 +3035,7 @@ namespace TORNEREL
 										{
 											if(CVM.DetectCVMs.ConnectedDevices[xx].Connected)
 											{
-												superTx.Transmit(CVM.DetectCVMs.ConnectedDevices[xx].IP, 11058, strPacketType, NC2005.Bytes);
+												superTx.Transmit(CVM.DetectCVMs.ConnectedDevices[xx].IP, CONSTANT.PORT_CVMDEVICE, strPacketType, NC2005.Bytes);
 											}
 										}
 									}
@@ -3397,7 +3397,7 @@ namespace TORNEREL
 											{
 												if(xx != Convert.ToInt32(CVM.Options.DeviceID))	//don't send back to myself
 												{
-													superTx.Transmit(CVM.DetectCVMs.ConnectedDevices[xx].IP, 11058, "MD2005_BreakIn", MD.Bytes);
+													superTx.Transmit(CVM.DetectCVMs.ConnectedDevices[xx].IP, CONSTANT.PORT_CVMDEVICE, "MD2005_BreakIn", MD.Bytes);
 												}
 											}
 										}
