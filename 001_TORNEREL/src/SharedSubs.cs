@@ -708,10 +708,6 @@ namespace TORNEREL
 
         public static System.Collections.Queue NetworkOutQueue = new System.Collections.Queue();
 
-        // Port that forwarded (finalized or bumped) orders are sent to: the inter-CVM port that
-        // superRx listens on.
-        public const int FinalizedDroppedPort = 11058;
-
         //*******************************************************************************************************
         //* Public functions follow
         //********************************************************************************************************

@@ -242,7 +242,7 @@ namespace TORNEREL
                 {
                     if (monitor == CVM.DetectCVMs.ConnectedDevices[i].FuncAs)
                     {
-                        superTx.Transmit(CVM.DetectCVMs.ConnectedDevices[i].IP, superTx.FinalizedDroppedPort, CVM.Orders[nOrdPos].RawDataType, data);
+                        superTx.Transmit(CVM.DetectCVMs.ConnectedDevices[i].IP, CONSTANT.PORT_CVMDEVICE, CVM.Orders[nOrdPos].RawDataType, data);
                     }
                 }
             }
