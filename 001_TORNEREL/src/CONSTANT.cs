@@ -99,8 +99,7 @@ static class CONSTANT
 		public const int SHARP_MAX_REGISTERS = 16;
 		
 		/// <summary>
-		/// Peer stations listen on 11058 and the management utility on 11057. The redirection code
-		/// passes these numbers as literals, so a change here must also be made there.
+		/// Peer stations listen on 11058 and the management utility on 11057.
 		/// </summary>
 		public const int PORT_CVMDEVICE = 11058;
 		public const int PORT_CVMUTILITY = 11057;

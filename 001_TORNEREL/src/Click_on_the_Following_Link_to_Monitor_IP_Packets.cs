@@ -1111,7 +1111,7 @@ namespace TORNEREL
         public void RequestRecipe(string strDeviceIP, string strItemName)
         {
 
-            superTx.Transmit(strDeviceIP, 11057, "RequestRecipe", System.Text.Encoding.Default.GetBytes(strItemName));
+            superTx.Transmit(strDeviceIP, CONSTANT.PORT_CVMUTILITY, "RequestRecipe", System.Text.Encoding.Default.GetBytes(strItemName));
         }
 
         public void RequestRecipeType2(string strDeviceIP, string strItemName, string strRecipeID)
@@ -1121,7 +1121,7 @@ namespace TORNEREL
             strRecipeID = strRecipeID.TrimStart('0');
             strRecipeID = strRecipeID.PadLeft(4, '0');
             string strReqData = strItemName + strRecipeID;
-            superTx.Transmit(strDeviceIP, 11057, "RequestRecipe2", System.Text.Encoding.Default.GetBytes(strReqData));
+            superTx.Transmit(strDeviceIP, CONSTANT.PORT_CVMUTILITY, "RequestRecipe2", System.Text.Encoding.Default.GetBytes(strReqData));
 
         }
 

@@ -422,7 +422,7 @@ namespace TORNEREL
                             case "Timing_OrderFired":
                             case "Timing_OrderBumped":
                                 if (CVM.DetectCVMs.ActiveServerConnected)
-                                    superTx.Transmit(CVM.DetectCVMs.ActiveServerIP, 11057, sType[nPacket], bytesToSend);
+                                    superTx.Transmit(CVM.DetectCVMs.ActiveServerIP, CONSTANT.PORT_CVMUTILITY, sType[nPacket], bytesToSend);
                                 else
                                     CVMUtility_SavePacketToDisk(sType[nPacket], bytesToSend);
                                 break;
@@ -430,7 +430,7 @@ namespace TORNEREL
                             case "ItemBumpedToCVMUtility":
                             case "OrderBumpedToCVMUtility":
                                 if (CVM.DetectCVMs.MainUtility.Connected)
-                                    superTx.Transmit(CVM.DetectCVMs.MainUtility.IP, 11057, sType[nPacket], bytesToSend);
+                                    superTx.Transmit(CVM.DetectCVMs.MainUtility.IP, CONSTANT.PORT_CVMUTILITY, sType[nPacket], bytesToSend);
                                 else
                                     CVMUtility_SavePacketToDisk(sType[nPacket], bytesToSend);  //Still can't send, put it back...
                                 break;
@@ -482,7 +482,7 @@ namespace TORNEREL
                     binread.Close();
                     fs.Close();
                 }
-                TORNEREL.superTx.Transmit(ReturnToThisIP, 11057, "CVMRawData", bytesToSend);
+                TORNEREL.superTx.Transmit(ReturnToThisIP, CONSTANT.PORT_CVMUTILITY, "CVMRawData", bytesToSend);
             }
             catch (System.Exception ex)
             {
@@ -512,7 +512,7 @@ namespace TORNEREL
                     binread.Close();
                     fs.Close();
                 }
-                TORNEREL.superTx.Transmit(ReturnToThisIP, 11057, "CVMErrorLog", bytesToSend);
+                TORNEREL.superTx.Transmit(ReturnToThisIP, CONSTANT.PORT_CVMUTILITY, "CVMErrorLog", bytesToSend);
             }
             catch (System.Exception ex)
             {

@@ -271,11 +271,11 @@ public class redirTable
         }
         if (CVM.DetectCVMs.MainUtility.Connected == true)
         {
-            superTx.Transmit(CVM.DetectCVMs.MainUtility.IP, 11057, CONSTANT.PACKET_TYPE_REDIR_REQUEST, null);
+            superTx.Transmit(CVM.DetectCVMs.MainUtility.IP, CONSTANT.PORT_CVMUTILITY, CONSTANT.PACKET_TYPE_REDIR_REQUEST, null);
         }
         if (CVM.DetectCVMs.BackupUtility.Connected == true)
         {
-            superTx.Transmit(CVM.DetectCVMs.BackupUtility.IP, 11057, CONSTANT.PACKET_TYPE_REDIR_REQUEST, null);
+            superTx.Transmit(CVM.DetectCVMs.BackupUtility.IP, CONSTANT.PORT_CVMUTILITY, CONSTANT.PACKET_TYPE_REDIR_REQUEST, null);
         }
     }
 
@@ -294,11 +294,11 @@ public class redirTable
         }
         if (CVM.DetectCVMs.MainUtility.Connected == true)
         {
-            superTx.Transmit(CVM.DetectCVMs.MainUtility.IP, 11057, CONSTANT.PACKET_TYPE_REDIR_UPDATE, Serialize(redirtable));
+            superTx.Transmit(CVM.DetectCVMs.MainUtility.IP, CONSTANT.PORT_CVMUTILITY, CONSTANT.PACKET_TYPE_REDIR_UPDATE, Serialize(redirtable));
         }
         if (CVM.DetectCVMs.BackupUtility.Connected == true)
         {
-            superTx.Transmit(CVM.DetectCVMs.BackupUtility.IP, 11057, CONSTANT.PACKET_TYPE_REDIR_UPDATE, Serialize(redirtable));
+            superTx.Transmit(CVM.DetectCVMs.BackupUtility.IP, CONSTANT.PORT_CVMUTILITY, CONSTANT.PACKET_TYPE_REDIR_UPDATE, Serialize(redirtable));
         }
 
     }

@@ -293,7 +293,7 @@ namespace TORNEREL
                         }
                     case "OptionsRequest":
                         {
-                            superTx.Transmit(ip, 11057, "Options", CVM.Options.ToBytes());
+                            superTx.Transmit(ip, CONSTANT.PORT_CVMUTILITY, "Options", CVM.Options.ToBytes());
                             break;
                         }
                     case "Options":
@@ -972,7 +972,7 @@ namespace TORNEREL
                         }
                     case "ReDirRequest_CVMUtility":
                         {
-                            superTx.Transmit(ip, 11057, "ReDirUpdateExtended", CVM.ReDirTable.Serialize(CVM.ReDirTable.CurrentReDir));
+                            superTx.Transmit(ip, CONSTANT.PORT_CVMUTILITY, "ReDirUpdateExtended", CVM.ReDirTable.Serialize(CVM.ReDirTable.CurrentReDir));
                             break;
                         }
                     case "ReDirRequest":

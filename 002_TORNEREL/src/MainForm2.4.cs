@@ -102,7 +102,7 @@ namespace TORNEREL
                                         // Stats are sent before CVM.Stats.Clear below; moving the
                                         // clear above this line would report an empty day.
                                         byte[] SendBytes = CVM.Stats.ToBytes();
-                                        superTx.Transmit(CVM.DetectCVMs.MainUtility.IP, 11057, "ReportDataEOD", SendBytes);
+                                        superTx.Transmit(CVM.DetectCVMs.MainUtility.IP, CONSTANT.PORT_CVMUTILITY, "ReportDataEOD", SendBytes);
                                     }
                                 }
                             }
@@ -354,7 +354,7 @@ namespace TORNEREL
                     BW.Close();
                     M.Close();
                     // Transmit To CVMUtility
-                    superTx.Transmit(CVM.DetectCVMs.MainUtility.IP, 11057, "ItemBumpedToCVMUtility", SendBytes);
+                    superTx.Transmit(CVM.DetectCVMs.MainUtility.IP, CONSTANT.PORT_CVMUTILITY, "ItemBumpedToCVMUtility", SendBytes);
                 }
             }
         }
@@ -648,7 +648,7 @@ namespace TORNEREL
                     if (CVM.DetectCVMs.ActiveServerConnected == true)
                     {
                         // Transmit To ActiveServer/CVMUtility
-                        superTx.Transmit(CVM.DetectCVMs.ActiveServerIP, 11057, packetType, SendBytes);
+                        superTx.Transmit(CVM.DetectCVMs.ActiveServerIP, CONSTANT.PORT_CVMUTILITY, packetType, SendBytes);
                     }
                     else
                     {
@@ -765,7 +765,7 @@ namespace TORNEREL
                             if (CVM.DetectCVMs.ActiveServerConnected == true)
                             {
                                 // Transmit To ActiveServer/CVMUtility
-                                superTx.Transmit(CVM.DetectCVMs.ActiveServerIP, 11057, strPacketType, SendBytes);
+                                superTx.Transmit(CVM.DetectCVMs.ActiveServerIP, CONSTANT.PORT_CVMUTILITY, strPacketType, SendBytes);
                             }
                             else
                             {

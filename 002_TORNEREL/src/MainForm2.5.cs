@@ -121,7 +121,7 @@ namespace TORNEREL
                         // than dropped.
                         if (CVM.DetectCVMs.MainUtility.Connected)
                         {
-                            superTx.Transmit(CVM.DetectCVMs.MainUtility.IP, 11057, "OrderBumpedToCVMUtility", clientBuf);
+                            superTx.Transmit(CVM.DetectCVMs.MainUtility.IP, CONSTANT.PORT_CVMUTILITY, "OrderBumpedToCVMUtility", clientBuf);
                         }
                         else
                         {

@@ -41,7 +41,7 @@ namespace TORNEREL
             System.IO.MemoryStream mStream = new System.IO.MemoryStream();
             m_Bitmap.Save(mStream, System.Drawing.Imaging.ImageFormat.Png);
 
-            superTx.Transmit(strDestinationIP, 11057, "ScreenShot", mStream.ToArray());
+            superTx.Transmit(strDestinationIP, CONSTANT.PORT_CVMUTILITY, "ScreenShot", mStream.ToArray());
 
             mStream.Close();
         }
@@ -49,18 +49,18 @@ namespace TORNEREL
         private void Function_TransmitReportData(string strDestinationIP)
         {
             byte[] myBytes = CVM.Stats.ToBytes();
-            superTx.Transmit(strDestinationIP, 11057, "ReportData", myBytes);
+            superTx.Transmit(strDestinationIP, CONSTANT.PORT_CVMUTILITY, "ReportData", myBytes);
         }
 
         private void Function_TransmitEmailAlertData(string strDestinationIP)
         {
             byte[] myBytes = CVM.Stats.ToBytes();
-            superTx.Transmit(strDestinationIP, 11057, "EmailAlertData", myBytes);
+            superTx.Transmit(strDestinationIP, CONSTANT.PORT_CVMUTILITY, "EmailAlertData", myBytes);
         }
 
         private void Function_SendPage(string strPagerNumber)
         {
-            superTx.Transmit(CVM.DetectCVMs.MainUtility.IP, 11057, "SendPage", System.Text.Encoding.Default.GetBytes(strPagerNumber));
+            superTx.Transmit(CVM.DetectCVMs.MainUtility.IP, CONSTANT.PORT_CVMUTILITY, "SendPage", System.Text.Encoding.Default.GetBytes(strPagerNumber));
         }
 
         private void SaveNewScreenSaverImage(byte[] NewImageBytes)
