@@ -555,7 +555,7 @@ namespace TORNEREL
                 sBroadcastAddr = new IPAddress(broadcastAddr).ToString();
 
                 AllCVMEndPoints = new IPEndPoint(IPAddress.Parse(sBroadcastAddr), m_nPort);
-                AllUtilityEndPoints = new IPEndPoint(IPAddress.Parse(sBroadcastAddr), 8065);        //  broadcast to the utility port
+                AllUtilityEndPoints = new IPEndPoint(IPAddress.Parse(sBroadcastAddr), CONSTANT.PORT_UTILITY_UDP_DETECTION);        //  broadcast to the utility port
 
                 BuildHelloPacket();
                 BuildResponsePacket();

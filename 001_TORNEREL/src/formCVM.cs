@@ -123,7 +123,7 @@ namespace TORNEREL
 				CVMMessageBox = new MessageBoxForm();
 				bContinue = ValidateLicense();
             
-                SharpUDPCom = new sharpUDPCom(49167);           
+                SharpUDPCom = new sharpUDPCom(CONSTANT.PORT_RECEIVER_SHARP);           
                 SharpRegisterBuffer = new orders(17);
 
                 Accuview = new ClassAccuview();
@@ -139,7 +139,7 @@ namespace TORNEREL
                     Application.DoEvents();
                 }
 
-                Md2005TCPCom = new md2005TCPCom(9100);
+                Md2005TCPCom = new md2005TCPCom(CONSTANT.PORT_RECEIVER_MD2005);
                 DetectCVMs = new detectCVMs(10);
                 SuperRx = new superRx();
                 SuperTx = new superTx();
@@ -453,7 +453,7 @@ namespace TORNEREL
 
         private static void StartCVMDetection()
         {
-            bool bValue = DetectCVMs.Start(8064);
+            bool bValue = DetectCVMs.Start(CONSTANT.PORT_CVM_UDP_DETECTION);
             if (!bValue)
             {                
                 throw new Exception("Unable to start KDS Detection thread.");

@@ -313,7 +313,7 @@ namespace TORNEREL
                         CVM.Options.SaveOptionsToDisk(CVM.Options.ToBytes());
 
                         CVM.DetectCVMs.Stop();
-                        CVM.DetectCVMs.Start(8064);
+                        CVM.DetectCVMs.Start(CONSTANT.PORT_CVM_UDP_DETECTION);
                         CVM.DetectCVMs.SendHello();
                     }
                 }
