@@ -71,15 +71,15 @@ namespace TORNEREL
             switch (strMDType)
             {
                 case "CVMIMD":
-                    nRecordSize = 143;
+                    nRecordSize = CONSTANT.PACKET_LENGTH_MD2005;
                     break;
 
                 case "CVM001":
-                    nRecordSize = 149;
+                    nRecordSize = CONSTANT.PACKET_LENGTH_MD2005_CVM001;
                     break;
 
                 case "CVMHYB":
-                    nRecordSize = 500;
+                    nRecordSize = CONSTANT.PACKET_LENGTH_HYBRID_CVM002;
                     break;
 
                 default:
@@ -741,15 +741,15 @@ namespace TORNEREL
             switch (strMDType)
             {
                 case "CVMIMD":
-                    nRecordSize = 143;
+                    nRecordSize = CONSTANT.PACKET_LENGTH_MD2005;
                     break;
 
                 case "CVM001":
-                    nRecordSize = 149;
+                    nRecordSize = CONSTANT.PACKET_LENGTH_MD2005_CVM001;
                     break;
 
                 case "CVMHYB":
-                    nRecordSize = 500;
+                    nRecordSize = CONSTANT.PACKET_LENGTH_HYBRID_CVM002;
                     break;
 
                 default:

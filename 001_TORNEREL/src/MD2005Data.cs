@@ -380,7 +380,7 @@ namespace TORNEREL
                 // exactly 149 or 500 bytes try the 3-digit text at 146. If that text does not
                 // parse, the raw byte value is kept.
                 int nRet = m_aRawBytes[101];
-                if (m_aRawBytes.Length == 149 | m_aRawBytes.Length == 500)
+                if (m_aRawBytes.Length == CONSTANT.PACKET_LENGTH_MD2005_CVM001 | m_aRawBytes.Length == CONSTANT.PACKET_LENGTH_HYBRID_CVM002)
                 {
                     try
                     {

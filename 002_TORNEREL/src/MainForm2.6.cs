@@ -206,7 +206,7 @@ namespace TORNEREL
                         // For GEN001 data the byte at offset 30 of each 250-byte record is a bit
                         // mask; if it carries this station's FunctionsAs bit, it is replaced by a
                         // mask holding only the destination's bit, otherwise it becomes zero.
-                        for (int i = 30; i < dataBytes.Length; i += 250)
+                        for (int i = 30; i < dataBytes.Length; i += CONSTANT.PACKET_LENGTH_GENERIC_GEN001)
                         {
                             BitArray orig = new BitArray(new byte[1] { dataBytes[i] });
                             BitArray replaceWith = new BitArray(8);

@@ -168,23 +168,23 @@ namespace TORNEREL
 								switch(strPacketType)
 								{
 									case "CVMIMD":
-										nPacketSize = 143;
+										nPacketSize = CONSTANT.PACKET_LENGTH_MD2005;
 										break;
 									case "CVM001":
-										nPacketSize = 149;
+										nPacketSize = CONSTANT.PACKET_LENGTH_MD2005_CVM001;
 										break;
 									case "CVMHYB":
-										nPacketSize = 500;
+										nPacketSize = CONSTANT.PACKET_LENGTH_HYBRID_CVM002;
 										break;
 									case "GEN001":
-										nPacketSize = 250;
+										nPacketSize = CONSTANT.PACKET_LENGTH_GENERIC_GEN001;
 										break;
 									case "CVM002":
 										byte[] payload = new byte[ received.Length - 6 ];
 										Buffer.BlockCopy(received, 6, payload, 0, payload.Length );
 										received = this.ConvertTTLVCVM002_to_CVMHYB( payload );
 										strPacketType = "CVMHYB";
-										nPacketSize = 500;
+										nPacketSize = CONSTANT.PACKET_LENGTH_HYBRID_CVM002;
 										break;
 									default:
 										SharedSubs.LogError("md2005TCPCom - Receive Error - Unknown Packet Type " + Encoding.Default.GetString(receivedata, 0, receivedata.Length));
@@ -447,7 +447,7 @@ namespace TORNEREL
 						break;
 					case MDCVM_ELEMENT_ID.MDCVM_ELEMENT_OPERATION_ITEM:
 						
-						aobjMd2005Data = new MD2005Data(500);
+						aobjMd2005Data = new MD2005Data(CONSTANT.PACKET_LENGTH_HYBRID_CVM002);
 						aobjMd2005Data.ID = "CVMHYB";
 						aobjMd2005Data.SetBytes("*", 499);
 						aobjMd2005Data.Date = "yyyyMMdd";
@@ -771,10 +771,10 @@ namespace TORNEREL
 
 			//return as MD packet
 			int iPackets = md2005dataList.Count;
-			byte[] buffer = new byte[(iPackets*500)];
+			byte[] buffer = new byte[(iPackets*CONSTANT.PACKET_LENGTH_HYBRID_CVM002)];
 			for(int indx=0; indx<iPackets; indx++)
 			{
-				Buffer.BlockCopy(md2005dataList[indx].Bytes, 0, buffer, (indx*500), 500);
+				Buffer.BlockCopy(md2005dataList[indx].Bytes, 0, buffer, (indx*CONSTANT.PACKET_LENGTH_HYBRID_CVM002), CONSTANT.PACKET_LENGTH_HYBRID_CVM002);
 			}
 			return buffer;
 		}
@@ -822,13 +822,13 @@ namespace TORNEREL
 			switch(strPacketType)
 			{
 				case "CVMIMD":
-					nPacketSize = 143;
+					nPacketSize = CONSTANT.PACKET_LENGTH_MD2005;
 					break;
 				case "CVM001":
-					nPacketSize = 149;
+					nPacketSize = CONSTANT.PACKET_LENGTH_MD2005_CVM001;
 					break;
 				case "CVMHYB":
-					nPacketSize = 500;
+					nPacketSize = CONSTANT.PACKET_LENGTH_HYBRID_CVM002;
 					break;
 			}
 
@@ -1569,7 +1569,7 @@ namespace TORNEREL
 			switch(strPacketType)
 			{
 				case "GEN001":
-					nPacketSize = 250;
+					nPacketSize = CONSTANT.PACKET_LENGTH_GENERIC_GEN001;
 					break;
 			}
 
@@ -1943,7 +1943,7 @@ namespace TORNEREL
 
 			//there are 3 logical packet types 
 			m_bExtSeqDetected = true;
-			int nPacketSize = 150;
+			int nPacketSize = CONSTANT.PACKET_LENGTH_TELBEVEX402;
 
 			if((databytes.Length % nPacketSize) == 0)
 			{
@@ -2951,7 +2951,7 @@ namespace TORNEREL
 
 			//--
 
-			int nPacketSize = 143;
+			int nPacketSize = CONSTANT.PACKET_LENGTH_MD2005;
 
 			//--
 
