@@ -140,16 +140,16 @@ namespace TORNEREL
                 }
 
                 Md2005TCPCom = new md2005TCPCom(CONSTANT.PORT_RECEIVER_MD2005);
-                DetectCVMs = new detectCVMs(10);
+                DetectCVMs = new detectCVMs(CONSTANT.MAX_DEVICES);
                 SuperRx = new superRx();
                 SuperTx = new superTx();
-                ReDirTable = new redirTable(10);
+                ReDirTable = new redirTable(CONSTANT.MAX_DEVICES);
 
                 Stats = new ClassStats(ref Options);
 				AverageOrderTimes = new ClassAverage(Options.AverageOrderCapacity);
 
                 CodePage = new ClassCodePage();
-                Orders = new orders(100);            
+                Orders = new orders(CONSTANT.MAX_ORDERS);            
 
                 try
                 {

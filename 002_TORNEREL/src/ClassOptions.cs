@@ -138,19 +138,19 @@ namespace TORNEREL
             m_StatusBoxQuad3 = enumStatusBoxDataType.OrderNumber;
             m_StatusBoxQuad4 = enumStatusBoxTimeType.TimeElapsed;
             m_StatusBoxColorBy = StatusBoxColorBy.TerminalNumber;
-            m_strStatusBoxColorByText_String = new string[10];
+            m_strStatusBoxColorByText_String = new string[CONSTANT.MAX_STATUS_BOX_COLOR_BY_TEXT];
 
             // The text and colour arrays are filled in the same loop, bounded by the string
             // array's length. Both must stay the same size, or the colour array throws
             // IndexOutOfRangeException.
-            m_colorStatusBoxColorByText_Color = new Color[10];
+            m_colorStatusBoxColorByText_Color = new Color[CONSTANT.MAX_STATUS_BOX_COLOR_BY_TEXT];
             for (int intCount = 0; intCount < m_strStatusBoxColorByText_String.Length; intCount++)                   // changed for 5.5.107.0
             {
                 m_strStatusBoxColorByText_String[intCount] = "";
                 m_colorStatusBoxColorByText_Color[intCount] = Color.Blue;
             }
             // One colour per workstation, indexes 0 to 63, all starting as blue.
-            m_colorStatusBoxColorByWS = new Color[64];                                          // changed for 5.5.107.0
+            m_colorStatusBoxColorByWS = new Color[CONSTANT.MAX_STATUS_BOX_COLOR_BY_WS];                                          // changed for 5.5.107.0
             for (int intCount = 0; intCount < m_colorStatusBoxColorByWS.Length; intCount++)      // added for 2.6.464.2
             {
                 m_colorStatusBoxColorByWS[intCount] = Color.Blue;

@@ -164,9 +164,9 @@ namespace TORNEREL
             {
                 m_nMaxRawLines = m_nMaxRawLines * 5;
             }
-            m_nMaxItems = 203;
-            m_nMaxHeaders = 5;
-            m_nMaxFooters = 5;
+            m_nMaxItems = CONSTANT.MAX_ITEMS;
+            m_nMaxHeaders = CONSTANT.MAX_HEADERS;
+            m_nMaxFooters = CONSTANT.MAX_FOOTERS;
 
             // Initialize Arrays
             m_abytRawData = new byte[m_nMaxRawLines][];
