@@ -90,7 +90,7 @@ namespace TORNEREL
                         brush.Color = CVM.Options.Color_StatusBoxExceededFill;
                         color = CVM.Options.Color_StatusBoxExceededBorder;
                      }
-                     //This check is done for issue#45
+                     // When the warning time lies past the target time, a passed warning time wins.
                      if (CVM.Options.WarningTime > CVM.Options.TargetTime) {
                         if (CVM.Options.WarningTime > 0 && elapsed.TotalSeconds > (CVM.Options.WarningTime + 1)) {
                            bExceeded = true;
@@ -135,7 +135,7 @@ namespace TORNEREL
                            brush.Color = CVM.Options.Color_StatusBoxExceededFill;
                            color = CVM.Options.Color_StatusBoxExceededBorder;
                         }
-                        //This check is done for issue#45
+                        // When the warning time lies past the target time, a passed warning time wins.
                         if (CVM.Options.WarningTime > CVM.Options.TargetTime) {
                            if (CVM.Options.WarningTime > 0 && elapsed.TotalSeconds > (CVM.Options.WarningTime + 1)) {
                               bExceeded = true;
