@@ -335,11 +335,11 @@ namespace TORNEREL
         {
             if (Environment.OSVersion.Platform == PlatformID.WinCE)
             {
-                keybd_event_CE((byte)bVk, (byte)bScan, dwFlags, dwExtraInfo);
+                keybd_event_CE(bVk, bScan, dwFlags, dwExtraInfo);
             }
             else
             {
-                keybd_event_FULL((byte)bVk, (byte)bScan, dwFlags, dwExtraInfo);
+                keybd_event_FULL(bVk, bScan, dwFlags, dwExtraInfo);
             }
         }
 

@@ -46,7 +46,7 @@ namespace TORNEREL
                     //Show the mousepointer
                     do
                     {
-                        intRes = ShowCursor_CE((Boolean)bShow);
+                        intRes = ShowCursor_CE(bShow);
                     } while (intRes < 0);
                 }
                 else
@@ -54,7 +54,7 @@ namespace TORNEREL
                     //hide the mousepointer
                     do
                     {
-                        intRes = ShowCursor_CE((Boolean)bShow);
+                        intRes = ShowCursor_CE(bShow);
                     } while (intRes > -1);
                 }
             }
@@ -65,7 +65,7 @@ namespace TORNEREL
                     //Show the mousepointer
                     do
                     {
-                        intRes = ShowCursor_FULL((Boolean)bShow);
+                        intRes = ShowCursor_FULL(bShow);
                     } while (intRes < 0);
                 }
                 else
@@ -73,7 +73,7 @@ namespace TORNEREL
                     //hide the mousepointer
                     do
                     {
-                        intRes = ShowCursor_FULL((Boolean)bShow);
+                        intRes = ShowCursor_FULL(bShow);
                     } while (intRes > -1);
                 }
             }

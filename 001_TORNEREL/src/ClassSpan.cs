@@ -252,11 +252,11 @@ namespace TORNEREL
         /// </summary>
         private void SerializeEntry(System.IO.BinaryWriter bw, excludeEntryStruct entry)
         {
-            bw.Write("OrderID"); bw.Write(((System.TypeCode)System.TypeCode.String).GetHashCode()); bw.Write(entry.OrderID);
-            bw.Write("OrderNumber"); bw.Write(((System.TypeCode)System.TypeCode.String).GetHashCode()); bw.Write(entry.OrderNumber);
-            bw.Write("POSTimeStamp"); bw.Write(((System.TypeCode)System.TypeCode.String).GetHashCode()); bw.Write(CVM.ConvertDateToString(entry.POSTimeStamp));
-            bw.Write("StartItem"); bw.Write(((System.TypeCode)System.TypeCode.Int32).GetHashCode()); bw.Write(entry.StartItem);
-            bw.Write("EndItem"); bw.Write(((System.TypeCode)System.TypeCode.Int32).GetHashCode()); bw.Write(entry.EndItem);
+            bw.Write("OrderID"); bw.Write(System.TypeCode.String.GetHashCode()); bw.Write(entry.OrderID);
+            bw.Write("OrderNumber"); bw.Write(System.TypeCode.String.GetHashCode()); bw.Write(entry.OrderNumber);
+            bw.Write("POSTimeStamp"); bw.Write(System.TypeCode.String.GetHashCode()); bw.Write(CVM.ConvertDateToString(entry.POSTimeStamp));
+            bw.Write("StartItem"); bw.Write(System.TypeCode.Int32.GetHashCode()); bw.Write(entry.StartItem);
+            bw.Write("EndItem"); bw.Write(System.TypeCode.Int32.GetHashCode()); bw.Write(entry.EndItem);
 
         }
         /// <summary>

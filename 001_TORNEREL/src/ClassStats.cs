@@ -761,7 +761,7 @@ namespace TORNEREL
                         // hour that has data.
                         if (StringHourlyIntervalData[i, j].Elapsed > 0 && StringHourlyIntervalData[i, j].Total > 0)
                         {
-                            BumpTime = (long)StringHourlyIntervalData[i, j].Elapsed / StringHourlyIntervalData[i, j].Total;
+                            BumpTime = StringHourlyIntervalData[i, j].Elapsed / StringHourlyIntervalData[i, j].Total;
                         }
                         strRetData.Append(string.Format("{0,-3}   {1,-3}   {2,-3} {3,4:0}:{4:00}", StringHourlyIntervalData[i, j].Over, StringHourlyIntervalData[i, j].Under, StringHourlyIntervalData[i, j].Total, (int)new TimeSpan(BumpTime).TotalMinutes, new TimeSpan(BumpTime).Seconds));
                         strRetData.Append("\r\n");
@@ -779,7 +779,7 @@ namespace TORNEREL
                     long BumpTime = 0;
                     if (StringHourlyData[i].Elapsed > 0)
                     {
-                        BumpTime = (long)StringHourlyData[i].Elapsed / StringHourlyData[i].Total;
+                        BumpTime = StringHourlyData[i].Elapsed / StringHourlyData[i].Total;
                     }
 
                     strRetData.Append(string.Format("{0,-3}   {1,-3}   {2,-3} {3,4:0}:{4:00}", StringHourlyData[i].Over, StringHourlyData[i].Under, StringHourlyData[i].Total, (int)new TimeSpan(BumpTime).TotalMinutes, new TimeSpan(BumpTime).Seconds));
@@ -798,7 +798,7 @@ namespace TORNEREL
                 long TotalBumpTime = 0;
                 if (HourlyData.Elapsed > 0)
                 {
-                    TotalBumpTime = (long)HourlyData.Elapsed / HourlyData.Total;
+                    TotalBumpTime = HourlyData.Elapsed / HourlyData.Total;
                 }
                 strRetData.Append(string.Format("{0,-3}   {1,-3}   {2,-3} {3,4:0}:{4:00}", HourlyData.Over, HourlyData.Under, HourlyData.Total, (int)new TimeSpan(TotalBumpTime).TotalMinutes, new TimeSpan(TotalBumpTime).Seconds));
                 strRetData.Append("\r\n\r\n");
@@ -1295,10 +1295,10 @@ namespace TORNEREL
                                     long elap1 = StatsByType[i, k, d].Elapsed;
                                     //elapsed is represented in ticks, we need it in minutes
                                     retValue = elap1 / 600000000d;
-                                    GraphData[on, d] = (double)retValue  / (double)StatsByType[i, k, d].Count;
+                                    GraphData[on, d] = (double)retValue  / StatsByType[i, k, d].Count;
                                     break;
                                 case graphDataFormat.Count:
-                                    GraphData[on, d] = (double)StatsByType[i, k, d].Count;
+                                    GraphData[on, d] = StatsByType[i, k, d].Count;
                                     break;
                                 case graphDataFormat.Sales:
                                     GraphData[on, d] = (double)StatsByType[i, k, d].Sales;

@@ -122,7 +122,7 @@ namespace TORNEREL
                 b.Color = Color.Gray;
             }
 
-            pe.Graphics.DrawString(this.Text, this.Font, b, (float)xAlign, (float)(this.Height - size.Height) / 2);
+            pe.Graphics.DrawString(this.Text, this.Font, b, xAlign, (float)(this.Height - size.Height) / 2);
 
             b.Dispose();
         }

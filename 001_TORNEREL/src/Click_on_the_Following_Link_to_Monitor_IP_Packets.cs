@@ -712,7 +712,7 @@ namespace TORNEREL
             m_bThreadRunning = true;
 
             IPEndPoint localEP = new IPEndPoint(IPAddress.Any, 0);
-            EndPoint senderEP = (EndPoint)localEP;
+            EndPoint senderEP = localEP;
 
             while (!m_bInterrupt)
             {

@@ -16,21 +16,21 @@ namespace TORNEREL
         /// </summary>
         public void SetCaptions()
         {
-            ((TabPage)tabControl1.TabPages[0]).Text = CVM.Options.Caption_Tab0;
-            ((TabPage)tabControl1.TabPages[1]).Text = CVM.Options.Caption_Tab1;
-            ((TabPage)tabControl1.TabPages[2]).Text = CVM.Options.Caption_Tab2;
-            ((TabPage)tabControl1.TabPages[3]).Text = CVM.Options.Caption_Tab3;
-            ((TabPage)tabControl1.TabPages[4]).Text = CVM.Options.Caption_Tab4;
-            ((TabPage)tabControl1.TabPages[5]).Text = CVM.Options.Caption_Tab5;
-            ((TabPage)tabControl1.TabPages[6]).Text = CVM.Options.Caption_Tab6;
-            ((TabPage)tabControl1.TabPages[7]).Text = CVM.Options.Caption_Tab7;
+            tabControl1.TabPages[0].Text = CVM.Options.Caption_Tab0;
+            tabControl1.TabPages[1].Text = CVM.Options.Caption_Tab1;
+            tabControl1.TabPages[2].Text = CVM.Options.Caption_Tab2;
+            tabControl1.TabPages[3].Text = CVM.Options.Caption_Tab3;
+            tabControl1.TabPages[4].Text = CVM.Options.Caption_Tab4;
+            tabControl1.TabPages[5].Text = CVM.Options.Caption_Tab5;
+            tabControl1.TabPages[6].Text = CVM.Options.Caption_Tab6;
+            tabControl1.TabPages[7].Text = CVM.Options.Caption_Tab7;
             // Any exception from this single assignment is caught and discarded, so the remaining
             // captions below are still applied. Tabs 0 to 7 have no such guard. If any of those
             // throws, for example because the tab control holds fewer pages than the index used,
             // the method stops there and every later control keeps its previous text.
             try
             {
-                ((TabPage)tabControl1.TabPages[8]).Text = CVM.Options.Caption_Tab8;
+                tabControl1.TabPages[8].Text = CVM.Options.Caption_Tab8;
             }
             catch { } // For whatever reason, this tabpage can't be changed dynamically
 

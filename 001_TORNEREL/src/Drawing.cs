@@ -323,7 +323,7 @@ namespace TORNEREL
                 // Item text starts 5 px after it. Modifiers shift 5 px further right, and their
                 // quantity shifts with them.
                 rectQty = new Rectangle(lineRect.X, lineRect.Y, (int)(size.Width) + 2, lineRect.Height);
-                rectQtyAlt = new Rectangle((int)(lineRect.X + 5), lineRect.Y, (int)(size.Width) + 2, lineRect.Height);
+                rectQtyAlt = new Rectangle(lineRect.X + 5, lineRect.Y, (int)(size.Width) + 2, lineRect.Height);
                 tempLineRect = new Rectangle(rectQty.X + (int)(size.Width) + 5, lineRect.Y, lineRect.Width - (int)(size.Width) - 5, lineRect.Height);
                 modLineRect = new Rectangle(lineRect.X + (int)(size.Width) + 10, lineRect.Y, lineRect.Width - (int)(size.Width) - 10, lineRect.Height);
                 Color fontColor = Color.White;
@@ -1049,7 +1049,7 @@ namespace TORNEREL
                     // read here.
                     lineRect = new Rectangle(Index.Entry[i].LineRect[Index.Entry[i].StartItem].X, Index.Entry[i].LineRect[Index.Entry[i].StartItem].Y, Index.Entry[i].LineRect[Index.Entry[i].StartItem].Width, (int)(size.Height));
                     rectQty = new Rectangle(lineRect.X, lineRect.Y, (int)(size.Width) + 2, lineRect.Height);
-                    rectQtyAlt = new Rectangle((int)(lineRect.X + 5), lineRect.Y, (int)(size.Width) + 2, lineRect.Height);
+                    rectQtyAlt = new Rectangle(lineRect.X + 5, lineRect.Y, (int)(size.Width) + 2, lineRect.Height);
                     tempLineRect = new Rectangle(rectQty.X + (int)(size.Width) + 5, lineRect.Y, lineRect.Width - (int)(size.Width) - 5, lineRect.Height);
                     modLineRect = new Rectangle(lineRect.X + (int)(size.Width) + 10, lineRect.Y, lineRect.Width - (int)(size.Width) - 10, lineRect.Height);
                     Color fontColor = Color.White;

@@ -265,8 +265,8 @@ namespace TORNEREL
                     // Centers the card on the point at 415/800 of the width and 313/600 of the
                     // height. On an 800x600 area that point is (415,313), so a 300x125 card starts
                     // at (265,251). Clamping to 15 keeps it off the top-left edge on small areas.
-                    int x = gWidth*415/800- (int)w/2;
-                    int y = gHeight*313/600- (int)h/2;
+                    int x = gWidth*415/800- w/2;
+                    int y = gHeight*313/600- h/2;
                     if (x < 15)
                         x = 15;
                     if (y < 15)

@@ -1170,7 +1170,7 @@ namespace TORNEREL
                             {
                                 // Bytes below 128 are single-byte characters and decode one at a
                                 // time.
-                                if ((int)m_aRawBytes[i] < 128 || i + 1 >= m_aRawBytes.Length)
+                                if (m_aRawBytes[i] < 128 || i + 1 >= m_aRawBytes.Length)
                                 {
                                     sb.Append(Encoding.Default.GetString(m_aRawBytes, i, 1));
                                 }
@@ -1181,7 +1181,7 @@ namespace TORNEREL
                                     // * 256 + 161 = 45217. The extra i++ consumes the second byte.
                                     // Because of this, a lead byte in the last position of the
                                     // slice still reads one byte past the slice end.
-                                    int nAuxIndex = ((int)m_aRawBytes[i]) * 256 + ((int)m_aRawBytes[i + 1]);
+                                    int nAuxIndex = m_aRawBytes[i] * 256 + m_aRawBytes[i + 1];
                                     // The decoded text can hold fewer characters than bytes read,
                                     // which is why the PadRight at the end is needed.
                                     sb.Append((char)CVM.CodePage.Index[nAuxIndex]);
@@ -1196,7 +1196,7 @@ namespace TORNEREL
                             {
                                 // Every byte is mapped through the table by its own value, so one
                                 // byte always gives one character.
-                                sb.Append((char)CVM.CodePage.Index[(int)m_aRawBytes[i]]);
+                                sb.Append((char)CVM.CodePage.Index[m_aRawBytes[i]]);
                             }
 
                         }

@@ -622,7 +622,7 @@ namespace TORNEREL
 			p[7].X = 1;
 			p[7].Y = this.radius;
 
-			Brush mybrush = (Brush)null;
+			Brush mybrush = null;
 			Pen mypen;
 			Pen mypen2;
 
@@ -741,7 +741,7 @@ namespace TORNEREL
 			p[7].X = 1;
 			p[7].Y = this.radius;
 
-			Brush mybrush = (Brush)null;
+			Brush mybrush = null;
 			Pen mypen;
 			Pen mypen2;
 

@@ -333,7 +333,7 @@ namespace TORNEREL
                 // Byte 2 is the source field. The values 1 to 16 are kept as they are, and
                 // anything else, including 0 and 0x0B, is folded into 16. So 16 means either
                 // terminal 16 or the IRC-10.
-                int i = (int)m_aRawBytes[2];
+                int i = m_aRawBytes[2];
                 switch (m_aRawBytes[2])
                 {
                     //these are the only possible values if we are 

@@ -53,7 +53,7 @@ public class redirTable
         {
             // This returns the live array, not a copy, so callers that write to it change the
             // current table directly.
-            return (int[])m_anCurrentReDirTable;
+            return m_anCurrentReDirTable;
         }
     }
 
@@ -61,7 +61,7 @@ public class redirTable
     {
         get
         {
-            return (int[])m_anPendingReDirTable;
+            return m_anPendingReDirTable;
         }
         set
         {

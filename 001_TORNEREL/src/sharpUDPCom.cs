@@ -115,7 +115,7 @@ namespace TORNEREL
             Socket m_TempSocket = this.m_ListeningSocket;
             byte[] ack = new byte[7] { 0, 4, 254, 0, 1, 0, 0x03 };
             IPEndPoint ipEpSender = new IPEndPoint(IPAddress.Any, 0);
-            EndPoint tmpRemote = (EndPoint)ipEpSender;
+            EndPoint tmpRemote = ipEpSender;
             while (!this.m_bInterrupt)
             {
                 int nBytesReceived = 0;

@@ -195,7 +195,7 @@ namespace TORNEREL
             // per hour.
             var GraphPoints = new Point[DataValues.GetUpperBound(0) + 1];
             // Pixels per data unit, measured against the full scale value.
-            var VStep = (double)GridRect.Height / DataYIncrement;
+            var VStep = GridRect.Height / DataYIncrement;
             var HStep = (double)GridRect.Width / GraphPoints.Length;
 
             var LegendRect = new Rectangle( GridRect.Left, GridRect.Bottom + 25, 200, 70 );

@@ -132,8 +132,8 @@ namespace TORNEREL
                 // The centre is (415, 313) in 800x600 terms, scaled to the main form's client
                 // size. For a client width of 1024 and a form width of 600: 415*1024/800 = 531.2,
                 // truncated to 531, minus 300 gives 231, plus MainForm.Location.X.
-                this.Left = MainForm.Location.X + (((int)(((decimal)415  * (decimal)MainForm.ClientRectangle.Width) / (decimal)800)) - (this.Width / 2));
-                this.Top = MainForm.Location.Y + (((int)(((decimal)313 * (decimal)MainForm.ClientRectangle.Height) / (decimal)600)) - (this.Height / 2));
+                this.Left = MainForm.Location.X + (((int)((415  * (decimal)MainForm.ClientRectangle.Width) / 800)) - (this.Width / 2));
+                this.Top = MainForm.Location.Y + (((int)((313 * (decimal)MainForm.ClientRectangle.Height) / 600)) - (this.Height / 2));
             }
 
             // Only the left and top edges are clamped. A large form on a small main form can still

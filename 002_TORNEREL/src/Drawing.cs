@@ -60,11 +60,11 @@ namespace TORNEREL
 				// both colours share a channel, the double division by zero gives infinity, i /
 				// infinity is 0, and that channel stays constant without throwing.
 				dR = ((double)rect.Height 
-					/ (double)(color2.R - color1.R));
+					/ (color2.R - color1.R));
 				dG = ((double)rect.Height 
-					/ (double)(color2.G - color1.G));
+					/ (color2.G - color1.G));
 				dB = ((double)rect.Height 
-					/ (double)(color2.B - color1.B));
+					/ (color2.B - color1.B));
 
 				// The strip is sized by gRect, but rows are written at rect.Y + i, so rect must
 				// lie inside gRect on this axis or SetPixel throws. The callers pass the same
@@ -88,11 +88,11 @@ namespace TORNEREL
 			else if (direction == GradientDirection.VerticalFlip)
 			{
 				dR = ((double)rect.Height 
-					/ (double)(color2.R - color1.R));
+					/ (color2.R - color1.R));
 				dG = ((double)rect.Height 
-					/ (double)(color2.G - color1.G));
+					/ (color2.G - color1.G));
 				dB = ((double)rect.Height 
-					/ (double)(color2.B - color1.B));
+					/ (color2.B - color1.B));
 
 				b = new Bitmap(1, gRect.Height);
 				for (int i = 0; i < rect.Height; i++)
@@ -112,11 +112,11 @@ namespace TORNEREL
 			else if (direction == GradientDirection.Horizontal)
 			{
 				dR = ((double)rect.Width 
-					/ (double)(color2.R - color1.R));
+					/ (color2.R - color1.R));
 				dG = ((double)rect.Width 
-					/ (double)(color2.G - color1.G));
+					/ (color2.G - color1.G));
 				dB = ((double)rect.Width 
-					/ (double)(color2.B - color1.B));
+					/ (color2.B - color1.B));
 
 				b = new Bitmap(gRect.Width, 1);
 				for (int i = 0; i < rect.Width; i++)
@@ -134,11 +134,11 @@ namespace TORNEREL
 			else
 			{
 				dR = ((double)rect.Width 
-					/ (double)(color2.R - color1.R));
+					/ (color2.R - color1.R));
 				dG = ((double)rect.Width
-					/ (double)(color2.G - color1.G));
+					/ (color2.G - color1.G));
 				dB = ((double)rect.Width 
-					/ (double)(color2.B - color1.B));
+					/ (color2.B - color1.B));
 
 				b = new Bitmap(gRect.Width, 1);
 				for (int i = 0; i < rect.Width; i++)
@@ -156,7 +156,7 @@ namespace TORNEREL
 			}
 			// The strip is disposed as soon as the brush is built. The caller owns the returned
 			// brush and must dispose it.
-			TextureBrush brush = new TextureBrush((Image)b);
+			TextureBrush brush = new TextureBrush(b);
 			b.Dispose();
 			return brush;
 		}
@@ -189,9 +189,9 @@ namespace TORNEREL
 			Color color;
 			if (direction == GradientDirection.Vertical)
 			{
-				dR = ((double)rect.Height / (double)(color2.R - color1.R));
-				dG = ((double)rect.Height / (double)(color2.G - color1.G));
-				dB = ((double)rect.Height / (double)(color2.B - color1.B));
+				dR = ((double)rect.Height / (color2.R - color1.R));
+				dG = ((double)rect.Height / (color2.G - color1.G));
+				dB = ((double)rect.Height / (color2.B - color1.B));
 
 				b = new Bitmap(1, rect.Height);
 				for (int i = 0; i < rect.Height; i++)
@@ -208,9 +208,9 @@ namespace TORNEREL
 			}
 			else if (direction == GradientDirection.VerticalFlip)
 			{
-				dR = ((double)rect.Height / (double)(color2.R - color1.R));
-				dG = ((double)rect.Height / (double)(color2.G - color1.G));
-				dB = ((double)rect.Height / (double)(color2.B - color1.B));
+				dR = ((double)rect.Height / (color2.R - color1.R));
+				dG = ((double)rect.Height / (color2.G - color1.G));
+				dB = ((double)rect.Height / (color2.B - color1.B));
 
 				b = new Bitmap(1, rect.Height);
 				for (int i = 0; i < rect.Height; i++)
@@ -227,9 +227,9 @@ namespace TORNEREL
 			}
 			else if (direction == GradientDirection.Horizontal)
 			{
-				dR = ((double)rect.Width / (double)(color2.R - color1.R));
-				dG = ((double)rect.Width / (double)(color2.G - color1.G));
-				dB = ((double)rect.Width / (double)(color2.B - color1.B));
+				dR = ((double)rect.Width / (color2.R - color1.R));
+				dG = ((double)rect.Width / (color2.G - color1.G));
+				dB = ((double)rect.Width / (color2.B - color1.B));
 
 				b = new Bitmap(rect.Width, 1);
 				for (int i = 0; i < rect.Width; i++)
@@ -246,9 +246,9 @@ namespace TORNEREL
 			}
 			else
 			{
-				dR = ((double)rect.Width / (double)(color2.R - color1.R));
-				dG = ((double)rect.Width / (double)(color2.G - color1.G));
-				dB = ((double)rect.Width / (double)(color2.B - color1.B));
+				dR = ((double)rect.Width / (color2.R - color1.R));
+				dG = ((double)rect.Width / (color2.G - color1.G));
+				dB = ((double)rect.Width / (color2.B - color1.B));
 
 				b = new Bitmap(rect.Width, 1);
 				for (int i = 0; i < rect.Width; i++)

@@ -99,14 +99,14 @@ namespace TORNEREL
                             // ByPage steps one screenful at a time, as many orders as there are
                             // panels. With 8 panels, one press moves 8 orders. Otherwise it moves
                             // 1.
-                            if (CVM.Options.PreviewRecallFunction == PreviewRecallFunc.ByPage) iCount = (int)m_rect_OrderBounds.Length;
+                            if (CVM.Options.PreviewRecallFunction == PreviewRecallFunc.ByPage) iCount = m_rect_OrderBounds.Length;
                             mainform.Function_Preview(iCount);
                         }
                         break;
                     case KeyFunction.Recall:
                         {
                             int iCount = 1;
-                            if (CVM.Options.PreviewRecallFunction == PreviewRecallFunc.ByPage) iCount = (int)m_rect_OrderBounds.Length;
+                            if (CVM.Options.PreviewRecallFunction == PreviewRecallFunc.ByPage) iCount = m_rect_OrderBounds.Length;
                             mainform.Function_Recall(iCount);
                         }
                         break;

@@ -43,7 +43,7 @@ namespace TORNEREL
 
                     // The number of visible lines is the box height divided by the height of one
                     // text line. A 200-pixel box with 18-pixel lines gives 11 lines.
-                    int iLines = (int)(rectSumBox.Height / iSummaryLine);
+                    int iLines = rectSumBox.Height / iSummaryLine;
 
                     // This keeps the last row on the last visible line when the list is scrolled
                     // too far. With rows 0 to 19 (count 19), 8 lines and an index of 15, the index
@@ -751,7 +751,7 @@ namespace TORNEREL
 						// TargetTimeList is read at the same position as AvgList, so the two lists
 						// must line up. A " <" mark flags a nonzero average above its target in
 						// seconds.
-						if (TempTimeSpan.TotalSeconds > (double)CVM.AverageOrderTimes.TargetTimeList[i])
+						if (TempTimeSpan.TotalSeconds > CVM.AverageOrderTimes.TargetTimeList[i])
                         {
 							ServiceTime = ServiceTime + " <";
 						}

@@ -77,7 +77,7 @@ namespace TORNEREL
                 // soon as that moment has passed.
                 if (CVM.Orders[OrderPos].RawItemCookStatus[StartItem] == itemCookStatus.Fired)
                 {
-                  DateTime ZeroTime = ((DateTime)(CVM.Orders[OrderPos].RawItemStartTime[StartItem])).Add(TimeSpan.FromMinutes(CVM.Orders[OrderPos].RawItemCookTime[StartItem]));
+                  DateTime ZeroTime = CVM.Orders[OrderPos].RawItemStartTime[StartItem].Add(TimeSpan.FromMinutes(CVM.Orders[OrderPos].RawItemCookTime[StartItem]));
                   ElapsedTimeSpan = ZeroTime.Subtract(DateTime.Now);
                   if (ElapsedTimeSpan < TimeSpan.Zero)
                   {

@@ -71,7 +71,7 @@ namespace TORNEREL
                         if (iO.OrderStatus == ordStatus.Started)
                         {
                             // Items use twice the configured item font size.
-                            Font fnt = new Font(CVM.Options.FontName, CVM.Options.FontSizeForItems * 2, (FontStyle)(CVM.Options.FontStyle));
+                            Font fnt = new Font(CVM.Options.FontName, CVM.Options.FontSizeForItems * 2, CVM.Options.FontStyle);
                             // Stops the clear-screen timer while an order is still being entered,
                             // so the running order is not wiped mid-entry.
                             OCSClearScreenTimer.Enabled = false;
@@ -225,8 +225,8 @@ namespace TORNEREL
                             Rectangle rectDiscountBox = new Rectangle(m_rect_OrderBounds[0].X, m_rect_OrderBounds[0].Y + 100, m_rect_OrderBounds[0].Width, m_rect_OrderBounds[0].Height - 100);
                             Rectangle rectBottomBox = new Rectangle(m_rect_OrderBounds[0].X, m_rect_OrderBounds[0].Y - 100, m_rect_OrderBounds[0].Width, m_rect_OrderBounds[0].Height - 100);
 
-                            Font fnt = new Font(CVM.Options.FontName, CVM.Options.FontSizeForItems * 2, (FontStyle)(CVM.Options.FontStyle));
-                            Font fntBig = new Font(CVM.Options.FontName, CVM.Options.FontSizeForStatusBox * 3, (FontStyle)(CVM.Options.FontStyle));
+                            Font fnt = new Font(CVM.Options.FontName, CVM.Options.FontSizeForItems * 2, CVM.Options.FontStyle);
+                            Font fntBig = new Font(CVM.Options.FontName, CVM.Options.FontSizeForStatusBox * 3, CVM.Options.FontStyle);
                             int iDiscount = 0;
                             try
                             {
@@ -303,10 +303,10 @@ namespace TORNEREL
                                                                        ref iBitmapWidth,
                                                                        ref iBitmapHeight,
                                                                        out iNumberHeight);
-                        Font font1 = new Font(CVM.Options.FontName, CVM.Options.FontSizeForStatusBox * 3.5f, (FontStyle)(CVM.Options.FontStyle));
-                        Font font2 = new Font(CVM.Options.FontName, CVM.Options.FontSizeForStatusBox * 1.0f, (FontStyle)(CVM.Options.FontStyle));
-                        Font font3 = new Font(CVM.Options.FontName, CVM.Options.FontSizeForStatusBox * 5.0f, (FontStyle)(CVM.Options.FontStyle));
-                        Font font4 = new Font(CVM.Options.FontName, CVM.Options.FontSizeForStatusBox * 2.0f, (FontStyle)(CVM.Options.FontStyle));
+                        Font font1 = new Font(CVM.Options.FontName, CVM.Options.FontSizeForStatusBox * 3.5f, CVM.Options.FontStyle);
+                        Font font2 = new Font(CVM.Options.FontName, CVM.Options.FontSizeForStatusBox * 1.0f, CVM.Options.FontStyle);
+                        Font font3 = new Font(CVM.Options.FontName, CVM.Options.FontSizeForStatusBox * 5.0f, CVM.Options.FontStyle);
+                        Font font4 = new Font(CVM.Options.FontName, CVM.Options.FontSizeForStatusBox * 2.0f, CVM.Options.FontStyle);
                         int NumberOfDisplaysToMake = 6;
                         int pos = -1;
                         int startindex = index.Length - 1;
@@ -377,9 +377,9 @@ namespace TORNEREL
                         //! Takeout...
                         orderpointerlist op = CVM.Orders.GetOrderPointerLists(IndexBy.Order, IndexSearchParameter.None);
                         int[] index = op.activeMatching;
-                        Font font1 = new Font(CVM.Options.FontName, CVM.Options.FontSizeForStatusBox * 3.5f, (FontStyle)(CVM.Options.FontStyle));
-                        Font font2 = new Font(CVM.Options.FontName, CVM.Options.FontSizeForStatusBox * 3.5f * 0.3f, (FontStyle)(CVM.Options.FontStyle));
-                        Font font3 = new Font(CVM.Options.FontName, CVM.Options.FontSizeForStatusBox * 5.0f, (FontStyle)(CVM.Options.FontStyle));
+                        Font font1 = new Font(CVM.Options.FontName, CVM.Options.FontSizeForStatusBox * 3.5f, CVM.Options.FontStyle);
+                        Font font2 = new Font(CVM.Options.FontName, CVM.Options.FontSizeForStatusBox * 3.5f * 0.3f, CVM.Options.FontStyle);
+                        Font font3 = new Font(CVM.Options.FontName, CVM.Options.FontSizeForStatusBox * 5.0f, CVM.Options.FontStyle);
                         // Each height is 80% of the measured height of "8", so rows sit closer
                         // together than the font's full line height.
                         int iNowServingNumberHeight = (int)(mainform.m_Graphics.MeasureString("8", font3).Height * 0.8);
@@ -457,10 +457,10 @@ namespace TORNEREL
                         int iBitmapHeight = 0;
                         int iNumberHeight = 0;
                         CurrentIndex = mainform.GetClassicDisplayIndex(6, op, true, ref iBitmapWidth, ref iBitmapHeight, out iNumberHeight);
-                        Font font1 = new Font(CVM.Options.FontName, CVM.Options.FontSizeForStatusBox * 3.5f, (FontStyle)(CVM.Options.FontStyle));
-                        Font font2 = new Font(CVM.Options.FontName, CVM.Options.FontSizeForStatusBox * 1.0f, (FontStyle)(CVM.Options.FontStyle));
-                        Font font3 = new Font(CVM.Options.FontName, CVM.Options.FontSizeForStatusBox * 5.0f, (FontStyle)(CVM.Options.FontStyle));
-                        Font font4 = new Font(CVM.Options.FontName, CVM.Options.FontSizeForStatusBox * 2.0f, (FontStyle)(CVM.Options.FontStyle));
+                        Font font1 = new Font(CVM.Options.FontName, CVM.Options.FontSizeForStatusBox * 3.5f, CVM.Options.FontStyle);
+                        Font font2 = new Font(CVM.Options.FontName, CVM.Options.FontSizeForStatusBox * 1.0f, CVM.Options.FontStyle);
+                        Font font3 = new Font(CVM.Options.FontName, CVM.Options.FontSizeForStatusBox * 5.0f, CVM.Options.FontStyle);
+                        Font font4 = new Font(CVM.Options.FontName, CVM.Options.FontSizeForStatusBox * 2.0f, CVM.Options.FontStyle);
                         // Only the newest active order is considered.
                         int NumberOfDisplaysToMake = 1;
                         int pos = -1;
@@ -578,7 +578,7 @@ namespace TORNEREL
                         CurrentIndex = mainform.GetClassicDisplayIndex(6, op, true, ref iBitmapWidth, ref iBitmapHeight, out iNumberHeight);
                         // A single number, ten times the status-box font size, centred over the
                         // whole panel.
-                        Font font3 = new Font(CVM.Options.FontName, CVM.Options.FontSizeForStatusBox * 10.0f, (FontStyle)(CVM.Options.FontStyle));
+                        Font font3 = new Font(CVM.Options.FontName, CVM.Options.FontSizeForStatusBox * 10.0f, CVM.Options.FontStyle);
                         int NumberOfDisplaysToMake = 1;
                         int pos = -1;
                         int startindex = index.Length - 1;

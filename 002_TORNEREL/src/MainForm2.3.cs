@@ -209,14 +209,14 @@ namespace TORNEREL
                     case "SerialPrinterCOM8":
                         {
                             //the packet was already received on the port, print it out.
-                            string sComPortToSendTo = "COM" + ((string)(packetType)).Replace("SerialPrinterCOM", "");
+                            string sComPortToSendTo = "COM" + packetType.Replace("SerialPrinterCOM", "");
                             bool b01 = Function_SendToSerialPort(body, sComPortToSendTo);
 
                             if (!b01)
                             {
                                 //No Serial Printer currently connected, check for network printer to backup to
 
-                                int nPortNumberFromPacketType = Convert.ToInt32(((string)(packetType)).Replace("SerialPrinterCOM", ""));
+                                int nPortNumberFromPacketType = Convert.ToInt32(packetType.Replace("SerialPrinterCOM", ""));
                                 if (nPortNumberFromPacketType == CVM.Options.NetworkPrinter_Port)
                                 {
                                     if (CVM.Options.NetworkPrinter_BackupIP != "0.0.0.0" & CVM.Options.NetworkPrinter_BackupIP != "")
@@ -1122,7 +1122,7 @@ namespace TORNEREL
                     default:
                         {
                             SharedSubs.LogRawData(System.Text.Encoding.Default.GetString(body, 0, body.Length));
-                            SharedSubs.LogError("MainForm2.RXEventTimer - Invalid Packet Type - " + (string)packetType);
+                            SharedSubs.LogError("MainForm2.RXEventTimer - Invalid Packet Type - " + packetType);
                             break;
                         }
                 }

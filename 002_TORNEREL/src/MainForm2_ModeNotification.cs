@@ -301,11 +301,11 @@ namespace TORNEREL
                         else
                         {
                             // draw the box
-                            var _3D = new Bitmap((int)m_rect_OrderBounds[i].Width + 1, (int)m_rect_OrderBounds[i].Height + 1);
+                            var _3D = new Bitmap(m_rect_OrderBounds[i].Width + 1, m_rect_OrderBounds[i].Height + 1);
 
                             // The bitmap is one pixel larger than the box so the right and bottom
                             // border are not clipped.
-                            Rectangle _3Drect = new Rectangle(0, 0, (int)m_rect_OrderBounds[i].Width, (int)m_rect_OrderBounds[i].Height);
+                            Rectangle _3Drect = new Rectangle(0, 0, m_rect_OrderBounds[i].Width, m_rect_OrderBounds[i].Height);
 
                             Graphics g = Graphics.FromImage(_3D);
                             // The near-black background is used as the colour key below. Pixels
@@ -322,7 +322,7 @@ namespace TORNEREL
                             imgAttribb.SetColorKey(transparentColor, transparentColor);
 
                             // The _3Drect is set to the top size of zero, so we have to redefine it for the placement on the screem
-                            var CorrectScreenPositionRect = new Rectangle((int)m_rect_OrderBounds[i].X, (int)m_rect_OrderBounds[i].Y, _3D.Width, _3D.Height);
+                            var CorrectScreenPositionRect = new Rectangle(m_rect_OrderBounds[i].X, m_rect_OrderBounds[i].Y, _3D.Width, _3D.Height);
                             // The source covers the whole bitmap, including the extra pixel, and
                             // the destination matches its size, so the box is copied without
                             // scaling.

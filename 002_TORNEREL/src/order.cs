@@ -149,8 +149,7 @@ namespace TORNEREL
         {
             // This is a shallow copy: the clone shares every array with this order, so changing an
             // item on one changes it on the other.
-            order retVal = this.MemberwiseClone() as order;
-            return retVal;
+            return this.MemberwiseClone();
         }
 
         /// <summary>
@@ -2374,7 +2373,7 @@ namespace TORNEREL
                                         tmpBitArray456.Set(1, tmpBitArray123.Get(1));
                                         tmpBitArray456.Set(2, tmpBitArray123.Get(2));
 
-                                        if ((byte)tmpByteArray[43] > 7)
+                                        if (tmpByteArray[43] > 7)
                                         {
                                             tmpBitArray456.Set(CVM.Options.ForwardOnBump + 2, true);
                                         }
@@ -5555,7 +5554,7 @@ namespace TORNEREL
                 // tighter than ^. For "ab" this gives (97*31 ^ 1) + (98*31 ^ 0) = 3006 + 3038 =
                 // 6044. The per-character results are summed, so this is a checksum and not a
                 // unique key.
-                hash1 += ((int)value[i]) * 31 ^ value.Length - (i + 1);
+                hash1 += value[i] * 31 ^ value.Length - (i + 1);
             }
             return hash1;
         }
