@@ -273,7 +273,6 @@ namespace TORNEREL
                         y = 15;
                     Rectangle r = new Rectangle(x, y, w, h);
                     Color clrText = CVM.Options.Color_Message_Text;
-                    Color clrTitleText = Color.White;
                     Color clrFill = CVM.Options.Color_Message_Background;
                     Color clrBorder = CVM.Options.Color_Message_Border;
                     Brush b = new SolidBrush(clrFill);

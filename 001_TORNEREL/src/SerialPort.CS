@@ -72,7 +72,6 @@ namespace TORNEREL
             }
             catch (Exception ex)
             {
-                string s = ex.ToString();
                 return false;
             }
             try

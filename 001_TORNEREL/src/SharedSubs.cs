@@ -169,7 +169,6 @@ namespace TORNEREL
             
             for (int nIndex = 0; nIndex < strReadable.Length; nIndex += 2)
             {
-                string sp = strReadable.Substring(nIndex, 2);
                 // Each pair of hex digits becomes one character. For example, "4142" becomes "AB".
                 int nValue = int.Parse(strReadable.Substring(nIndex, 2), System.Globalization.NumberStyles.HexNumber);
                 strNonPrintable = strNonPrintable += System.Convert.ToChar(nValue);

@@ -284,7 +284,6 @@ public class redirTable
     /// </summary>
     public void SendReDir(int[] redirtable)
     {
-        string strMyIP = CVM.Options.NetworkIP;
         for (int x = 1; x < CVM.DetectCVMs.ConnectedDevices.Length; x++)
         {
             if (CVM.DetectCVMs.ConnectedDevices[x].Connected == true)

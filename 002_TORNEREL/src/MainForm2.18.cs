@@ -217,8 +217,6 @@ namespace TORNEREL
                     // Add recalled entries
                     if (RecallCount > 0)
                     {
-                        // This width variable is not used by the recall pass.
-                        int nWidth = NumberOfPanels - 1;
                         IndexContainer tempRecallContainer = new IndexContainer();
 
                         // Recalled (bumped) items are laid out the same way as active ones, but

@@ -512,7 +512,6 @@ namespace TORNEREL
 
                     // for now, the expo will get all discovery items
 
-                    string SendStr = CVM.Options.NetworkIP;
                     string Payload = CVM.Orders[idx.OrderPos].WSNumber.Trim().PadLeft(2, '0') +
                         CVM.Orders[idx.OrderPos].OrderNumber.Trim().PadLeft(5, ' ') +
                         CVM.Orders[idx.OrderPos].OrderID.Trim().PadLeft(8, '0') +
@@ -613,7 +612,6 @@ namespace TORNEREL
             {
                 // New Code - New Packet Type for Timing from 34.2014.0201.0		
 
-                string SendStr = CVM.Options.NetworkIP;
                 string Payload = CVM.Orders[idx.OrderPos].WSNumber.Trim().PadLeft(2, '0') +
                     CVM.Orders[idx.OrderPos].OrderNumber.Trim().PadLeft(5, ' ') +
                     CVM.Orders[idx.OrderPos].OrderID.Trim().PadLeft(8, '0') +

@@ -1050,7 +1050,6 @@ namespace TORNEREL
             }
 
             Boolean bRedraw = false;
-            System.DateTime PrecisionTime = System.DateTime.Now;
 
 
             for (int v_index = 0; v_index < List_indexEntryStruct.Count; v_index++)

@@ -957,7 +957,6 @@ namespace TORNEREL
 			}
 
 			bool bRedraw = false;
-			var current_time = DateTime.Now;
 			for (int i = 0, loopTo1 = UniqueEntries.Count - 1; i <= loopTo1; i++) {
 				CurrentOrder = UniqueEntries[i].OrderPos;
 				switch (UniqueEntries[i].Type) {

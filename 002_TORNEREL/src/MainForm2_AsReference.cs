@@ -284,8 +284,6 @@ namespace TORNEREL
 
             byte[] myArray = API_GetMacAddress.GetAdapterInfo();
 
-            int numAdapters = myArray.Length / 640;
-
             string strIPAddress = myArray.Length == 0 ? "0.0.0.0" : System.Text.Encoding.Default.GetString(myArray, 432, 15).TrimEnd(new char[] { '\0' });
 
             if (strIPAddress == "0.0.0.0")

@@ -417,7 +417,6 @@ namespace TORNEREL {
 							for (int i = 0; i <= CurrentIndex.Count; i++) {
 								System.Drawing.Rectangle OrderRectangle = CurrentIndex.Entry[i].OrderBoxRectangle;
 
-								System.Drawing.Rectangle rectangle2 = CurrentIndex.Entry[i].StatusBoxRectangle;
 								if ( CVM.Options.StatusBoxAtTop ) {
 									// In crunch mode the status box at the top takes 53 px. At the
 									// bottom it takes 50 px, and only for entries that are not

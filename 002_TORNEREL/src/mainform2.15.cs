@@ -190,9 +190,6 @@ namespace TORNEREL
                     // Handle RecallPos
                     if (RecallCount > 0)
                     {
-                        // Only take the one that fit on the screen
-                        int nLinesAvailable = NumberOfPanels - 1;
-
                         // Collect the recalled orders
                         IndexContainer recallIndex = new IndexContainer();
                         // Recalled items are wrapped the same way as active ones. Their first line

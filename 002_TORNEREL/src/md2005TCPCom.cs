@@ -4161,7 +4161,6 @@ namespace TORNEREL
 								continue;
 							case "Bump                ":
 								CVM.Orders[nIndex].OrderAmount = MD.Total;
-								string strBuffer = MD.Time;
 								CVM.Orders[nIndex].POSTimeCompleted=new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, MD.TimeHour, MD.TimeMinute, MD.TimeSecond);
 								CVM.Orders[nIndex].OrderID=MD.ItemID_SpeedID;
 
