@@ -1,7 +1,0 @@
-using System.Windows.Forms;
-using System.Drawing.Drawing2D;
-using System.Net.Sockets;
-
-namespace TORNEREL
-{
-}
