@@ -362,7 +362,7 @@ namespace TORNEREL
         ItemView = 34,
         OCS = 35,
         ScreenSaver = 36,
-        // Production is the 001 name of ItemView (same number).
+        // Production is the older name of ItemView (CEEnums.cs), same number.
         Production = 34,
         // The dashboard's mode panel starts on Carousel_1x1, which matches none of its buttons.
         Carousel_1x1 = 37
@@ -528,7 +528,7 @@ namespace TORNEREL
         NotFired = 1,
         Fired = 2,
         Ready = 3,
-        // NotStarted is NotFired's number: the 002 copy of the expo test reads (int)OrderCookStatus > 1.
+        // NotStarted is NotFired's number: the expo test in Function_BumpFireItem reads (int)OrderCookStatus > 1.
         NotStarted = 1
     }
 
@@ -682,7 +682,7 @@ namespace TORNEREL
         CloseApp = 94,
         Debug = 95,
         LowerShift = 96,
-        // ModeProduction is the 001 name of ModeItemView (same number).
+        // ModeProduction is the older name of ModeItemView (CEEnums.cs), same number.
         ModeProduction = 78
     }
 
@@ -771,7 +771,7 @@ namespace TORNEREL
         ByTextValue = 3,
         ByParkStatus = 4,
         ByCourse = 5,
-        // ByMainOrStarter is the 001 value at the same number as ByCourse.
+        // ByMainOrStarter is the older value (CEEnums.cs) at the same number as ByCourse.
         ByMainOrStarter = 5
     }
 

@@ -2,7 +2,7 @@
 """Stand-in for the Accuview order-confirmation board (drive-through display), which this machine lacks.
 
 It listens where the station's options point (AccuIP = this machine, AccuPort = PORT) and answers
-as the station's ClassAccuview (001 ClassAccuview.cs) reads the board:
+as the station's ClassAccuview (ClassAccuview.cs) reads the board:
   - the information request STX "~pd" ETX (02 7E 70 64 03), sent by RequestInfo at the station's
     start when AccuEnabled is set, is answered with the board's information text. The station
     reads it until one second passes without a byte and takes "Version:" with the 13 characters

@@ -5,9 +5,9 @@
 //
 // Usage:  mono stubs/pos/bin/Debug/net48/PosStandIn.exe HOST [PORT] < order.txt     (PORT 9100)
 //
-// Record layouts: shared/jobs.md section 2. Fields are written as the station reads them
-// (002 md2005TCPCom.cs Reception, ParsePacketToRawData_*, ParseRawDataToRawItems_MD2005/GENERIC,
-// ConvertTTLVCVM002_to_CVMHYB; 001 MD2005Data.cs, GENERICData.cs). CVM002 is built with the
+// Record layouts: the fields are written as the station reads them
+// (md2005TCPCom.cs Reception, ParsePacketToRawData_*, ParseRawDataToRawItems_MD2005/GENERIC,
+// ConvertTTLVCVM002_to_CVMHYB; MD2005Data.cs, GENERICData.cs). CVM002 is built with the
 // TTLV library's TTlvMessage<int>.
 //
 // Input: one statement a line; blank lines and lines starting with '#' are skipped; the first
@@ -282,7 +282,7 @@ namespace PosStandIn
             Put(r, 21, s.Time);
             if (gen)
             {
-                // Bytes 27-30: the monitor bitmask, big-endian (002 Reception relays it so).
+                // Bytes 27-30: the monitor bitmask, big-endian (md2005TCPCom's Reception relays it so).
                 uint mask = 0;
                 foreach (int c in s.Channels)
                     mask |= 1u << (c - 1);

@@ -2,7 +2,7 @@
 """Stand-in for the kitchen's network receipt printer (ESC/POS over raw TCP), which this machine lacks.
 
 It listens where the station's printer options point (NetworkPrinterIP = this machine,
-NetworkPrinterPort = PORT) and takes each job as the station sends it (001 SharedSubs.cs superTx,
+NetworkPrinterPort = PORT) and takes each job as the station sends it (SharedSubs.cs superTx,
 packet type "NetworkPrinter"): one connection per job, an optional status request first, then the
 chit's bytes, then the station closes. The status requests of the printer types in Options.CS
 (printercodes: DLE EOT n for TM88/TM220, ESC v n for TM200) are answered with one status byte,

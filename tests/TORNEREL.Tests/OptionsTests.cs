@@ -57,8 +57,8 @@ namespace TORNEREL.Tests
             var read = new ClassOptions();
             read.FromBytes(written.ToBytes());
             // Not read back: Version, AppPath and CEThumbDrivePath (written for other readers), the bool that
-            // EnumAddToExisting replaced, and the 001 options that 002 retired (their readers now use EnableFire
-            // and the course colours; EnableItemBump steers nothing).
+            // EnumAddToExisting replaced, and the older options that FromBytes no longer reads (their readers
+            // now use EnableFire and the course colours; EnableItemBump steers nothing).
             string[] notRead = { "m_strVersion", "m_strAppPath", "m_strCEThumbDrivePath", "m_bAddToExisting",
                                  "m_bProd_EnableFire", "m_bEnableItemFire", "m_bEnableItemBump", "m_colorCourseLine" };
             Assert.Empty(options.Where(f => !notRead.Contains(f.Name) && Text(f.GetValue(written)) != Text(f.GetValue(read))).Select(f => f.Name));
