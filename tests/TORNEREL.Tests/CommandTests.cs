@@ -17,7 +17,7 @@ namespace TORNEREL.Tests
     /// </summary>
     static class Kitchen
     {
-        // One 143-byte CVMIMD record (shared/jobs.md 2.1): channel 1, a main item or a control line.
+        // One 143-byte CVMIMD record: channel 1, a main item or a control line.
         static byte[] Record(int order, char type, string text, int total)
         {
             byte[] r = Encoding.ASCII.GetBytes(new string(' ', 143));

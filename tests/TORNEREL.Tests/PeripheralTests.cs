@@ -350,7 +350,7 @@ namespace TORNEREL.Tests
             }
         }
 
-        // A Sharp UP700 register line (jobs.md 2.4): LENGTH blanks, the register at byte 2, then the fields.
+        // A Sharp UP700 register line: LENGTH blanks, the register at byte 2, then the fields.
         static UP700Data Up700(int length, int register, params (int at, string text)[] fields)
         {
             byte[] b = Enumerable.Repeat((byte)' ', length).ToArray();
@@ -386,7 +386,7 @@ namespace TORNEREL.Tests
             Assert.Equal(UP700LineType.WhiteSpace, Up700(43, 1, (8, "#    1234 12:15")).LineType);
         }
 
-        // A TELBEVEX frame as the serial input builds it (jobs.md 2.5): "TELBEVEX402", data, blanks to
+        // A TELBEVEX frame as the serial input builds it: "TELBEVEX402", data, blanks to
         // 149, "*"; the packet type at byte 12 and the fields at TELBEVEX_Packet's offsets.
         static TELBEVEX_Packet Telbevex(byte type, params (int at, byte[] bytes)[] fields)
         {

@@ -76,7 +76,7 @@ namespace TORNEREL.Tests
     }
 
     /// <summary>
-    /// The station network (jobs.md 7.1-7.7): the test station (10.64.58.1, FunctionsAs 01) and the
+    /// The station network: the test station (10.64.58.1, FunctionsAs 01) and the
     /// peer station (10.64.58.2, FunctionsAs 02), driven by the POS and CVM Utility stand-ins.
     /// </summary>
     [Collection("Station")]
