@@ -37,12 +37,12 @@ public static class IPAddressExtensions
         if (ipAddressBytes.Length != subnetMaskBytes.Length)
             throw new ArgumentException("Lengths of IP address (" + address.ToString() + "and subney mask (" + subnetMask.ToString() + ") do not match.");
 
-        byte[] broadcastAddress = new byte[ipAddressBytes.Length];
-        for (int i = 0; i < broadcastAddress.Length; i++)
+        byte[] networkAddress = new byte[ipAddressBytes.Length];
+        for (int i = 0; i < networkAddress.Length; i++)
         {
-            broadcastAddress[i] = (byte)(ipAddressBytes[i] & (subnetMaskBytes[i]));
+            networkAddress[i] = (byte)(ipAddressBytes[i] & (subnetMaskBytes[i]));
         }
-        return new IPAddress(broadcastAddress);
+        return new IPAddress(networkAddress);
     }
 
     /// <summary>
