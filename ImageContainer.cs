@@ -344,10 +344,6 @@ namespace TORNEREL
                                         imgRecipe = new Bitmap(imgDecoded);
                                     imgStream.Dispose();
                                 }
-                                else
-                                {
-                                    inReader.ReadInt64();
-                                }
                                 break;
                             case "Text1":
                                 s1 = inReader.ReadString();

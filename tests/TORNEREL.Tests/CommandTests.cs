@@ -29,13 +29,13 @@ namespace TORNEREL.Tests
             return r;
         }
 
-        /// <summary>Puts an order (items separated by commas) into superRx's queue as the bus would and waits until the main form has it.</summary>
+        /// <summary>Puts an order (items separated by commas, a condiment led by +) into superRx's queue as the bus would and waits until the main form has it.</summary>
         public static void Order(Station station, int number, string item = "BURGER", bool complete = true)
         {
             var packet = new List<byte>(Encoding.ASCII.GetBytes("10.64.58.1:40000".PadRight(32) + "CVMIMD".PadRight(32)));
             string[] lines = item.Split(',');
             for (int i = 0; i < lines.Length; i++)                          // the running total, as a POS sends it
-                packet.AddRange(Record(number, '1', lines[i], 500 * (i + 1)));
+                packet.AddRange(Record(number, lines[i].StartsWith("+") ? '2' : '1', lines[i].TrimStart('+'), 500 * (i + 1)));
             if (complete)
                 packet.AddRange(Record(number, '1', "Bump", 500 * lines.Length));
             lock (superRx.NetworkInQueue.SyncRoot)
@@ -419,6 +419,35 @@ namespace TORNEREL.Tests
                 Assert.Equal(ordStatus.Complete, Kitchen.Status(m_station, 56));
             }
             finally { CVM.Options.ParkFunction = ParkFunc.Park; }
+        }
+
+        [Fact]
+        public void ARecipeWithAnEmptyPictureFileShowsTheSameCardAsOneWithNoPicture()
+        {
+            // The utility sends the picture as an Image field of length 0, then the texts.
+            string dir = Path.Combine(Station.Folder, "recipes");
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(Path.Combine(dir, "TACO.txt"), "CORN SHELL\r\n--\r\nFOLD AND SERVE");
+            File.WriteAllText(Path.Combine(dir, "TACO.png"), "");
+            StationNetworkTests.Utility("--recipes", dir, "10.64.58.1", "Recipe", "TACO");
+            File.Delete(Path.Combine(dir, "TACO.png"));
+            StationNetworkTests.Utility("--recipes", dir, "10.64.58.1", "Recipe", "TACO");
+
+            var cards = (ClassQCard)typeof(MainForm2).GetField("m_QCard", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(Form);
+            Station.WaitFor(() => m_station.Ui(() => cards.Count) == 2, 10000);
+            var drawn = m_station.Ui(() => new[] { 0, 1 }.Select(n =>
+            {
+                using (var bitmap = new Bitmap(800, 600))
+                using (var png = new MemoryStream())
+                {
+                    using (Graphics g = Graphics.FromImage(bitmap))
+                        Drawing.Images.DrawQCard(g, bitmap.Width, bitmap.Height, cards.GetMessage());
+                    cards.Release();
+                    bitmap.Save(png, System.Drawing.Imaging.ImageFormat.Png);
+                    return png.ToArray();
+                }
+            }).ToList());
+            Assert.Equal(drawn[1], drawn[0]);
         }
 
         [Fact]
