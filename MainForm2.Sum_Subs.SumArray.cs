@@ -61,11 +61,10 @@ namespace TORNEREL {
         int sign = 1;
         int itemCount = 0;
         int[] modCount = new int[SUMMARY_ARRAY_MAX_ITEMS + 1] ;
-        int[] modChecksum = new int[SUMMARY_ARRAY_MAX_ITEMS + 1];
-        // Checksum is the sum of the character codes of an item's shown modifier texts; it is
-        // written to the item's slot when the next main item starts and again after the last raw
-        // item.
-        var checksum = 0;
+        string[] modChecksum = new string[SUMMARY_ARRAY_MAX_ITEMS + 1];
+        // Checksum joins an item's shown modifier texts, each ended by a new line; it is written
+        // to the item's slot when the next main item starts and again after the last raw item.
+        var checksum = "";
         string[,] text = new string[SUMMARY_ARRAY_MAX_ITEMS + 1, SUMMARY_ARRAY_MODS_PER_ITEM + 1];
         float[,] qty = new float[SUMMARY_ARRAY_MAX_ITEMS + 1, SUMMARY_ARRAY_MODS_PER_ITEM + 1];
         Color[,] color = new Color[SUMMARY_ARRAY_MAX_ITEMS + 1, SUMMARY_ARRAY_MODS_PER_ITEM + 1];
@@ -91,7 +90,7 @@ namespace TORNEREL {
                     include = (ord.Raw_Item_Bumped_By_Touch[rawIndex] ? false : true);
                     if (include) {  // doesn't add mods here, actual text as displayed to calc, summary, mods
                       modChecksum[itemCount] = checksum;
-                      checksum = 0;
+                      checksum = "";
                       sign = (ord.RawItemSign[rawIndex] == itemSign.Positive ? 1 : (-1));
                       itemCount = ++itemCount;
                       // When the item table is full the count is clamped and the break leaves only
@@ -148,6 +147,7 @@ namespace TORNEREL {
                         for (int charIndex = 0; charIndex < text[itemCount, modCount[itemCount]].Length; charIndex++) {
                           checksum += text[itemCount, modCount[itemCount]][charIndex];
                         }
+                        checksum += '\n';
                       }
                     }
                     break;
@@ -157,9 +157,8 @@ namespace TORNEREL {
             }
           }
         }
-        // Merges items with the same main text, modifier count and modifier checksum. Only column
+        // Merges items with the same main text, modifier count and modifier texts. Only column
         // 0 quantities are summed, so merged items keep the first item's modifier quantities.
-        // Different modifiers with equal character sums, such as "AB" and "BA", merge as one.
         for (int i = 1; i <= itemCount; i++) {       //Look for duplicates
           if (text[i, 0].Trim() != "REMOVE") {
             for (int j = i + 1; j <= itemCount; j++) {

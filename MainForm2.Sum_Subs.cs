@@ -817,8 +817,8 @@ namespace TORNEREL
             }
 
             /// <summary>
-            /// Groups each main with the modifiers that follow it. Mains are merged when the sum of
-            /// character codes over the main and its modifiers is equal. The result is sorted by
+            /// Groups each main with the modifiers that follow it. Mains are merged when the main and
+            /// its modifiers have the same names in the same order. The result is sorted by
             /// main name and written out as a main row followed by its modifier rows.
             /// </summary>
             public static void CalculateSummaryNormalIncludeMods(orderpointerlist OrderList, SumArray SummaryArray)
@@ -831,10 +831,10 @@ namespace TORNEREL
                 // swap space, and groups start at 1.
                 int[] nQtyTallies = new int[SUMMARY_ARRAY_MAX_ITEMS + 1];
 
-                int[] nNameTallies = new int[SUMMARY_ARRAY_MAX_ITEMS + 1];
-                // NameTally sums the character codes of a group's names; it is stored in
+                string[] nNameTallies = new string[SUMMARY_ARRAY_MAX_ITEMS + 1];
+                // NameTally joins a group's names, each ended by a new line; it is stored in
                 // nNameTallies at that group's index and used as its merge key.
-                int NameTally = 0;
+                string NameTally = "";
                 int NameTallyPos = 0;
 
                 string[,] sNames = new string[SUMMARY_ARRAY_MAX_ITEMS + 1, SUMMARY_ARRAY_MODS_PER_ITEM + 1];
@@ -872,9 +872,9 @@ namespace TORNEREL
                                         {
                                             // Closes the running tally for the previous group
                                             // before starting a new one. The first pass writes the
-                                            // starting 0 into slot 0.
+                                            // starting empty key into slot 0.
                                             nNameTallies[NameTallyPos] = NameTally;
-                                            NameTally = 0;
+                                            NameTally = "";
 
                                             if (orderComponents.RawItemSign[j] == itemSign.Positive)
                                             {
@@ -925,6 +925,7 @@ namespace TORNEREL
                                             {
                                                 NameTally += sNames[NameTallyPos, 0][c];
                                             }
+                                            NameTally += '\n';
                                         }
                                         break;
                                     case itemType.Modifier:
@@ -995,6 +996,7 @@ namespace TORNEREL
                                                 {
                                                     NameTally += sNames[NameTallyPos, nQtyTallies[NameTallyPos]][c];
                                                 }
+                                                NameTally += '\n';
                                             }
 
                                         }

@@ -109,6 +109,24 @@ namespace TORNEREL.Tests
         }
 
         [Fact]
+        public void SummaryWithModifiersKeepsApartAMainWithOtherModifiers()
+        {
+            Kitchen.Order(m_station, 68, "BURGER,+SIDE A,+SIDE D");
+            Kitchen.Order(m_station, 69, "BURGER,+SIDE B,+SIDE C");           // its modifiers add up to the same character codes
+            SummaryFunction by = CVM.Options.SummaryBy;
+            CVM.Options.SummaryBy = SummaryFunction.ItemsAndModifiers;
+            try
+            {
+                Rectangle[] bounds;
+                Draw(ScreenMode.FiveSummary, out bounds);
+                var rows = m_station.Ui(() => MainForm2.Sum_Subs.SummaryArray.name.Take(MainForm2.Sum_Subs.SummaryArray.count + 1).Select(n => (n ?? "").Trim()).ToList());
+                Assert.Equal(2, rows.Count(n => n == "BURGER"));
+                Assert.Contains("SIDE B", rows);
+            }
+            finally { CVM.Options.SummaryBy = by; }
+        }
+
+        [Fact]
         public void ItemViewListsTheItemsOfOrdersHoldingMoreThan1000()
         {
             for (int n = 71; n < 78; n++)                                       // seven orders of 150 items: 1050
