@@ -302,12 +302,10 @@ namespace TORNEREL
             Brush brush = null;
             if (!UseGradientFill)
             {
-                // With a flat fill, the released state is painted with m_PushedColor and the
-                // pressed state with BackColor.
                 if (m_ButtonPressed)
-                    brush = new SolidBrush(this.BackColor);
-                else
                     brush = new SolidBrush(m_PushedColor);
+                else
+                    brush = new SolidBrush(this.BackColor);
             }
             else
             {
